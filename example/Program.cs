@@ -48,7 +48,7 @@ public static class Program
 			case "axis": Host.SetAxis(w[1] + " " + w[2], Num(w[3])); Host.Frame(); Host.SetAxis(w[1] + " " + w[2], 0); break;
 			case "click": Console.WriteLine(Host.Click(Get(rest)) ? "clicked" : "not clickable"); Host.Frame(); break;
 			case "hover": Host.Hover(Get(w[1]), w[2] == "on"); Host.Frame(); break;
-			case "type": Get(w[1]).GetComponent<UIInput>().value = w.Length > 2 ? rest.Substring(w[1].Length + 1) : ""; break;
+			case "type": Type(Get(w[1]), w.Length > 2 ? rest.Substring(w[1].Length + 1) : ""); break;
 			case "mouse": Host.SetMouse(new Vector3(Num(w[1]), Num(w[2]), 0)); Host.Frame(); break;
 			case "gui": Host.PressGUI(rest); Host.Frame(); break;
 			case "collide": Host.Collide(Get(w[1]), Get(w[2])); Host.Frame(); break;
@@ -67,6 +67,14 @@ public static class Program
 			case "quit": Host.QuitRequested = true; break;
 			default: Console.WriteLine("? " + w[0]); break;
 		}
+	}
+
+	// Text into a UIInput, a number 0..1 into a slider, or a label's text as a popup list sets it.
+	static void Type(GameObject g, string text)
+	{
+		if (g.GetComponent<UIInput>() != null) g.GetComponent<UIInput>().value = text;
+		else if (g.GetComponent<UIProgressBar>() != null) g.GetComponent<UIProgressBar>().value = Num(text);
+		else g.GetComponent<UILabel>().text = text;
 	}
 
 	static void Show(GameObject g)

@@ -113,7 +113,7 @@ public class LoadUI : MonoBehaviour
                 // The entry's GameObject name is its index, so it rebuilds the DateString+index
                 // key.
                 PlayerPrefs.DeleteKey(DateString + nowSelectWT.name);
-                PlayerPrefs.DeleteKey(nowSelectWT.name + "存");
+                PlayerPrefs.DeleteKey(nowSelectName.text + "存");
             }
             
             sl.DeleteDate(nowSelectName.text);

@@ -86,7 +86,7 @@ public class MainLoadUI : MonoBehaviour {
 			{	DateNum--;
 						PlayerPrefs.SetInt ("存档数", DateNum);
 						PlayerPrefs.DeleteKey(DateString+""+nowSelectWT.name);
-			PlayerPrefs.DeleteKey(nowSelectWT.name+"存");
+			PlayerPrefs.DeleteKey(nowSelectName.text+"存");
 				
 			}
 			DeleteDate(nowSelectName.text);

@@ -350,7 +350,7 @@ namespace UnityEngine
 		{
 			foreach (GameObject g in objects.ToArray()) if (!g.destroyed && g.transform.parentT == null) DestroyNow(g);
 			objects.Clear(); routines.Clear(); doomed.Clear(); touching.Clear(); touchPairs.Clear(); ignored.Clear(); pendingAwake.Clear();
-			pendingAsync = null;
+			pendingAsync = null; pendingLevel = null;
 		}
 
 		internal static long PairKey(Collider a, Collider b)

@@ -38,6 +38,9 @@ namespace UnityEngine
 			return go;
 		}
 
+		// The scene that Application.LoadLevel asked for, loaded at the end of this frame.
+		public static string PendingLevel { get { return Engine.pendingLevel; } }
+
 		public static void Frame() { Engine.Frame(); }
 		public static void Wait(float seconds) { for (float t = 0; t < seconds - 1e-4f && !QuitRequested; t += Time.step) Engine.Frame(); }
 
