@@ -13,7 +13,7 @@ public static class Program
 		Host.Output = s => Console.WriteLine(s);
 		Scenes.RegisterAll();
 		Host.Load(args.Length > 0 ? args[0] : "start");
-		Console.WriteLine("commands: wait S | key K | hold K S | axis NAME V | click OBJ | hover OBJ on|off | type OBJ TEXT | mouse X Y | gui TEXT | collide A B | play OBJ STATE TAG | look OBJ | show OBJ | labels | load SCENE | quit");
+		Console.WriteLine("commands: wait S | key K | hold K S | axis NAME V | click OBJ | hover OBJ on|off | type OBJ TEXT | mouse X Y | gui [TEXT] | collide A B | play OBJ STATE TAG | look OBJ | show OBJ | labels | load SCENE | quit");
 		string line;
 		while (!Host.QuitRequested && (line = Console.ReadLine()) != null)
 		{
@@ -50,7 +50,10 @@ public static class Program
 			case "hover": Host.Hover(Get(w[1]), w[2] == "on"); Host.Frame(); break;
 			case "type": Get(w[1]).GetComponent<UIInput>().value = w.Length > 2 ? rest.Substring(w[1].Length + 1) : ""; break;
 			case "mouse": Host.SetMouse(new Vector3(Num(w[1]), Num(w[2]), 0)); Host.Frame(); break;
-			case "gui": Host.PressGUI(rest); Host.Frame(); break;
+			case "gui":
+				if (rest == "") Console.WriteLine(string.Join(" | ", GUI.drawn));
+				else { Host.PressGUI(rest); Host.Frame(); }
+				break;
 			case "collide": Host.Collide(Get(w[1]), Get(w[2])); Host.Frame(); break;
 			case "play": Get(w[1]).GetComponent<Animator>().Play(w[2], w.Length > 3 ? w[3] : ""); break;
 			case "look":
@@ -71,11 +74,11 @@ public static class Program
 
 	static void Show(GameObject g)
 	{
-		Console.WriteLine(g.name + (g.activeInHierarchy ? "" : " (inactive)") + " at " + g.transform.position + " local " + g.transform.localPosition);
+		Console.WriteLine(g.name + (g.activeInHierarchy ? "" : " (inactive)") + " at " + g.transform.position + " local " + g.transform.localPosition + " facing " + g.transform.forward);
 		foreach (Component c in g.GetComponents<Component>())
 		{
 			string extra = c is UILabel ? " \"" + ((UILabel)c).text + "\"" : c is UISprite ? " " + ((UISprite)c).spriteName + " fill " + ((UISprite)c).fillAmount : "";
-			Console.WriteLine("  " + c.GetType().Name + extra);
+			Console.WriteLine("  " + c.GetType().Name + extra + (c is Behaviour && !((Behaviour)c).enabled ? " (off)" : ""));
 		}
 		foreach (Transform t in g.transform) Console.WriteLine("  child " + t.name + (t.gameObject.activeSelf ? "" : " (off)"));
 	}

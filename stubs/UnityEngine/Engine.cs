@@ -318,7 +318,7 @@ namespace UnityEngine
 
 		static bool Runs(Behaviour b) { return !b.destroyed && b.enabled && b.go.activeInHierarchy && !b.go.isAsset; }
 
-		// One frame: Start, Update, triggers, coroutines, OnGUI, then what the frame ends with.
+		// One frame: Start, Update, triggers, coroutines, rendering, OnGUI, then what the frame ends with.
 		internal static void Frame()
 		{
 			Time.Advance();
@@ -328,8 +328,22 @@ namespace UnityEngine
 			foreach (Behaviour b in all) if (b.started && Runs(b)) Call(b, "LateUpdate");
 			Triggers();
 			RunRoutines();
+			Render(all);
+			GUI.drawn.Clear();
 			foreach (Behaviour b in all) if (b.started && Runs(b) && Method(b.GetType(), "OnGUI", 0) != null) Call(b, "OnGUI");
 			EndFrame();
+		}
+
+		// Rendering draws nothing: each enabled camera's image (a placeholder) passes through the
+		// OnRenderImage of the enabled behaviours on the camera's object.
+		static RenderTexture source = new RenderTexture { name = "source" }, destination = new RenderTexture { name = "destination" };
+		static void Render(List<Behaviour> all)
+		{
+			foreach (Behaviour b in all)
+			{
+				Camera cam = b.go.GetComponent<Camera>();
+				if (cam != null && cam.enabled && b.started && Runs(b) && Method(b.GetType(), "OnRenderImage", 2) != null) Call(b, "OnRenderImage", source, destination);
+			}
 		}
 
 		internal static void EndFrame()

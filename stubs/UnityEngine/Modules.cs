@@ -261,12 +261,13 @@ namespace UnityEngine
 		public float volume { get; set; } = 1;
 		public AudioRolloffMode rolloffMode { get; set; }
 		public bool playOnAwake = true;
-		[SerializeField] float endTime = -1;
-		public bool isPlaying { get { return endTime >= 0 && (loop || Time.time < endTime); } }
+		[SerializeField] float endTime = -1, oneShotEnd = -1;
+		// A one-shot sound also counts as playing, for its clip's length.
+		public bool isPlaying { get { return endTime >= 0 && (loop || Time.time < endTime) || Time.time < oneShotEnd; } }
 		public void Play() { endTime = Time.time + (clip == null ? 0 : clip.length); }
-		public void Stop() { endTime = -1; }
-		public void Pause() { endTime = -1; }
-		public void PlayOneShot(AudioClip clip) { }
+		public void Stop() { endTime = -1; oneShotEnd = -1; }
+		public void Pause() { endTime = -1; oneShotEnd = -1; }
+		public void PlayOneShot(AudioClip clip) { if (clip != null) oneShotEnd = Math.Max(oneShotEnd, Time.time + clip.length); }
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }
 	}
 
@@ -383,7 +384,7 @@ namespace UnityEngine
 		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
 	}
 
-	// OnGUI draws nothing: what is drawn is kept for the host, and a button is pressed by Host.PressGUI.
+	// OnGUI draws nothing: what the last frame drew is kept for the host, and a button is pressed by Host.PressGUI.
 	public static class GUI
 	{
 		public static List<string> drawn = new List<string>();
