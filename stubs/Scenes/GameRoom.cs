@@ -144,6 +144,7 @@ public static partial class Scenes
 		fs.bbProp = grStarterProps;
 		fs.tsul = Label("Tutorial", grMainGameTime);
 		fs.mtx = grMenuTX;
+		grMenuTX.fst = fs;
 		fs.exitTS = mg.exitts.gameObject;
 
 		// The player's references.
@@ -258,7 +259,7 @@ public static partial class Scenes
 		Obj("Die", h, false);
 		GameObject exit = Obj("exit", h, false);
 		mg.exitNum = Label("num", exit);
-		mg.exitts = Label("exitts", h, "出口位置未知,需出口感应器");
+		mg.exitts = Label("exitts", h);
 		Tween<TweenColor>(mg.exitts.gameObject, 0.5f);
 		mg.Day = Label("Day", h);
 		mg.PTime = Label("PTime", h);
@@ -299,7 +300,7 @@ public static partial class Scenes
 		mg.SpecificTipsname.SetActive(false);
 		mg.SpecificTipsEJX = Obj("EJX", sp);
 		Tween<TweenScale>(mg.SpecificTipsEJX).from = Vector3.zero;
-		mg.SpecificTipsEJXtext = Label("text", mg.SpecificTipsEJX, "按下“E”关闭").gameObject;
+		mg.SpecificTipsEJXtext = Label("text", mg.SpecificTipsEJX).gameObject;
 		mg.SpecificTipsEJXtext.SetActive(false);
 
 		// The repair and machine-clay windows: a grid of item buttons, ok and out.
@@ -434,8 +435,8 @@ public static partial class Scenes
 		s.MCV.value = 1;
 		s.MouseSpeed = Obj("MouseSpeed", su).AddComponent<UISlider>();
 		s.MouseSpeed.value = 0.75f;
-		s.ViewQ = Label("ViewQ", su, "好");
-		s.ViewW = Label("ViewW", su, "1280*720");
+		s.ViewQ = Label("ViewQ", su);
+		s.ViewW = Label("ViewW", su);
 		s.mg = mg;
 		mt.SetUI = su;
 
