@@ -16,6 +16,7 @@ public static class Game
 		Host.Log.Clear();
 		Host.QuitRequested = false;
 		Time.timeScale = 1;
+		Screen.SetResolution(1024, 768, false);
 		Host.Load(scene);
 	}
 
