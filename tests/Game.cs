@@ -23,4 +23,26 @@ public static class Game
 	public static GameObject Find(string path) { return Host.Find(path); }
 
 	public static void NoErrors() { Assert.Empty(Host.Errors); }
+
+	// A new game as WorkUI starts it: name, exit coordinates stored under it, then "load" → GameRoom.
+	public static void NewGame(string name, bool viaLoad = false)
+	{
+		p1.p1Name = name; p1.p1Work = ""; p1.isf = false;
+		SaveAndLoad.isLoadto = false; MainSetUI.isset = false;
+		NewRoom.canD = false; NewRoom.f = false;
+		Game.Start(viaLoad ? "load" : "GameRoom");
+		OrganR.cx = 25; OrganR.cy = 12; OrganR.cz = 22;
+		PlayerPrefs.SetInt(name + "出口坐标x", 25); PlayerPrefs.SetInt(name + "出口坐标y", 12); PlayerPrefs.SetInt(name + "出口坐标z", 22);
+		MainUI.LoadRoomName = "GameRoom";
+	}
+
+	// The story ends when the camera's animator has played "FirstStory" and then a state tagged "null".
+	public static void EndStory()
+	{
+		Animator a = Game.Find("p1/GunCamera").GetComponent<Animator>();
+		a.Play("FirstStory", "");
+		Host.Frame();
+		a.Play("Idle", "null");
+		Host.Frame();
+	}
 }

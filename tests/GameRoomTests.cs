@@ -3,34 +3,12 @@ using Xunit;
 
 public class GameRoomTests
 {
-	// A new game as WorkUI starts it: name, exit coordinates stored under it, then "load" → GameRoom.
-	static void NewGame(string name, bool viaLoad = false)
-	{
-		p1.p1Name = name; p1.p1Work = ""; p1.isf = false;
-		SaveAndLoad.isLoadto = false; MainSetUI.isset = false;
-		NewRoom.canD = false; NewRoom.f = false;
-		Game.Start(viaLoad ? "load" : "GameRoom");
-		OrganR.cx = 25; OrganR.cy = 12; OrganR.cz = 22;
-		PlayerPrefs.SetInt(name + "出口坐标x", 25); PlayerPrefs.SetInt(name + "出口坐标y", 12); PlayerPrefs.SetInt(name + "出口坐标z", 22);
-		MainUI.LoadRoomName = "GameRoom";
-	}
-
-	// The story ends when the camera's animator has played "FirstStory" and then a state tagged "null".
-	static void EndStory()
-	{
-		Animator a = Game.Find("p1/GunCamera").GetComponent<Animator>();
-		a.Play("FirstStory", "");
-		Host.Frame();
-		a.Play("Idle", "null");
-		Host.Frame();
-	}
-
 	static string Tip() { return Game.Find("UI Root/MainGameTime/SimpleTips(Clone)/text").GetComponent<UILabel>().text; }
 
 	[Fact]
 	public void J08_new_game_fades_in_through_the_loading_screen()
 	{
-		NewGame("Ann", true);
+		Game.NewGame("Ann", true);
 		Host.Wait(2.6f);
 		Assert.Equal("GameRoom", Application.loadedLevelName);
 		UISprite black = Game.Find("UI Root/Loading/BeginBlack").GetComponent<UISprite>();
@@ -46,7 +24,7 @@ public class GameRoomTests
 	[Fact]
 	public void J08_load_save_fills_bar_restores_and_waits_for_a_key()
 	{
-		NewGame("Bob");
+		Game.NewGame("Bob");
 		GameObject p = Game.Find("p1"), room = Game.Find("(0.0, 0.0, 0.0)");
 		room.transform.position = new Vector3(0, 0, 25);
 		p.transform.position = new Vector3(1, -3.5f, 22);
@@ -88,13 +66,13 @@ public class GameRoomTests
 	[Fact]
 	public void J09_story_then_tutorial_panels_closed_with_E()
 	{
-		NewGame("Cid");
+		Game.NewGame("Cid");
 		Host.Wait(3.1f);
 		Assert.Equal("欢迎来到立方体的世界", MainGameTime.story.text);
 		Assert.True(zjr.P1MoveClose);
 		Assert.False(Game.Find("UI Root/MainGameTime/Bars").activeSelf);
 		Assert.InRange(Game.Find("p1/GunCamera").GetComponent<Blur>().blurSize, 0.2f, 0.3f);
-		EndStory();
+		Game.EndStory();
 		Assert.False(zjr.P1MoveClose);
 		Host.Press("E");
 		Assert.Equal("别忘记带上有用的东西！", Tip());
@@ -126,8 +104,8 @@ public class GameRoomTests
 	[Fact]
 	public void J10_walk_jump_float_slow_and_look()
 	{
-		NewGame("Dan");
-		EndStory();
+		Game.NewGame("Dan");
+		Game.EndStory();
 		GameObject p = Game.Find("p1"), cam = Game.Find("p1/GunCamera");
 		Vector3 a = p.transform.position;
 		Host.Hold("W", true); Host.Wait(1); Host.Hold("W", false);
@@ -170,8 +148,8 @@ public class GameRoomTests
 	[Fact]
 	public void J11_vitals_clock_state_and_hud()
 	{
-		NewGame("Eve");
-		EndStory();
+		Game.NewGame("Eve");
+		Game.EndStory();
 		p1 p = Game.Find("p1").GetComponent<p1>();
 		Transform hud = Game.Find("UI Root/MainGameTime").transform;
 		p1.S = 59.99f;
@@ -217,8 +195,8 @@ public class GameRoomTests
 	[Fact]
 	public void J12_room_shift_warns_shakes_moves_and_sometimes_the_exit()
 	{
-		NewGame("Fay");
-		EndStory();
+		Game.NewGame("Fay");
+		Game.EndStory();
 		p1.MoveTXtime = 356.9f;
 		Host.Wait(0.2f);
 		Assert.Equal("各房间周期性移位开始", Tip());
@@ -246,8 +224,8 @@ public class GameRoomTests
 	[Fact]
 	public void J13_between_rooms_jumps_outside_loses_oxygen()
 	{
-		NewGame("Gus");
-		EndStory();
+		Game.NewGame("Gus");
+		Game.EndStory();
 		GameObject p = Game.Find("p1");
 		p.transform.position = new Vector3(0, -3.5f, 12.5f);
 		Host.Wait(3);
@@ -273,8 +251,8 @@ public class GameRoomTests
 	[Fact]
 	public void J14_pacemaker_revives_else_death_then_restart_or_reload()
 	{
-		NewGame("Hal");
-		EndStory();
+		Game.NewGame("Hal");
+		Game.EndStory();
 		Game.Find("UI Root").GetComponent<BagCubeKZ>().addIcon("Heart pacemaker", 1);
 		p1.p1Health = 0;
 		Host.Frame();
