@@ -85,7 +85,8 @@ public static class Program
 		Console.WriteLine(g.name + (g.activeInHierarchy ? "" : " (inactive)") + " at " + g.transform.position + " local " + g.transform.localPosition + " facing " + g.transform.forward);
 		foreach (Component c in g.GetComponents<Component>())
 		{
-			string extra = c is UILabel ? " \"" + ((UILabel)c).text + "\"" : c is UISprite ? " " + ((UISprite)c).spriteName + " fill " + ((UISprite)c).fillAmount : "";
+			string extra = c is UILabel ? " \"" + ((UILabel)c).text + "\"" : c is UISprite ? " " + ((UISprite)c).spriteName + " fill " + ((UISprite)c).fillAmount + " color " + ((UISprite)c).color
+				: c is AudioSource && ((AudioSource)c).isPlaying ? " playing" : c is UIRoot ? " manualHeight " + ((UIRoot)c).manualHeight : "";
 			Console.WriteLine("  " + c.GetType().Name + extra + (c is Behaviour && !((Behaviour)c).enabled ? " (off)" : ""));
 		}
 		foreach (Transform t in g.transform) Console.WriteLine("  child " + t.name + (t.gameObject.activeSelf ? "" : " (off)"));
