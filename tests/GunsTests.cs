@@ -1,0 +1,129 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class GunsTests
+{
+	static GunLoadToP1 Gun() { return Game.Find("p1/GunCamera/GunPrefab").GetComponent<GunLoadToP1>(); }
+	static Animator Anim(string path) { return Game.Find("p1/GunCamera/" + path).GetComponent<Animator>(); }
+	static int Count(string name) { return Host.Objects().Count(g => g.name == name); }
+
+	// A new game without the opening story, the hands idle (the states LoadProp waits for).
+	static GunLoadToP1 Begin(string name)
+	{
+		Game.NewGame(name);
+		p1.isf = true;
+		Host.Frame();
+		Anim("GunPrefab").Play("null", "");
+		Anim("PropPrefab").Play("null", "");
+		return Gun();
+	}
+
+	// Drops a room's pickup 3 units ahead, as NewRoom scatters them, and takes it with F.
+	static void PickUp(int i, bool isGun = true)
+	{
+		GameObject d = (GameObject)Object.Instantiate(Game.Find("(0.0, 0.0, 0.0)").GetComponent<NewRoom>().bulletGet[i], new Vector3(0, -3.44f, -1), Quaternion.identity);
+		d.GetComponent<P1GetBullet>().isGun = isGun;
+		Host.Frame();
+		Host.Press("F");
+		Host.Frame();
+	}
+
+	static GameObject Target(float z)
+	{
+		GameObject t = Scenes.Obj("robot", null, new Vector3(0, -2.7f, z));
+		t.tag = "AIGunPZ";
+		t.AddComponent<BoxCollider>();
+		return t;
+	}
+
+	static void Fire(float seconds) { Host.Hold("Fire1", true); Host.Wait(seconds); Host.Hold("Fire1", false); Host.Frame(); }
+
+	static void Reload(string gun) { Anim("GunPrefab/" + gun).Play("Reload", "Reload"); Host.Frame(); Anim("GunPrefab/" + gun).Play("Idle", ""); Host.Frame(); }
+
+	[Fact]
+	public void J30_pick_up_fire_reload_switch_guns()
+	{
+		GunLoadToP1 g = Begin("Gus");
+		int shots = WorkUI.jsNum[5];
+		PickUp(0);
+		Assert.Equal("获得 手枪 ！", Game.Find("UI Root/MainGameTime/SimpleTips(Clone)/text").GetComponent<UILabel>().text);
+		Assert.Equal("Pistol", g.GunIcon.spriteName);
+		Assert.Equal(new[] { 12, 24, 3 }, new[] { g.BulletHitNum[1], g.nowAllBullet[1], g.BulletNum[1] });
+		PickUp(0, false);
+		Assert.Contains(g.nowAllBullet[1], new[] { 36, 48 });
+		Assert.Equal(g.nowAllBullet[1] / 12 + 1, g.BulletNum[1]);
+		Assert.True(p1.isGun);
+		GameObject t = Target(3);
+		Fire(1);
+		Assert.Equal("11", g.nowB.text);
+		Assert.Equal(1, Count("sparks1(Clone)"));
+		Host.Press("R");
+		Assert.True(Anim("GunPrefab/Pistol").GetBool("Reload"));
+		int reserve = g.nowAllBullet[1];
+		Reload("Pistol");
+		Assert.Equal(12, g.BulletHitNum[1]);
+		Assert.Equal(reserve - 1, g.nowAllBullet[1]);
+
+		Object.Destroy(t);
+		PickUp(2);
+		Assert.Equal("MachineGun", g.GunIcon.spriteName);
+		Fire(4);
+		Assert.Equal(0, g.BulletHitNum[0]);
+		Assert.Equal(shots + 31, WorkUI.jsNum[5]);
+		Assert.True(Anim("GunPrefab/MachineGun").GetBool("Reload"));
+		Assert.Equal("door-forward", p1.HitWT.name);
+		Assert.True(Count("sparks1(Clone)") + Count("sparks2(Clone)") > 0);
+		Assert.True(Game.Find("p1/GunCamera").GetComponent<ShakeAnimation>().enabled);
+		Reload("MachineGun");
+		Assert.Equal(new[] { 30, 30 }, new[] { g.BulletHitNum[0], g.nowAllBullet[0] });
+
+		Host.SetAxis("Mouse ScrollWheel", 1); Host.Frame(); Host.SetAxis("Mouse ScrollWheel", 0);
+		Host.Frame();
+		Assert.Equal(1, g.nowGunNum);
+		Assert.Equal("12", g.nowB.text);
+		Host.SetAxis("Mouse X", 6); Host.Frame(); Host.SetAxis("Mouse X", 0);
+		Host.Press("Fire1");
+		Assert.Equal("wall-right", p1.HitWT.name);
+		Assert.Equal(1, Count("wallHit1(Clone)"));
+		Game.NoErrors();
+	}
+
+	[Fact]
+	public void J31_knife_replaces_the_gun_and_hits_the_aimed_object()
+	{
+		GunLoadToP1 g = Begin("Kai");
+		PickUp(0);
+		GameObject t = Target(-2.6f);
+		Host.Press("Q");
+		Assert.False(p1.isGun);
+		Assert.Equal("Knife", g.GunIcon.spriteName);
+		Assert.Equal("Knife 1", Game.Find("UI Root/Menu/PlayerUI/gun").GetComponent<UISprite>().spriteName);
+		Host.Frame();
+		Assert.Null(Game.Find("p1/GunCamera/GunPrefab/Pistol"));
+		Assert.Same(t, Gun().GetComponent<KnifeHit>().otherwt);
+		Host.Press("Fire1");
+		Assert.True(p1.NowisHittoOther);
+		Assert.True(Anim("GunPrefab/Knife").GetBool("Hit"));
+		Assert.Equal(9, GunLoadToP1.nowGunPower);
+		Host.Frame();
+		Assert.False(p1.NowisHittoOther);
+		Game.NoErrors();
+	}
+
+	[Fact]
+	public void J08_save_with_a_gun_loads_it_back()
+	{
+		Begin("Lee");
+		PickUp(0);
+		Host.Wait(3);
+		Game.Find("p1").GetComponent<SaveAndLoad>().SaveGame();
+		SaveAndLoad.isLoadto = true; SaveAndLoad.loadnameto = "Lee";
+		p1.RGame();
+		Host.Wait(4);
+		Assert.True(GunLoadToP1.nowP1HaveGunNum[1]);
+		Assert.Equal("Pistol", Gun().GunIcon.spriteName);
+		Assert.NotNull(Game.Find("p1/GunCamera/GunPrefab/Pistol"));
+		Game.NoErrors();
+	}
+}
