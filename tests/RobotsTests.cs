@@ -1,0 +1,159 @@
+using UnityEngine;
+using Xunit;
+
+public class RobotsTests
+{
+	static NewRoom Room() { return Game.Find("(0.0, 0.0, 0.0)").GetComponent<NewRoom>(); }
+	static string Tip() { return Game.Find("UI Root/MainGameTime/SimpleTips(Clone)/text").GetComponent<UILabel>().text; }
+
+	// A robot of the first room's LowerAI on its first FourTr point, as NewRoom.setAI places one.
+	static GameObject Spawn(string ai)
+	{
+		NewRoom nr = Room();
+		GameObject pf = System.Array.Find(nr.LowerAI, g => g.GetComponent(ai) != null);
+		GameObject r = (GameObject)Object.Instantiate(pf, nr.FourTr[0].transform.position, pf.transform.localRotation);
+		r.transform.parent = nr.transform;
+		nr.nowAI[0] = r;
+		nr.nowAINum++;
+		return r;
+	}
+
+	// A shot as GunLoadToP1 fires one: the gun number gives nowGunPower, p1's aim ray (0.8 above p1)
+	// finds the target, and p1.NowisHittoOther is up for the firing frame.
+	static void Shoot(int gun, GameObject at)
+	{
+		Game.Find("p1/GunCamera/GunPrefab").GetComponent<GunLoadToP1>().nowGunNum = gun;
+		Game.Find("p1").transform.LookAt(at.transform.position - new Vector3(0, 0.8f, 0));
+		Host.Frame();
+		p1.NowisHittoOther = true;
+		Host.Frame();
+		p1.NowisHittoOther = false;
+	}
+
+	[Fact]
+	public void J57_robot_appears_walks_strikes_takes_shots_dies_drops_and_rewards()
+	{
+		Game.NewGame("Rob");
+		Game.EndStory();
+		p1.p1Hit = 1;
+		GameObject p = Game.Find("p1"), r = Spawn("GirlRobotAI");
+		PropR pr = p.GetComponent<PropR>();
+		pr.FunctionProp = pr.spProp = pr.CareProp = new[] { Host.Prefab(new GameObject("Bandage")) };
+		GirlRobotAI g = r.GetComponent<GirlRobotAI>();
+		Host.Wait(1.9f);
+		Assert.False(g.Skin.activeSelf);
+		Host.Wait(0.2f);
+		Assert.True(g.Skin.activeSelf);
+		// 1 in 15 a roll gives each variant: rolled again until the 战力 one comes.
+		while (g.health != 22222) { g.canLook = false; Host.Frame(); }
+		Assert.Equal(45f, g.hitNum);
+		Assert.Equal(Color.black, g.Skin.GetComponent<SkinnedMeshRenderer>().material.color);
+		Assert.Equal("杀死变异体将会有属性奖励！", Tip());
+
+		while (g.State != "GoToP1") Host.Frame();
+		Assert.Contains(g.MoveT, p.GetComponent<p1>().BR);
+		Host.Wait(0.5f);
+		float d = g.top1Distance;
+		Host.Wait(1);
+		Assert.InRange(d - g.top1Distance, 0.8f, 1.01f);
+		// At its waypoint it swings (the controller's "Hit" state); the blow lands after 0.4 s.
+		for (int i = 0; i < 1000 && g.State != "Hit"; i++) Host.Frame();
+		r.GetComponent<Animator>().Play("swing", "Hit");
+		float h = p1.p1Health;
+		int strikes = WorkUI.jsNum[7];
+		Host.Wait(0.45f);
+		Assert.Equal(h - 45 / 2.9f, p1.p1Health, 2);
+		Assert.Equal(strikes + 1, WorkUI.jsNum[7]);
+		Assert.True(Game.Find("p1/GunCamera").GetComponent<ShakeAnimation>().enabled);
+		r.GetComponent<Animator>().Play("idle", "Idle");
+
+		Host.Wait(1);
+		Shoot(3, r.transform.FindChild("Body").gameObject);
+		Assert.Equal(22222 - 1201f, g.health);
+		Shoot(3, g.head);
+		Assert.Equal(22222 - 1201 - 3301f, g.health);
+		while (g.health > 0) Shoot(3, g.head);
+		Host.Frame();
+		Assert.Equal("Die", g.State);
+		Assert.Equal(0, Room().nowAINum);
+		Host.Wait(2.6f);
+		Assert.True(r == null);
+		Assert.Equal(1.3f, p1.p1Hit, 4);
+		Assert.Equal("击败（战力）攻击力永久提升0.3", Tip());
+
+		// A robot leaves an item of one of three kinds 3 times in 10: more die until one does.
+		Transform fly = Room().transform.FindChild("TheOrgan/PropFly");
+		for (int i = 0; i < 15 && fly.FindChild("Bandage") == null; i++)
+		{
+			GameObject[] rs = { Spawn("GirlRobotAI"), Spawn("GirlRobotAI"), Spawn("GirlRobotAI") };
+			Host.Wait(2.1f);
+			foreach (GameObject x in rs) x.GetComponent<GirlRobotAI>().health = 0;
+			Host.Wait(2.6f);
+		}
+		Assert.NotNull(fly.FindChild("Bandage"));
+		Assert.Equal(0, Room().nowAINum);
+		Game.NoErrors();
+	}
+
+	// think draws the next state (the test draws again until the one it wants comes up).
+	static void Pick(robotAI ai, string s)
+	{
+		ai.am.Play("think", "");
+		do { ai.isth = true; Host.Frame(); } while (ai.state != s);
+		ai.am.Play(s, "");
+	}
+
+	[Fact]
+	public void J58_flame_robot_fires_runs_takes_shots_burns_and_dies()
+	{
+		Game.NewGame("Flo");
+		Game.EndStory();
+		p1.p1Hit = 1;
+		GameObject p = Game.Find("p1"), b = Spawn("robotAI");
+		robotAI ai = b.GetComponent<robotAI>();
+		Host.Frame();
+		b.transform.LookAt(new Vector3(0, b.transform.position.y, 0));
+		p.transform.position = b.transform.TransformPoint(new Vector3(0, 1, 4));
+		Pick(ai, "fire");
+		float h = p1.p1Health;
+		Host.Wait(1);
+		Assert.True(ai.nowIsFire && ai.canHitp1 && ai.fireTX1.activeSelf);
+		Assert.InRange(h - p1.p1Health, 40 * 0.4f / 2.9f, 41 * 0.4f / 2.9f);
+		Assert.True(Game.Find("p1/GunCamera").GetComponent<ShakeAnimation>().enabled);
+		Assert.Contains(Host.Objects(), o => o.GetComponent<battTX>() != null);
+
+		Pick(ai, "bigfire");
+		Host.Wait(3.1f);
+		Assert.True(ai.nowIsFire);
+		ai.am.Play("think", "");
+		Host.Frame();
+		Assert.False(ai.nowIsFire);
+		Assert.True(ai.isth && ai.fireTX11.activeSelf);
+
+		Pick(ai, "run");
+		Vector3 a = b.transform.position;
+		Host.Wait(1);
+		Assert.InRange(Vector3.Distance(a, b.transform.position), 3, 4.01f);
+		Host.Wait(2.6f);
+		Assert.True(ai.isth);
+
+		Shoot(1, ai.ChitBody);
+		Assert.Equal(2000 - 51f, ai.nowBlood);
+		Assert.False(ai.f1.activeSelf);
+		ai.nowBlood = 1020;
+		Shoot(1, ai.ChitBody);
+		Host.Frame();
+		Assert.True(ai.f1.activeSelf && ai.f2.activeSelf);
+		ai.nowBlood = 40;
+		Shoot(1, ai.ChitBody);
+		Assert.Equal("die", ai.state);
+		Host.Frame();
+		Assert.True(ai.dieTX1.activeSelf);
+		Host.Wait(2.6f);
+		Assert.True(ai.dieTX3.activeSelf);
+		Host.Wait(9.5f);
+		Assert.True(b == null);
+		Assert.NotNull(Game.Find("flameOver(Clone)"));
+		Game.NoErrors();
+	}
+}
