@@ -13,7 +13,7 @@ public static class Program
 		Host.Output = s => Console.WriteLine(s);
 		Scenes.RegisterAll();
 		Host.Load(args.Length > 0 ? args[0] : "start");
-		Console.WriteLine("commands: wait S | key K | hold K S | axis NAME V | click OBJ | hover OBJ on|off | type OBJ TEXT | mouse X Y | gui [TEXT] | collide A B | play OBJ STATE TAG | look OBJ | show OBJ | labels | load SCENE | quit");
+		Console.WriteLine("commands: wait S | key K | hold K S | axis NAME V | click OBJ | hover OBJ on|off | type OBJ TEXT | mouse X Y | gui [TEXT] | collide A B | move OBJ X Y Z | set OBJ COMP.FIELD V | give ITEM [N] | play OBJ STATE TAG | look OBJ | show OBJ | labels | load SCENE | quit");
 		string line;
 		while (!Host.QuitRequested && (line = Console.ReadLine()) != null)
 		{
@@ -55,6 +55,20 @@ public static class Program
 				else { Host.PressGUI(rest); Host.Frame(); }
 				break;
 			case "collide": Host.Collide(Get(w[1]), Get(w[2])); Host.Frame(); break;
+			case "move": Get(string.Join(" ", w, 1, w.Length - 4)).transform.position = new Vector3(Num(w[w.Length - 3]), Num(w[w.Length - 2]), Num(w[w.Length - 1])); Host.Frame(); break;
+			case "set":
+				string[] cf = w[w.Length - 2].Split('.');
+				Component c = Get(string.Join(" ", w, 1, w.Length - 3)).GetComponent(cf[0]);
+				System.Reflection.FieldInfo f = c.GetType().GetField(cf[1]);
+				f.SetValue(c, Convert.ChangeType(w[w.Length - 1], f.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+				Host.Frame();
+				break;
+			case "give":
+				int n = 1;
+				bool counted = w.Length > 2 && int.TryParse(w[w.Length - 1], out n);
+				Get("UI Root").GetComponent<BagCubeKZ>().addIcon(string.Join(" ", w, 1, w.Length - (counted ? 2 : 1)), counted ? n : 1);
+				Host.Frame();
+				break;
 			case "play": Get(w[1]).GetComponent<Animator>().Play(w[2], w.Length > 3 ? w[3] : ""); break;
 			case "look":
 				GameObject cam = GameObject.Find("p1");

@@ -649,7 +649,7 @@ public class DProp : MonoBehaviour
                 AudioSource.PlayClipAtPoint(UsePropMC, transform.position);
                 break;
                 case "Antibody":
-                this.name = p1.nowRoom;
+                MissName = p1.nowRoom;
                 p1.State = "miss poor";
                 lastUseProp = PropName;
                 mg.setPropTX(PropName);

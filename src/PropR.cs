@@ -170,7 +170,7 @@ public class PropR : MonoBehaviour {
 						nowPSlectProp.Add(sCareProp[x]);    
 				    }
 				}
-				int selectNum=Random.Range(0,nowPSlectProp.Capacity);
+				int selectNum=Random.Range(0,nowPSlectProp.Count);
 				// If no item matched, indexing throws and slot 0 stays null.
 				try{
 					setProp3DM[0]=(GameObject)nowPSlectProp[selectNum];
@@ -201,7 +201,7 @@ public class PropR : MonoBehaviour {
 						nowPSlectProp.Add(sspProp[x]);    
 				    }
 				}
-				int selectNum=Random.Range(0,nowPSlectProp.Capacity);
+				int selectNum=Random.Range(0,nowPSlectProp.Count);
 				try{
 					setProp3DM[1]=(GameObject)nowPSlectProp[selectNum];
 				}catch(System.Exception e){
@@ -238,7 +238,7 @@ public class PropR : MonoBehaviour {
 						nowPSlectProp.Add(sCareProp[x]);    
 				    }
 				}
-				int selectNum=Random.Range(0,nowPSlectProp.Capacity);
+				int selectNum=Random.Range(0,nowPSlectProp.Count);
 				try{
 					nowStaticSelectProp=(GameObject)nowPSlectProp[selectNum];
 				}catch(System.Exception e){
@@ -275,7 +275,7 @@ public class PropR : MonoBehaviour {
 						nowPSlectProp.Add(sspProp[x]);    
 				    }
 				}
-				int selectNum=Random.Range(0,nowPSlectProp.Capacity);
+				int selectNum=Random.Range(0,nowPSlectProp.Count);
 				try{
 					nowStaticSelectProp=(GameObject)nowPSlectProp[selectNum];
 				}catch(System.Exception e){
@@ -309,7 +309,7 @@ public class PropR : MonoBehaviour {
 						nowPSlectProp.Add(sEProp[x]);    
 				    }
 				}
-				int selectNum=Random.Range(0,nowPSlectProp.Capacity);
+				int selectNum=Random.Range(0,nowPSlectProp.Count);
 				try{
 					nowStaticSelectProp=(GameObject)nowPSlectProp[selectNum];	
 				}catch(System.Exception e){
@@ -342,7 +342,7 @@ public class PropR : MonoBehaviour {
 						nowPSlectProp.Add(sFunctionProp[x]);    
 				    }
 				}
-				int selectNum=Random.Range(0,nowPSlectProp.Capacity);
+				int selectNum=Random.Range(0,nowPSlectProp.Count);
 				try{
 					nowStaticSelectProp=(GameObject)nowPSlectProp[selectNum];
 				}catch(System.Exception e){

@@ -171,7 +171,8 @@ namespace UnityEngine
 				if (go != null && go.activeInHierarchy && awoken) Engine.Call(this, value ? "OnEnable" : "OnDisable");
 			}
 		}
-		internal bool awoken, started;
+		// Run state, not saved: a copy made by Instantiate gets its own Awake and Start.
+		[NonSerialized] internal bool awoken, started;
 	}
 
 	public class MonoBehaviour : Behaviour
