@@ -13,7 +13,7 @@ public static class Program
 		Host.Output = s => Console.WriteLine(s);
 		Scenes.RegisterAll();
 		Host.Load(args.Length > 0 ? args[0] : "start");
-		Console.WriteLine("commands: wait S | key K | hold K S | axis NAME V | click OBJ | hover OBJ on|off | type OBJ TEXT | mouse X Y | gui [TEXT] | collide A B | play OBJ STATE TAG | look OBJ | show OBJ | labels | load SCENE | quit");
+		Console.WriteLine("commands: wait S | key K | hold K S | axis NAME V | click OBJ | hover OBJ on|off | type OBJ TEXT | mouse X Y | gui [TEXT] | collide A B | play OBJ STATE TAG | look OBJ | show OBJ | labels | load SCENE | set TYPE.FIELD V | quit");
 		string line;
 		while (!Host.QuitRequested && (line = Console.ReadLine()) != null)
 		{
@@ -67,9 +67,18 @@ public static class Program
 					if (g.activeInHierarchy && g.GetComponent<UILabel>() != null && g.GetComponent<UILabel>().text != "") Console.WriteLine(g.name + ": " + g.GetComponent<UILabel>().text);
 				break;
 			case "load": Host.Load(rest); break;
+			case "set": SetStatic(w[1], w[2]); break;
 			case "quit": Host.QuitRequested = true; break;
 			default: Console.WriteLine("? " + w[0]); break;
 		}
+	}
+
+	// A static field of a game script, as an inspector or the developer panel sets it (`set OrganR.cx 1`).
+	static void SetStatic(string path, string value)
+	{
+		int dot = path.LastIndexOf('.');
+		System.Reflection.FieldInfo f = typeof(p1).Assembly.GetType(path.Substring(0, dot)).GetField(path.Substring(dot + 1));
+		f.SetValue(null, Convert.ChangeType(value, f.FieldType, System.Globalization.CultureInfo.InvariantCulture));
 	}
 
 	// Text into a UIInput, a number 0..1 into a slider, or a label's text as a popup list sets it.

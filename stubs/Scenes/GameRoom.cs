@@ -234,6 +234,13 @@ public static partial class Scenes
 		GameRoomTrials();
 		GameRoomRobots();
 		GameRoomRest();
+
+		// A prefab naming itself would hand each copy the copy (Instantiate remaps references inside
+		// the copied hierarchy, its root too), so the room prefab and a twin of it name each other.
+		GameObject twin = Host.Prefab((GameObject)Object.Instantiate(grRoomPrefab));
+		twin.name = grRoomPrefab.name;
+		twin.GetComponent<NewRoom>().room = grRoomPrefab;
+		grRoomPrefab.GetComponent<NewRoom>().room = twin;
 	}
 
 	// "UI Root": the HUD (MainGameTime), the bag (BagCubeKZ, BagUIKZ), the Esc menu (MenuTX) with

@@ -175,19 +175,24 @@ namespace UnityEngine
 		public void SetVector(string propertyName, Vector4 v) { values[propertyName] = v; }
 	}
 
-	// renderer.material gives this renderer its own copy of the shared material, as the engine does.
+	// renderer.material and renderer.materials give this renderer its own copies of the shared
+	// materials, as the engine does.
 	public class Renderer : Component
 	{
 		public bool enabled { get; set; } = true;
 		public Material sharedMaterial;
 		public Material[] sharedMaterials = new Material[0];
-		[SerializeField] bool own;
+		[SerializeField] bool own, ownAll;
 		public Material material
 		{
 			get { if (!own && sharedMaterial != null) { sharedMaterial = new Material(sharedMaterial); own = true; } return sharedMaterial; }
 			set { sharedMaterial = value; own = true; }
 		}
-		public Material[] materials { get { return sharedMaterials; } set { sharedMaterials = value; } }
+		public Material[] materials
+		{
+			get { if (!ownAll) { sharedMaterials = Array.ConvertAll(sharedMaterials, m => m == null ? null : new Material(m)); ownAll = true; } return sharedMaterials; }
+			set { sharedMaterials = value; ownAll = true; }
+		}
 	}
 	public class MeshRenderer : Renderer { }
 	public class SkinnedMeshRenderer : Renderer { }
