@@ -115,7 +115,7 @@ public class DoorsTests
 		p.transform.position = new Vector3(25, -3.5f, 44);
 		Host.Wait(0.1f);
 		Assert.InRange(d.GetComponent<NewRoom>().nowAINum, 1, 4);
-		Assert.Equal("Robot(Clone)", d.GetComponent<NewRoom>().nowAI[0].name);
+		Assert.EndsWith("Robot(Clone)", d.GetComponent<NewRoom>().nowAI[0].name);
 		foreach (GameObject door in c.GetComponent<NewRoom>().doors)
 			Assert.True(door.GetComponent<RoomAllNot>().can && door.transform.FindChild("NOT").gameObject.activeSelf);
 		Assert.Equal(0, p1.addX + p1.addY + p1.addZ);

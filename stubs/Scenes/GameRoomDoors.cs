@@ -31,7 +31,7 @@ public static partial class Scenes
 		// Robots: four spawn points, a placeholder robot (the robots' part gives the real ones), the
 		// effect they appear with; and the five pickups of a select room.
 		nr.FourTr = new GameObject[4];
-		for (int i = 0; i < 4; i++) nr.FourTr[i] = Obj("tr" + i, room, new Vector3(i % 2 == 0 ? -5 : 5, -4, i < 2 ? -5 : 5));
+		for (int i = 0; i < 4; i++) nr.FourTr[i] = Obj("tr" + i, room, new Vector3(i % 2 == 0 ? 6 : -6, -4.5f, i < 2 ? 6 : -6));
 		nr.LowerAI = new[] { Kit(ref grRobotKit, "Robot") };
 		nr.AITX = Kit(ref grAITX, "AITX");
 		nr.bulletGet = new GameObject[5];
