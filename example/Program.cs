@@ -13,7 +13,7 @@ public static class Program
 		Host.Output = s => Console.WriteLine(s);
 		Scenes.RegisterAll();
 		Host.Load(args.Length > 0 ? args[0] : "start");
-		Console.WriteLine("commands: wait S | key K | hold K S | axis NAME V | click OBJ | hover OBJ on|off | type OBJ TEXT | mouse X Y | gui [TEXT] | collide A B | play OBJ STATE TAG | look OBJ | show OBJ | labels | load SCENE | quit");
+		Console.WriteLine("commands: wait S | key K[+K2] | hold K S | axis NAME V | click OBJ | hover OBJ on|off | type OBJ TEXT | mouse X Y | gui [TEXT] | collide A B | play OBJ STATE TAG | look OBJ | show OBJ | labels | load SCENE | quit");
 		string line;
 		while (!Host.QuitRequested && (line = Console.ReadLine()) != null)
 		{
@@ -43,7 +43,7 @@ public static class Program
 		switch (w[0])
 		{
 			case "wait": Host.Wait(Num(w[1])); break;
-			case "key": Host.Press(w[1]); break;
+			case "key": Keys(w[1].Split('+')); break;
 			case "hold": Host.Hold(w[1], true); Host.Wait(Num(w[2])); Host.Hold(w[1], false); Host.Frame(); break;
 			case "axis": Host.SetAxis(w[1] + " " + w[2], Num(w[3])); Host.Frame(); Host.SetAxis(w[1] + " " + w[2], 0); break;
 			case "click": Console.WriteLine(Host.Click(Get(rest)) ? "clicked" : "not clickable"); Host.Frame(); break;
@@ -70,6 +70,14 @@ public static class Program
 			case "quit": Host.QuitRequested = true; break;
 			default: Console.WriteLine("? " + w[0]); break;
 		}
+	}
+
+	// "C+V": the keys before the last are held while the last one is pressed.
+	static void Keys(string[] k)
+	{
+		for (int i = 0; i < k.Length - 1; i++) Host.Hold(k[i], true);
+		Host.Press(k[k.Length - 1]);
+		for (int i = 0; i < k.Length - 1; i++) Host.Hold(k[i], false);
 	}
 
 	// Text into a UIInput, a number 0..1 into a slider, or a label's text as a popup list sets it.

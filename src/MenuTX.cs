@@ -94,11 +94,11 @@ AudioSource.PlayClipAtPoint(MC[0],transform.position);
 			
 		MenuisLook=true;
 		isCloseMenu=false;
+		Menu.GetComponent<TweenRotation>().enabled=true;
 		}
-		// This block also runs in the frame the menu opened, but the Escape press is only consumed
-		// once per frame by design of the flags: the open sets MenuisLook, and the same GetKeyDown
-		// is still true, so a single Escape opens and starts closing unless other state prevents
-		// it.
+		// This block also runs in the frame the menu opened, with the same Escape still down: there
+		// it freezes the player and hides the HUD, and the opening turn, already running, keeps it
+		// from starting the closing turn.
 		if(MenuisLook==true)
 		{
 		Menu.SetActive(true);

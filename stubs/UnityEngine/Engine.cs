@@ -379,8 +379,10 @@ namespace UnityEngine
 		static void Triggers()
 		{
 			List<Collider> all = new List<Collider>(), movers = new List<Collider>();
+			// An object woken during this frame's updates joins the next physics step, after the
+			// Start of its scripts (the engine runs delayed Starts before physics).
 			foreach (GameObject go in Live())
-				if (go.activeInHierarchy)
+				if (go.activeInHierarchy && !go.components.Exists(c => c is MonoBehaviour && ((Behaviour)c).awoken && !((Behaviour)c).started && Runs((Behaviour)c)))
 					foreach (Component c in go.components)
 						if (c is Collider && ((Collider)c).enabled)
 						{

@@ -291,7 +291,7 @@ namespace UnityEngine
 		public static string GetString(string key) { object v; return data.TryGetValue(key, out v) && v is string ? (string)v : ""; }
 		public static void SetInt(string key, int value) { data[key] = value; }
 		public static void SetFloat(string key, float value) { data[key] = value; }
-		public static void SetString(string key, string value) { data[key] = value; }
+		public static void SetString(string key, string value) { data[key] = value ?? ""; }
 		public static void Save() { }
 	}
 
