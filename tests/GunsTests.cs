@@ -99,7 +99,7 @@ public class GunsTests
 		Assert.False(p1.isGun);
 		Assert.Equal("Knife", g.GunIcon.spriteName);
 		Assert.Equal("Knife 1", Game.Find("UI Root/Menu/PlayerUI/gun").GetComponent<UISprite>().spriteName);
-		Host.Frame();
+		Host.Wait(0.04f);
 		Assert.Null(Game.Find("p1/GunCamera/GunPrefab/Pistol"));
 		Assert.Same(t, Gun().GetComponent<KnifeHit>().otherwt);
 		Host.Press("Fire1");
