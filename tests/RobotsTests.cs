@@ -30,15 +30,30 @@ public class RobotsTests
 		p1.NowisHittoOther = false;
 	}
 
-	[Fact]
-	public void J57_robot_appears_walks_strikes_takes_shots_dies_drops_and_rewards()
+	// A new game past the story; the starter items leave the line of fire.
+	static Transform Begin(string name)
 	{
-		Game.NewGame("Rob");
+		Game.NewGame(name);
 		Game.EndStory();
 		p1.p1Hit = 1;
-		GameObject p = Game.Find("p1"), r = Spawn("GirlRobotAI");
-		PropR pr = p.GetComponent<PropR>();
-		pr.FunctionProp = pr.spProp = pr.CareProp = new[] { Host.Prefab(new GameObject("Bandage")) };
+		Transform fly = Room().transform.FindChild("TheOrgan/PropFly");
+		foreach (Transform t in fly) Object.Destroy(t.gameObject);
+		return fly;
+	}
+
+	// Puts p1 d units from r, on the line through the room's centre.
+	static void Near(GameObject r, float d)
+	{
+		Vector3 c = r.transform.position;
+		c.y = 0;
+		Game.Find("p1").transform.position = c - c.normalized * d + new Vector3(0, -3.5f, 0);
+	}
+
+	[Fact]
+	public void J57_robot_appears_walks_strikes_is_shot_dies_drops_rewards()
+	{
+		Transform fly = Begin("Rob");
+		GameObject r = Spawn("GirlRobotAI");
 		GirlRobotAI g = r.GetComponent<GirlRobotAI>();
 		Host.Wait(1.9f);
 		Assert.False(g.Skin.activeSelf);
@@ -50,8 +65,9 @@ public class RobotsTests
 		Assert.Equal(Color.black, g.Skin.GetComponent<SkinnedMeshRenderer>().material.color);
 		Assert.Equal("杀死变异体将会有属性奖励！", Tip());
 
+		Near(r, 12);
 		while (g.State != "GoToP1") Host.Frame();
-		Assert.Contains(g.MoveT, p.GetComponent<p1>().BR);
+		Assert.Contains(g.MoveT, Game.Find("p1").GetComponent<p1>().BR);
 		Host.Wait(0.5f);
 		float d = g.top1Distance;
 		Host.Wait(1);
@@ -68,6 +84,7 @@ public class RobotsTests
 		r.GetComponent<Animator>().Play("idle", "Idle");
 
 		Host.Wait(1);
+		Near(r, 3);
 		Shoot(3, r.transform.FindChild("Body").gameObject);
 		Assert.Equal(22222 - 1201f, g.health);
 		Shoot(3, g.head);
@@ -81,16 +98,15 @@ public class RobotsTests
 		Assert.Equal(1.3f, p1.p1Hit, 4);
 		Assert.Equal("击败（战力）攻击力永久提升0.3", Tip());
 
-		// A robot leaves an item of one of three kinds 3 times in 10: more die until one does.
-		Transform fly = Room().transform.FindChild("TheOrgan/PropFly");
-		for (int i = 0; i < 15 && fly.FindChild("Bandage") == null; i++)
+		// A robot leaves an item (of three kinds) 3 times in 10: more die until one has.
+		for (int i = 0; i < 15 && fly.childCount == 0; i++)
 		{
 			GameObject[] rs = { Spawn("GirlRobotAI"), Spawn("GirlRobotAI"), Spawn("GirlRobotAI") };
 			Host.Wait(2.1f);
 			foreach (GameObject x in rs) x.GetComponent<GirlRobotAI>().health = 0;
 			Host.Wait(2.6f);
 		}
-		Assert.NotNull(fly.FindChild("Bandage"));
+		Assert.True(fly.childCount > 0);
 		Assert.Equal(0, Room().nowAINum);
 		Game.NoErrors();
 	}
@@ -104,16 +120,25 @@ public class RobotsTests
 	}
 
 	[Fact]
-	public void J58_flame_robot_fires_runs_takes_shots_burns_and_dies()
+	public void J58_flame_robot_runs_fires_is_shot_burns_dies()
 	{
-		Game.NewGame("Flo");
-		Game.EndStory();
-		p1.p1Hit = 1;
-		GameObject p = Game.Find("p1"), b = Spawn("robotAI");
+		Begin("Flo");
+		GameObject b = Spawn("robotAI");
 		robotAI ai = b.GetComponent<robotAI>();
 		Host.Frame();
+		Pick(ai, "run");
+		float walked = 0;
+		for (int i = 0; i < 50; i++)
+		{
+			Vector3 a = b.transform.position;
+			Host.Frame();
+			walked += Vector3.Distance(a, b.transform.position);
+		}
+		Assert.Equal(4, walked, 2);
+
+		// The player stands in the flame's reach, 4 units ahead.
 		b.transform.LookAt(new Vector3(0, b.transform.position.y, 0));
-		p.transform.position = b.transform.TransformPoint(new Vector3(0, 1, 4));
+		Game.Find("p1").transform.position = b.transform.TransformPoint(new Vector3(0, 1, 4));
 		Pick(ai, "fire");
 		float h = p1.p1Health;
 		Host.Wait(1);
@@ -130,13 +155,9 @@ public class RobotsTests
 		Assert.False(ai.nowIsFire);
 		Assert.True(ai.isth && ai.fireTX11.activeSelf);
 
-		Pick(ai, "run");
-		Vector3 a = b.transform.position;
+		// Out of reach, once the camera has stopped shaking (it could rise above p1's own box).
+		Game.Find("p1").transform.position = b.transform.TransformPoint(new Vector3(0, 1, 8));
 		Host.Wait(1);
-		Assert.InRange(Vector3.Distance(a, b.transform.position), 3, 4.01f);
-		Host.Wait(2.6f);
-		Assert.True(ai.isth);
-
 		Shoot(1, ai.ChitBody);
 		Assert.Equal(2000 - 51f, ai.nowBlood);
 		Assert.False(ai.f1.activeSelf);
