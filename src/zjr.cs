@@ -12,7 +12,7 @@ public class zjr : MonoBehaviour {
 	public static bool P1MoveClose;//禁止移动
 	public static bool toDie;//死亡，不能再移动
 	public static bool canNoGRoom;//反重力房间，没有重力
-	public static bool canBloodTX;//流血红屏
+	public static bool canBloodTX;//流血中（p1设置）
 	public static bool isjump;//在房间之间的隧道里，空中也可以跳
 	public static bool canToSynUI;//进入合成空间
 	public static bool canOutSynUI;//离开合成空间
@@ -27,9 +27,7 @@ public class zjr : MonoBehaviour {
 	private float vy;//竖直速度
 	private float holdjs;//按住跳跃的计时
 	private bool inSyn;//在合成空间里
-	private bool bloodOn;
 	private CharacterController cc;
-	private p1 p1jb;
 
 	void Awake()
 	{
@@ -48,7 +46,6 @@ public class zjr : MonoBehaviour {
 	void Start()
 	{
 		cc = GetComponent<CharacterController>();
-		p1jb = GetComponent<p1>();
 	}
 	void Update()
 	{
@@ -60,7 +57,6 @@ public class zjr : MonoBehaviour {
 			if(slowTime <= 0)
 				p1canDeceleration(0, 0);
 		}
-		BloodTX();
 		// FirstTX shows the item list only once the player is taken into the crafting space, and
 		// lets him out on closing. In between he neither moves nor falls.
 		if(canToSynUI)
@@ -108,29 +104,6 @@ public class zjr : MonoBehaviour {
 			vy -= (holdjs > 0 ? gravity * 0.3f : gravity) * dt;
 		}
 		cc.Move(dt * (move + new Vector3(0, vy, 0)));
-	}
-	/// <summary>
-	/// p1.BR holds the red screens: one shows while p1 keeps canBloodTX on, all hide after.
-	/// </summary>
-	void BloodTX()
-	{
-		if(p1jb == null || p1jb.BR == null || p1jb.BR.Length == 0 || canBloodTX == bloodOn)
-			return;
-		bloodOn = canBloodTX;
-		if(bloodOn)
-		{
-			GameObject b = p1jb.BR[Random.Range(0, p1jb.BR.Length)];
-			if(b != null)
-				b.SetActive(true);
-		}
-		else
-		{
-			for(int i = 0; i < p1jb.BR.Length; i++)
-			{
-				if(p1jb.BR[i] != null)
-					p1jb.BR[i].SetActive(false);
-			}
-		}
 	}
 	/// <summary>
 	/// Adds num to the speed (talents, shoes, analeptic; a negative num takes it back).

@@ -151,7 +151,6 @@ public static partial class Scenes
 		p1 p = grP1s;
 		p.camaer = grCamera;
 		p.viewLong = viewLong;
-		p.BR = new GameObject[] { Obj("BR0", grMainGameTime, false), Obj("BR1", grMainGameTime, false) };
 		p.mg = mg;
 		p.blur = blur;
 		p.bloom = bloom;
