@@ -13,7 +13,7 @@ public static class Program
 		Host.Output = s => Console.WriteLine(s);
 		Scenes.RegisterAll();
 		Host.Load(args.Length > 0 ? args[0] : "start");
-		Console.WriteLine("commands: wait S | key K | hold K S | axis NAME V | click OBJ | hover OBJ on|off | type OBJ TEXT | mouse X Y | gui [TEXT] | collide A B | play OBJ STATE TAG | look OBJ | show OBJ | labels | load SCENE | quit");
+		Console.WriteLine("commands: wait S | key K | hold K S | axis NAME V | click OBJ | hover OBJ on|off | type OBJ TEXT | mouse X Y | gui [TEXT] | collide A B | play OBJ STATE TAG | look OBJ | shoot OBJ | goto OBJ | organ NAME | show OBJ | labels | load SCENE | quit");
 		string line;
 		while (!Host.QuitRequested && (line = Console.ReadLine()) != null)
 		{
@@ -26,9 +26,18 @@ public static class Program
 		return 0;
 	}
 
+	// An object by name or path; "NAME:LOOK" is the first in sight with that material, "Script.field"
+	// the object a game script's field holds.
 	static GameObject Get(string name)
 	{
 		GameObject g = GameObject.Find(name) ?? Host.Find(name);
+		string[] p = name.Split(':');
+		if (g == null && p.Length == 2) g = Scenes.InSight(p[0], p[1]);
+		p = name.Split('.');
+		System.Type t = p.Length == 2 ? System.Type.GetType(p[0] + ", Assembly-CSharp") : null;
+		if (g == null && t != null)
+			foreach (GameObject o in Host.Objects())
+				if (o.GetComponent(t) != null) { g = t.GetField(p[1]).GetValue(o.GetComponent(t)) as GameObject; break; }
 		if (g == null) throw new Exception("no object " + name);
 		return g;
 	}
@@ -56,6 +65,16 @@ public static class Program
 				break;
 			case "collide": Host.Collide(Get(w[1]), Get(w[2])); Host.Frame(); break;
 			case "play": Get(w[1]).GetComponent<Animator>().Play(w[2], w.Length > 3 ? w[3] : ""); break;
+			case "shoot":
+				GameObject hit = Scenes.Shoot(Get(rest));
+				Console.WriteLine((object)hit == null ? "missed" : "hit " + hit.name);
+				break;
+			case "goto":
+				GameObject me = GameObject.Find("p1"), at = Get(rest);
+				me.transform.position = new Vector3(at.transform.position.x, me.transform.position.y, at.transform.position.z);
+				Host.Frame();
+				break;
+			case "organ": Console.WriteLine(Scenes.PlaceOrgan(rest) == null ? "no organ " + rest : "placed " + rest); break;
 			case "look":
 				GameObject cam = GameObject.Find("p1");
 				if (cam != null) cam.transform.LookAt(Get(rest).transform.position);
@@ -80,14 +99,21 @@ public static class Program
 		else g.GetComponent<UILabel>().text = text;
 	}
 
+	static string Look(GameObject g)
+	{
+		Renderer r = g.GetComponent<Renderer>();
+		return r == null || r.sharedMaterial == null ? "" : " [" + r.sharedMaterial.name + "]";
+	}
+
 	static void Show(GameObject g)
 	{
 		Console.WriteLine(g.name + (g.activeInHierarchy ? "" : " (inactive)") + " at " + g.transform.position + " local " + g.transform.localPosition + " facing " + g.transform.forward);
 		foreach (Component c in g.GetComponents<Component>())
 		{
 			string extra = c is UILabel ? " \"" + ((UILabel)c).text + "\"" : c is UISprite ? " " + ((UISprite)c).spriteName + " fill " + ((UISprite)c).fillAmount : "";
+			if (c is Renderer) extra = " " + Look(c.gameObject);
 			Console.WriteLine("  " + c.GetType().Name + extra + (c is Behaviour && !((Behaviour)c).enabled ? " (off)" : ""));
 		}
-		foreach (Transform t in g.transform) Console.WriteLine("  child " + t.name + (t.gameObject.activeSelf ? "" : " (off)"));
+		foreach (Transform t in g.transform) Console.WriteLine("  child " + t.name + (t.gameObject.activeSelf ? "" : " (off)") + Look(t.gameObject));
 	}
 }

@@ -524,7 +524,7 @@ public static partial class Scenes
 			RoomAllNot ra = door.AddComponent<RoomAllNot>();
 			Obj("NOT", door, false);
 			GameObject[] x = new GameObject[9];
-			for (int k = 0; k < 9; k++) x[k] = Obj("x" + (k + 1), door);
+			for (int k = 0; k < 9; k++) x[k] = Obj("x" + (k + 1), door, Vector3.zero);
 			Box(x[5], Vector3.one * 0.2f);
 			Box(x[6], Vector3.one * 0.2f);
 			if (i == 4)

@@ -11,7 +11,7 @@ namespace UnityEngine
 		public Vector3 min, max;
 		public Vector3 center { get { return (min + max) * 0.5f; } }
 		public bool Intersects(Bounds b) { return min.x <= b.max.x && max.x >= b.min.x && min.y <= b.max.y && max.y >= b.min.y && min.z <= b.max.z && max.z >= b.min.z; }
-		public bool Contains(Vector3 p) { return p.x > min.x && p.x < max.x && p.y > min.y && p.y < max.y && p.z > min.z && p.z < max.z; }
+		public bool Contains(Vector3 p) { return p.x >= min.x && p.x <= max.x && p.y >= min.y && p.y <= max.y && p.z >= min.z && p.z <= max.z; }
 	}
 
 	public class Collider : Component
@@ -165,6 +165,7 @@ namespace UnityEngine
 		public Texture mainTexture { get; set; }
 		public Shader shader { get; set; }
 		public Dictionary<string, object> values = new Dictionary<string, object>();
+		internal Renderer owner;
 		public Material(Shader shader) { this.shader = shader; }
 		public Material(Material m) { name = m.name; color = m.color; mainTexture = m.mainTexture; shader = m.shader; values = new Dictionary<string, object>(m.values); }
 		public Color GetColor(string propertyName) { object v; return propertyName == "_Color" ? color : values.TryGetValue(propertyName, out v) ? (Color)v : Color.black; }
@@ -175,17 +176,22 @@ namespace UnityEngine
 		public void SetVector(string propertyName, Vector4 v) { values[propertyName] = v; }
 	}
 
-	// renderer.material gives this renderer its own copy of the shared material, as the engine does.
+	// renderer.material gives this renderer its own copy ("name (Instance)") of a material it did not
+	// copy itself, as the engine does: also of one just assigned to it.
 	public class Renderer : Component
 	{
 		public bool enabled { get; set; } = true;
 		public Material sharedMaterial;
 		public Material[] sharedMaterials = new Material[0];
-		[SerializeField] bool own;
 		public Material material
 		{
-			get { if (!own && sharedMaterial != null) { sharedMaterial = new Material(sharedMaterial); own = true; } return sharedMaterial; }
-			set { sharedMaterial = value; own = true; }
+			get
+			{
+				if (sharedMaterial != null && !ReferenceEquals(sharedMaterial.owner, this))
+					sharedMaterial = new Material(sharedMaterial) { name = sharedMaterial.name + " (Instance)", owner = this };
+				return sharedMaterial;
+			}
+			set { sharedMaterial = value; }
 		}
 		public Material[] materials { get { return sharedMaterials; } set { sharedMaterials = value; } }
 	}
