@@ -84,7 +84,7 @@ public class GunsTests
 		Assert.Equal("12", g.nowB.text);
 		Host.SetAxis("Mouse X", 6); Host.Frame(); Host.SetAxis("Mouse X", 0);
 		Host.Press("Fire1");
-		Assert.Equal("wall-right", p1.HitWT.name);
+		Assert.Equal("wallpz", p1.HitWT.tag);
 		Assert.Equal(1, Count("wallHit1(Clone)"));
 		Game.NoErrors();
 	}

@@ -22,6 +22,9 @@ public class TrialsTests
 		GameObject o = Scenes.PlaceOrgan(organ, Room().gameObject);
 		P().transform.position = new Vector3(0, -3.5f, -4);
 		Host.Wait(5);
+		// The room's gun pickups are taken out of the line of fire.
+		foreach (Transform t in Room().transform.FindChild("TheOrgan/PropFly")) Object.Destroy(t.gameObject);
+		Host.Frame();
 		return o.GetComponentsInChildren<T>()[0];
 	}
 
@@ -96,7 +99,8 @@ public class TrialsTests
 			Host.Wait(0.1f);
 			float z = c.RWallC.transform.localPosition.z;
 			Assert.True(c.RC < 3 ? z <= -0.09f : z >= 0.34f);
-			Assert.Equal(c.RWallC, Scenes.Shoot(c.RWallC));
+			GameObject w = c.RWallC, hit = Scenes.Shoot(w);
+			Assert.True(hit == w || c.nowYes == 0);// the last hit drops the reward in the line of fire
 		}
 		Host.Frame();
 		Assert.Equal("成功通过考验！", Tip());

@@ -120,13 +120,13 @@ public static partial class Scenes
 		if (pr.SeteGL + pr.SetfGL + pr.SetcGL + pr.SetsGL == 0) { pr.SeteGL = 10; pr.SetfGL = 30; pr.SetcGL = 50; pr.SetsGL = 40; }
 
 		// The cube materials a new room is coloured with (their specular colour lights it).
-		StaticDecorate sd = Obj("StaticDecorate").AddComponent<StaticDecorate>();
+		StaticDecorate sd = grP1.GetComponent<StaticDecorate>() ?? grP1.AddComponent<StaticDecorate>();
 		Color[] colours = { new Color(0.8f, 0.3f, 0.2f), new Color(0.2f, 0.7f, 0.3f), new Color(0.3f, 0.4f, 0.9f), new Color(0.9f, 0.8f, 0.3f) };
-		sd.CubemR = new Material[4];
-		for (int i = 0; i < 4; i++)
+		sd.CubemR = new Material[10];
+		for (int i = 0; i < 10; i++)
 		{
 			sd.CubemR[i] = Mat("cube" + i);
-			sd.CubemR[i].SetColor("_SpecColor", colours[i]);
+			sd.CubemR[i].SetColor("_SpecColor", colours[i % 4]);
 		}
 
 		// The question window's labels and the end screen.

@@ -101,6 +101,7 @@ public static partial class Scenes
 						GameObject p = cw.walls[k] = Mesh(Obj("" + k, h, new Vector3(u * 6.67f, v * (side ? 3.33f : 6.67f), 0.1649f)), wm);
 						p.transform.localRotation = Quaternion.Euler(0, i < 3 ? 180 : 0, 0);
 						Box(p, size);
+						p.tag = "wallpz";
 						k++;
 					}
 			}
