@@ -37,7 +37,8 @@ public static partial class Scenes
 	// What the traps need of the room itself, unless the room already has it: the entry trigger
 	// (P1comeThisRoomTrigger) and, on each wall, CubeWallNUM with its eight panels around the door
 	// (3 × 3 less the centre) under cf/cb/cl/cr/ct/cd. The panels of cf, cl and cd are turned half
-	// round, as TheWallPeristalsis expects, so that every wall pulses and pushes into the room.
+	// round, as TheWallPeristalsis expects, so that every wall pulses and pushes into the room. The
+	// panels are on layer 2 (Ignore Raycast): the aim ray still meets the wall behind them.
 	static void TrapRoomParts(GameObject room)
 	{
 		if (room.GetComponentsInChildren<P1comeThisRoomTrigger>().Length == 0)
@@ -69,6 +70,7 @@ public static partial class Scenes
 					Vector3 at = Quaternion.Inverse(turn[i]) * (u[i] * a / 3 + v[i] * b / 3);
 					GameObject p = Obj("w" + panels.Count, c, new Vector3(at.x, at.y, 0.1649165f));
 					if (names[i] == "cf" || names[i] == "cl" || names[i] == "cd") p.transform.localRotation = Quaternion.Euler(0, 180, 0);
+					p.layer = 2;
 					Box(p, size, true);
 					p.AddComponent<MeshRenderer>().sharedMaterial = Mat("wall");
 					panels.Add(p);
@@ -217,13 +219,13 @@ public static partial class Scenes
 		if (loog)
 		{
 			LoogVertigo v = t.AddComponent<LoogVertigo>();
-			v.ZDDelayJS = 2; v.ZDcanHitJS = 1.5f; v.ZDHitJS = 1.5f;
+			v.Move = true; v.ZDDelayJS = 2; v.ZDcanHitJS = 1.5f; v.ZDHitJS = 1.5f;
 			v.canHitTX = charge; v.HitTX = beam; v.TXLight = lamp; v.mc = Clips("laser", 4);
 		}
 		else
 		{
 			VertigoRoom v = t.AddComponent<VertigoRoom>();
-			v.ZDDelayJS = 2; v.ZDcanHitJS = 1.5f; v.ZDHitJS = 1.5f;
+			v.Move = true; v.ZDDelayJS = 2; v.ZDcanHitJS = 1.5f; v.ZDHitJS = 1.5f;
 			v.canHitTX = charge; v.HitTX = beam; v.TXLight = lamp; v.mc = Clips("laser", 4);
 		}
 		return Host.Prefab(o);
