@@ -89,6 +89,9 @@ public class DoorsTests
 	public void J16_maze_builds_rolled_rooms_keeps_a_ring_and_seals_one_way_rooms()
 	{
 		GameObject p = Begin("Ivy");
+		OrganR org = Game.Find("OrganR").GetComponent<OrganR>();
+		org.SeniorRoom = new[] { org.SeniorRoom[0] };// the one-way room, among the traps
+		PropR.sStaticRoom = new[] { PropR.sStaticRoom[0] };
 		OrganR.MIN = 10; OrganR.MAX = 11; OrganR.PropsGL = 100;
 		Open(p, "(0.0, 0.0, 0.0)/door-forward");
 		GameObject b = Game.Find("(0.0, 0.0, 25.0)");

@@ -202,7 +202,7 @@ public class TrapsTests
 	{
 		GameObject o = Enter("PeristalsisRoom"), p = P();
 		Assert.Equal("你触发了蠕动墙，赶紧离开！", Tip());
-		Transform panel = Room(o).transform.FindChild("wall-out/cb/w5");
+		Transform panel = Room(o).transform.FindChild("wall-out").GetComponent<CubeWallNUM>().walls[5].transform;
 		Assert.NotNull(panel.GetComponent<TheWallPeristalsis>());
 		Host.Frame();
 		Assert.True(panel.localPosition.z > 0.1649165f);

@@ -22,10 +22,15 @@ public class TrialsTests
 		GameObject o = Scenes.PlaceOrgan(organ, Room().gameObject);
 		P().transform.position = new Vector3(0, -3.5f, -4);
 		Host.Wait(5);
-		// The room's gun pickups are taken out of the line of fire.
+		ClearPickups();
+		return o.GetComponentsInChildren<T>()[0];
+	}
+
+	// The room's gun pickups (and those a trial drops on its start) are taken out of the line of fire.
+	static void ClearPickups()
+	{
 		foreach (Transform t in Room().transform.FindChild("TheOrgan/PropFly")) Object.Destroy(t.gameObject);
 		Host.Frame();
-		return o.GetComponentsInChildren<T>()[0];
 	}
 
 	// Shoots a ball of the trial's colour (or not), waiting for one in sight.
@@ -92,6 +97,7 @@ public class TrialsTests
 		Assert.Equal("事物:空间感知考验", Hud("SpecificTips/name"));
 		Assert.True(c.light.activeSelf);
 		Host.Press("E");
+		ClearPickups();
 		Assert.InRange(c.GameCube, 10, 19);
 		Assert.Equal(1.5f * c.GameCube + 15, c.GameTime, 1);
 		while (c.nowYes > 0)

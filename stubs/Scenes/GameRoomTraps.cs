@@ -35,10 +35,7 @@ public static partial class Scenes
 	}
 
 	// What the traps need of the room itself, unless the room already has it: the entry trigger
-	// (P1comeThisRoomTrigger) and, on each wall, CubeWallNUM with its eight panels around the door
-	// (3 × 3 less the centre) under cf/cb/cl/cr/ct/cd. The panels of cf, cl and cd are turned half
-	// round, as TheWallPeristalsis expects, so that every wall pulses and pushes into the room. The
-	// panels are on layer 2 (Ignore Raycast): the aim ray still meets the wall behind them.
+	// (P1comeThisRoomTrigger). The walls' panels (CubeWallNUM) come with the trial rooms' parts.
 	static void TrapRoomParts(GameObject room)
 	{
 		if (room.GetComponentsInChildren<P1comeThisRoomTrigger>().Length == 0)
@@ -48,34 +45,6 @@ public static partial class Scenes
 			P1comeThisRoomTrigger t = come.AddComponent<P1comeThisRoomTrigger>();
 			t.shoesTX = Host.Prefab(Obj("shoesTX"));
 			t.mc = Clip("shoes");
-		}
-		NewRoom nr = room.GetComponent<NewRoom>();
-		string[] names = { "cf", "cb", "cl", "cr", "ct", "cd" };
-		Quaternion[] turn = { Quaternion.identity, Quaternion.identity, Quaternion.Euler(0, -90, 0), Quaternion.Euler(0, -90, 0), Quaternion.Euler(90, 0, 0), Quaternion.Euler(90, 0, 0) };
-		Vector3[] u = { Vector3.right * 20, Vector3.right * 20, Vector3.forward * 20, Vector3.forward * 20, Vector3.right * 20, Vector3.right * 20 };
-		Vector3[] v = { Vector3.up * 10, Vector3.up * 10, Vector3.up * 10, Vector3.up * 10, Vector3.forward * 20, Vector3.forward * 20 };
-		for (int i = 0; i < 6; i++)
-		{
-			if (nr.walls[i].GetComponent<CubeWallNUM>() != null) continue;
-			GameObject c = Obj(names[i], nr.walls[i], Vector3.zero);
-			c.transform.localRotation = turn[i];
-			Vector3 normal = Vector3.one - u[i].normalized - v[i].normalized;
-			Vector3 size = u[i] / 3 + v[i] / 3 + normal;
-			size = new Vector3(Mathf.Abs(size.x), Mathf.Abs(size.y), Mathf.Abs(size.z));
-			List<GameObject> panels = new List<GameObject>();
-			for (int a = -1; a <= 1; a++)
-				for (int b = -1; b <= 1; b++)
-				{
-					if (a == 0 && b == 0) continue;
-					Vector3 at = Quaternion.Inverse(turn[i]) * (u[i] * a / 3 + v[i] * b / 3);
-					GameObject p = Obj("w" + panels.Count, c, new Vector3(at.x, at.y, 0.1649165f));
-					if (names[i] == "cf" || names[i] == "cl" || names[i] == "cd") p.transform.localRotation = Quaternion.Euler(0, 180, 0);
-					p.layer = 2;
-					Box(p, size, true);
-					p.AddComponent<MeshRenderer>().sharedMaterial = Mat("wall");
-					panels.Add(p);
-				}
-			nr.walls[i].AddComponent<CubeWallNUM>().walls = panels.ToArray();
 		}
 	}
 

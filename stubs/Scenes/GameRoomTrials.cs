@@ -100,7 +100,7 @@ public static partial class Scenes
 						if (u == 0 && v == (side ? -1 : 0)) continue;
 						GameObject p = cw.walls[k] = Mesh(Obj("" + k, h, new Vector3(u * 6.67f, v * (side ? 3.33f : 6.67f), 0.1649f)), wm);
 						p.transform.localRotation = Quaternion.Euler(0, i < 3 ? 180 : 0, 0);
-						Box(p, size);
+						Box(p, size, true);
 						p.tag = "wallpz";
 						k++;
 					}
