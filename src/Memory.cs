@@ -318,9 +318,9 @@ public class Memory:MonoBehaviour {
 
 
 
-                // This runs on every frame once the time is at or below zero, so nowC may already
-                // be destroyed by this point.
-                Instantiate(TX, nowC.transform.position, TX.transform.localRotation);
+                // This runs on every frame once the time is at or below zero; the cube's effect
+                // only while the cube is still there.
+                if (nowC) Instantiate(TX, nowC.transform.position, TX.transform.localRotation);
                 PlayAudioClip(mc[1], transform.position, 1);
                 Destroy(nowC);
             }
