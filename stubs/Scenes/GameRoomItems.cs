@@ -13,7 +13,7 @@ public static partial class Scenes
 	static readonly string[] itemFunction = { "Player", "Incrustation", "Second hand", "Minute hand", "Hour hand", "Damaged lshoes", "Shabby seeker", "Disturb machine", "Bomb", "Truesure seeker", "Machine clay", "Fix", "Space control", "Face", "Time control", "Survey lies", "Intercom", "Induction" };
 	static readonly string[] itemEquip = { "Lshoes", "Machine package" };
 	static readonly string[] itemCare = { "Hemostasis", "Antalgesic", "Powerful pill", "Powerful agentia", "Medical package", "Heart pacemaker", "Analeptic", "Antibody", "Dizzy pill", "Sober", "Mystical capsule" };
-	static GameObject itModel, itShoesTX, itAITX, itBlastTX;
+	static GameObject itModel;
 
 	static partial void GameRoomItems()
 	{
@@ -69,8 +69,7 @@ public static partial class Scenes
 		grBagUI.loadPropwt = grPropPrefab;
 		grPlayerUI.EquipmentIcon[1].spriteName = grPlayerUI.EquipmentIcon[2].spriteName = "null";
 
-		ItemRoomParts(grFirstRoom);
-		ItemRoomParts(Host.Prefab(ItemRoomParts(grRoomPrefab)));
+		Host.Prefab(grRoomPrefab);
 	}
 
 	static P1GetProp Pickup(GameObject g)
@@ -87,45 +86,5 @@ public static partial class Scenes
 		for (int i = 0; i < keys.Length; i++) Pickup(a[i] = Obj(keys[i]));
 		foreach (GameObject g in a) Host.Prefab(g);
 		return a;
-	}
-
-	// What the items need of a room, unless it is there already: the static drop slot, the entry
-	// trigger (the thrown detector sets its flags), the robots' effect, and on each door the blast
-	// charge with the two pieces of the locked sign it throws off.
-	static GameObject ItemRoomParts(GameObject room)
-	{
-		NewRoom nr = room.GetComponent<NewRoom>();
-		Transform organ = room.transform.FindChild("TheOrgan");
-		if (organ.FindChild("PropRoomStatic") == null) Obj("PropRoomStatic", organ.gameObject);
-		if (room.GetComponentsInChildren<P1comeThisRoomTrigger>().Length == 0)
-		{
-			GameObject come = Obj("P1come", room);
-			come.layer = 2;
-			Box(come, new Vector3(18, 10, 18), true);
-			P1comeThisRoomTrigger ct = come.AddComponent<P1comeThisRoomTrigger>();
-			ct.shoesTX = itShoesTX ? itShoesTX : itShoesTX = Host.Prefab(Obj("shoesTX"));
-			ct.mc = Clip("seekerIn");
-		}
-		if (nr.AITX == null) nr.AITX = itAITX ? itAITX : itAITX = Host.Prefab(Obj("AITX"));
-		foreach (GameObject door in nr.doors)
-		{
-			opend o = door.GetComponent<opend>();
-			topop t = door.GetComponent<topop>();
-			if ((o != null ? o.Blast : t.Blast) != null) continue;
-			GameObject not = door.transform.FindChild("NOT").gameObject;
-			if (not.GetComponent<Animator>() == null) not.AddComponent<Animator>();
-			foreach (string n in new[] { "SF_pylonc1", "SF_pylon2" })
-				if (not.transform.FindChild(n) == null) Obj(n, not);
-			GameObject blast = Obj("Blast", door, false);
-			BombFunction bf = blast.AddComponent<BombFunction>();
-			bf.thelight = Obj("blink", blast);
-			bf.thelight.AddComponent<MeshRenderer>();
-			bf.thelight.AddComponent<Light>();
-			bf.r_w = new[] { Mat("red"), Mat("white") };
-			bf.TX = itBlastTX ? itBlastTX : itBlastTX = Host.Prefab(Obj("blastTX"));
-			bf.mc = Clips("bomb", 2);
-			if (o != null) o.Blast = blast; else t.Blast = blast;
-		}
-		return room;
 	}
 }

@@ -12,7 +12,6 @@ public static partial class Scenes
 
 	static partial void GameRoomTraps()
 	{
-		foreach (GameObject room in new[] { grRoomPrefab, grFirstRoom }) TrapRoomParts(room);
 		Host.Prefab(grRoomPrefab);
 		// The scene's ambient light, which the dark room dims and brings back.
 		RenderSettings.ambientLight = new Color(0.25f, 0.235f, 0.235f, 1);
@@ -32,20 +31,6 @@ public static partial class Scenes
 		List<GameObject> l = new List<GameObject>(tier);
 		l.InsertRange(keepLast && l.Count > 0 ? l.Count - 1 : l.Count, add);
 		return l.ToArray();
-	}
-
-	// What the traps need of the room itself, unless the room already has it: the entry trigger
-	// (P1comeThisRoomTrigger). The walls' panels (CubeWallNUM) come with the trial rooms' parts.
-	static void TrapRoomParts(GameObject room)
-	{
-		if (room.GetComponentsInChildren<P1comeThisRoomTrigger>().Length == 0)
-		{
-			GameObject come = Obj("P1come", room, Vector3.zero);
-			Box(come, new Vector3(18, 9, 18), true);
-			P1comeThisRoomTrigger t = come.AddComponent<P1comeThisRoomTrigger>();
-			t.shoesTX = Host.Prefab(Obj("shoesTX"));
-			t.mc = Clip("shoes");
-		}
 	}
 
 	// An organ: the prefab root, with an AudioSource playing `loop` where its script uses audio.
