@@ -1,9 +1,9 @@
 using UnityEngine;
 using Xunit;
+using static Game;
 
 public class DoorsTests
 {
-	static string Tip() { return Game.Find("UI Root/MainGameTime/SimpleTips(Clone)/text").GetComponent<UILabel>().text; }
 
 	// A new game without the opening story (as after a restart); the player faces door-forward.
 	static GameObject Begin(string name)

@@ -24,6 +24,10 @@ public static class Game
 
 	public static void NoErrors() { Assert.Empty(Host.Errors); }
 
+	// The text of the simple tip on screen, and the first room of the GameRoom.
+	public static string Tip() { return Find("UI Root/MainGameTime/SimpleTips(Clone)/text").GetComponent<UILabel>().text; }
+	public static NewRoom Room() { return Find("(0.0, 0.0, 0.0)").GetComponent<NewRoom>(); }
+
 	// A new game as WorkUI starts it: name, exit coordinates stored under it, then "load" → GameRoom.
 	public static void NewGame(string name, bool viaLoad = false)
 	{

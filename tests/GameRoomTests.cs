@@ -1,9 +1,9 @@
 using UnityEngine;
 using Xunit;
+using static Game;
 
 public class GameRoomTests
 {
-	static string Tip() { return Game.Find("UI Root/MainGameTime/SimpleTips(Clone)/text").GetComponent<UILabel>().text; }
 
 	[Fact]
 	public void J08_new_game_fades_in_through_the_loading_screen()

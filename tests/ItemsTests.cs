@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static Game;
 
 public class ItemsTests
 {
@@ -9,7 +10,6 @@ public class ItemsTests
 	static GameObject Cell(string path) { return Game.Find("UI Root/Menu/BagUI/Bag/BagG/" + path); }
 	static GameObject Tab(string name) { return Game.Find("UI Root/Menu/BagUI/Bag/" + name); }
 	static UILabel BagLabel(string name) { return Tab(name).GetComponent<UILabel>(); }
-	static NewRoom Room() { return Game.Find("(0.0, 0.0, 0.0)").GetComponent<NewRoom>(); }
 
 	// A new game past the story, the camera tilted 15° down so the aim meets things on the floor.
 	static void Begin(string name)

@@ -1,10 +1,9 @@
 using UnityEngine;
 using Xunit;
+using static Game;
 
 public class RobotsTests
 {
-	static NewRoom Room() { return Game.Find("(0.0, 0.0, 0.0)").GetComponent<NewRoom>(); }
-	static string Tip() { return Game.Find("UI Root/MainGameTime/SimpleTips(Clone)/text").GetComponent<UILabel>().text; }
 
 	// A robot of the first room's LowerAI on its first FourTr point, as NewRoom.setAI places one.
 	static GameObject Spawn(string ai)

@@ -2,10 +2,10 @@
 // walking into its room.
 using UnityEngine;
 using Xunit;
+using static Game;
 
 public class TrapsTests
 {
-	static string Tip() { return Game.Find("UI Root/MainGameTime/SimpleTips(Clone)/text").GetComponent<UILabel>().text; }
 	static GameObject P() { return Game.Find("p1"); }
 	static GameObject Child(GameObject g, string path) { return g.transform.FindChild(path).gameObject; }
 	static void Move(float x, float z) { P().transform.position = new Vector3(x, -3.5f, z); Host.Wait(0.1f); }

@@ -1,14 +1,13 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Game;
 
 // The trial rooms (J51–J56): the organ goes into the first room as NewRoom.setOR puts OrganR's pick,
 // then the player walks in (no opening story: p1.isf as after a restart).
 public class TrialsTests
 {
-	static string Tip() { return Game.Find("UI Root/MainGameTime/SimpleTips(Clone)/text").GetComponent<UILabel>().text; }
 	static string Hud(string n) { return Game.Find("UI Root/MainGameTime/" + n).GetComponent<UILabel>().text; }
-	static NewRoom Room() { return Game.Find("(0.0, 0.0, 0.0)").GetComponent<NewRoom>(); }
 	static int Locked() { return Room().doors.Count(d => d.GetComponent<RoomAllNot>().can); }
 	static GameObject P() { return Game.Find("p1"); }
 
