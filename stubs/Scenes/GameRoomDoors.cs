@@ -68,11 +68,6 @@ public static partial class Scenes
 		}
 	}
 
-	static GameObject Organ(string name)
-	{
-		return Host.Prefab(Obj(name));
-	}
-
 	// These entries first, then whatever an earlier part put in the array.
 	static GameObject[] First(GameObject[] have, params GameObject[] mine)
 	{

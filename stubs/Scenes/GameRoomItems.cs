@@ -40,9 +40,7 @@ public static partial class Scenes
 		GameObject mat = Obj("MaterialsRoom");
 		mat.AddComponent<LowPropRoom>().num = 3;
 		OrganR or = grOrganR.GetComponent<OrganR>();
-		List<GameObject> lower = new List<GameObject>(or.LowerRoom);
-		lower.Add(Host.Prefab(mat));
-		or.LowerRoom = lower.ToArray();
+		or.LowerRoom = Append(or.LowerRoom, Host.Prefab(mat));
 
 		// In hand: the detector (thrown with the left button, picked up again with F) and the bomb.
 		GameObject seeker = Obj("Shabby seeker", grPropPrefab, false);

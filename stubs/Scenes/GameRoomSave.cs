@@ -34,7 +34,7 @@ public static partial class Scenes
 		Box(bench, new Vector3(2, 2, 2));
 		bench.AddComponent<HCroom>();
 		OrganR or = grOrganR.GetComponent<OrganR>();
-		or.IntermediateRoom = new List<GameObject>(or.IntermediateRoom) { Host.Prefab(restRoom) }.ToArray();
+		or.IntermediateRoom = Append(or.IntermediateRoom, Host.Prefab(restRoom));
 
 		CraftingParts();
 

@@ -18,18 +18,18 @@ public static partial class Scenes
 		trBTX = Host.Prefab(Obj("BTX"));
 
 		OrganR or = grOrganR.GetComponent<OrganR>();
-		or.LowerRoom = Organs(or.LowerRoom, false, ColdOrgan(), GasOrgan(), SmokeOrgan(), DarkOrgan(), KZOrgan(), SteelWireOrgan());
-		or.IntermediateRoom = Organs(or.IntermediateRoom, true, GearOrgan(false), NeedleOrgan(), FireBallOrgan(), SulfuricOrgan(), VertigoOrgan(true));
-		or.SeniorRoom = Organs(or.SeniorRoom, false, TwoFireBallOrgan(2, "TwoFireBallRoom"), VertigoOrgan(false), PeristalsisOrgan(), LasserOrgan());
-		or.UltimateRoom = Organs(or.UltimateRoom, false, GearOrgan(true), TwoFireBallOrgan(4, "DieFireBallRoom"), DieSulfuricOrgan());
+		or.LowerRoom = Append(or.LowerRoom, ColdOrgan(), GasOrgan(), SmokeOrgan(), DarkOrgan(), KZOrgan(), SteelWireOrgan());
+		or.IntermediateRoom = BeforeLast(or.IntermediateRoom, GearOrgan(false), NeedleOrgan(), FireBallOrgan(), SulfuricOrgan(), VertigoOrgan(true));
+		or.SeniorRoom = Append(or.SeniorRoom, TwoFireBallOrgan(2, "TwoFireBallRoom"), VertigoOrgan(false), PeristalsisOrgan(), LasserOrgan());
+		or.UltimateRoom = Append(or.UltimateRoom, GearOrgan(true), TwoFireBallOrgan(4, "DieFireBallRoom"), DieSulfuricOrgan());
 	}
 
-	// Adds to a tier. The intermediate tier's last entry is the one rolled every eighth room, so
-	// there the new entries go before it.
-	static GameObject[] Organs(GameObject[] tier, bool keepLast, params GameObject[] add)
+	// Adds to the intermediate tier, whose last entry is the one rolled every eighth room: the new
+	// entries go before it.
+	static GameObject[] BeforeLast(GameObject[] tier, params GameObject[] add)
 	{
 		List<GameObject> l = new List<GameObject>(tier);
-		l.InsertRange(keepLast && l.Count > 0 ? l.Count - 1 : l.Count, add);
+		l.InsertRange(l.Count > 0 ? l.Count - 1 : 0, add);
 		return l.ToArray();
 	}
 
@@ -38,7 +38,7 @@ public static partial class Scenes
 	{
 		GameObject o = Obj(name);
 		if (loop != null) o.AddComponent<AudioSource>().clip = loop;
-		return o;
+		return Host.Prefab(o);
 	}
 
 	static GameObject Off(string name, GameObject parent, Vector3 at)

@@ -42,14 +42,6 @@ public static partial class Scenes
 		foreach (Transform c in t) UILayer(c);
 	}
 
-	static GameObject[] Append(GameObject[] a, params GameObject[] more)
-	{
-		GameObject[] r = new GameObject[a.Length + more.Length];
-		a.CopyTo(r, 0);
-		more.CopyTo(r, a.Length);
-		return r;
-	}
-
 	static GameObject Mesh(GameObject g, Material m)
 	{
 		g.AddComponent<MeshRenderer>().sharedMaterial = m;

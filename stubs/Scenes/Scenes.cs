@@ -62,6 +62,15 @@ public static partial class Scenes
 		return t;
 	}
 
+	// An array with more entries after its own.
+	public static GameObject[] Append(GameObject[] a, params GameObject[] more)
+	{
+		GameObject[] r = new GameObject[a.Length + more.Length];
+		a.CopyTo(r, 0);
+		more.CopyTo(r, a.Length);
+		return r;
+	}
+
 	public static AudioClip Clip(string name, float length = 1f) { return new AudioClip(name, length); }
 	public static Material Mat(string name) { return new Material((Shader)null) { name = name }; }
 	public static Texture Tex(string name) { return new Texture { name = name }; }
