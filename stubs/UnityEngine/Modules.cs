@@ -176,28 +176,23 @@ namespace UnityEngine
 		public void SetVector(string propertyName, Vector4 v) { values[propertyName] = v; }
 	}
 
-	// renderer.material gives this renderer its own copy ("name (Instance)") of a material it did not
-	// copy itself, as the engine does: also of one just assigned to it; renderer.materials its own copies.
+	// renderer.material and renderer.materials give this renderer its own copies ("name (Instance)")
+	// of the materials it did not copy itself, as the engine does: also of ones just assigned to it.
 	public class Renderer : Component
 	{
 		public bool enabled { get; set; } = true;
 		public Material sharedMaterial;
 		public Material[] sharedMaterials = new Material[0];
-		[SerializeField] bool ownAll;
+		Material Own(Material m) { return m == null || ReferenceEquals(m.owner, this) ? m : new Material(m) { name = m.name + " (Instance)", owner = this }; }
 		public Material material
 		{
-			get
-			{
-				if (sharedMaterial != null && !ReferenceEquals(sharedMaterial.owner, this))
-					sharedMaterial = new Material(sharedMaterial) { name = sharedMaterial.name + " (Instance)", owner = this };
-				return sharedMaterial;
-			}
+			get { return sharedMaterial = Own(sharedMaterial); }
 			set { sharedMaterial = value; }
 		}
 		public Material[] materials
 		{
-			get { if (!ownAll) { sharedMaterials = Array.ConvertAll(sharedMaterials, m => m == null ? null : new Material(m)); ownAll = true; } return sharedMaterials; }
-			set { sharedMaterials = value; ownAll = true; }
+			get { if (Array.Exists(sharedMaterials, m => m != null && !ReferenceEquals(m.owner, this))) sharedMaterials = Array.ConvertAll(sharedMaterials, Own); return sharedMaterials; }
+			set { sharedMaterials = value; }
 		}
 	}
 	public class MeshRenderer : Renderer { }
