@@ -23,7 +23,7 @@ public static partial class Scenes
 			w.AddComponent<BR>();
 		}
 
-		GameObject girl = GirlRobot(), boss = FlameRobot(), aitx = Fx("AITX");
+		GameObject girl = GirlRobot(), boss = FlameRobot();
 		foreach (GameObject room in new[] { grRoomPrefab, grFirstRoom })
 		{
 			// Robots already there stay; a placeholder (no robot script) gives way to these two.
@@ -34,12 +34,6 @@ public static partial class Scenes
 			ai.Add(girl);
 			ai.Add(boss);
 			nr.LowerAI = ai.ToArray();
-			if (nr.AITX == null) nr.AITX = aitx;
-			if (nr.FourTr.Length < 4)
-			{
-				nr.FourTr = new GameObject[4];
-				for (int i = 0; i < 4; i++) nr.FourTr[i] = Obj("AI" + i, room, new Vector3(wx[i] * 2.4f, -4.5f, wz[i] * 2.4f));
-			}
 		}
 		Host.Prefab(grRoomPrefab);
 	}

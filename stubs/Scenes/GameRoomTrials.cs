@@ -1,18 +1,15 @@
 // Scene stand-in for "GameRoom", written for this project: the trial rooms (J51–J56). Each trial is an
 // organ prefab that OrganR rolls (the five trials among SelectRoom, the space room among LowerRoom) and
 // NewRoom.setOR puts under the room's "TheOrgan". The rooms get what the trials look up: the walls'
-// and doors' CubeWallNUM panels, the entry trigger (P1comeThisRoomTrigger) and the pickups a select
-// room scatters (bulletGet), each only where no other part of the scene made it. Also the helpers the
-// host and the tests shoot with.
+// and doors' CubeWallNUM panels (the entry trigger and the pickups a select room scatters come with
+// the maze and the guns). Also the helpers the host and the tests shoot with.
 using UnityEngine;
 
 public static partial class Scenes
 {
 	static partial void GameRoomTrials()
 	{
-		GameObject[] pickups = new GameObject[5];
-		for (int i = 0; i < 5; i++) pickups[i] = Host.Prefab(Obj("Bullet" + i));
-		foreach (GameObject room in new[] { grFirstRoom, grRoomPrefab }) TrialRoomParts(room, pickups);
+		foreach (GameObject room in new[] { grFirstRoom, grRoomPrefab }) TrialRoomParts(room);
 		Host.Prefab(grRoomPrefab);
 
 		// The space room finds the main camera by tag and twirls it; the memory trial draws the
@@ -65,11 +62,9 @@ public static partial class Scenes
 	// Each wall is a 3 × 3 grid of panels with the door's cell left out (CubeWallNUM, 8 panels); a
 	// panel's local z runs along the wall's normal, resting at 0.1649 (CubeMove raises it to -0.09 on
 	// walls 0–2, to 0.34 on walls 3–5, both into the room). Each door's CubeWallNUM lists its pieces.
-	static void TrialRoomParts(GameObject room, GameObject[] pickups)
+	static void TrialRoomParts(GameObject room)
 	{
 		NewRoom nr = room.GetComponent<NewRoom>();
-		if (room.GetComponent<P1comeThisRoomTrigger>() == null) room.AddComponent<P1comeThisRoomTrigger>();
-		if (nr.bulletGet.Length == 0) nr.bulletGet = pickups;
 		Material wm = Mat("wall"), dm = Mat("door");
 		for (int i = 0; i < 6; i++)
 		{
