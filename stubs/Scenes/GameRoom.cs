@@ -335,6 +335,9 @@ public static partial class Scenes
 		mg.HCWindow = Obj("HCWindow", h, false);
 		mg.HCok = Button("ok", mg.HCWindow);
 		mg.HCnot = Button("not", mg.HCWindow);
+		// The question window's texts (SaveTigger, HCroom, the ending's questions).
+		Obj("title", mg.HCWindow);
+		foreach (Transform t in mg.HCWindow.transform) Label("Label", t.gameObject);
 		mg.bagkz = grBag;
 
 		// The Esc menu: its tab buttons and panels (the bag, the player, saves, settings).

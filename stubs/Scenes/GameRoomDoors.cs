@@ -124,14 +124,7 @@ public static partial class Scenes
 			sd.CubemR[i].SetColor("_SpecColor", colours[i % 4]);
 		}
 
-		// The question window's labels and the end screen.
-		MainGameTime mg = grMG;
-		foreach (string n in new[] { "title", "ok", "not" })
-		{
-			Transform t = mg.HCWindow.transform.FindChild(n);
-			GameObject g = t != null ? t.gameObject : Obj(n, mg.HCWindow);
-			if (g.transform.FindChild("Label") == null) Label("Label", g);
-		}
+		// The end screen.
 		UILabel end = Label("end", grMainGameTime);
 		Label("Score", end.gameObject);
 		end.gameObject.SetActive(false);

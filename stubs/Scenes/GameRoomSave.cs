@@ -17,15 +17,6 @@ public static partial class Scenes
 
 	static partial void GameRoomSave()
 	{
-		MainGameTime mg = grMG;
-		// The question window's labels (SaveTigger, HCroom).
-		foreach (string n in new[] { "title", "ok", "not" })
-		{
-			Transform t = mg.HCWindow.transform.FindChild(n);
-			GameObject g = t != null ? t.gameObject : Obj(n, mg.HCWindow);
-			if (g.transform.FindChild("Label") == null) Label("Label", g);
-		}
-
 		grSaveWT.transform.localPosition = grRestAt;
 		RestPoint(grSaveWT);
 		GameObject restRoom = Obj("RestRoom");
