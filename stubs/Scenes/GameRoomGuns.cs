@@ -45,14 +45,6 @@ public static partial class Scenes
 		int[] order = { 1, 3, 0, 2, 4 };
 		for (int i = 0; i < 5; i++) drops[i] = Host.Prefab(Pickup(order[i], true, null));
 		foreach (GameObject room in new[] { grFirstRoom, grRoomPrefab }) room.GetComponent<NewRoom>().bulletGet = drops;
-
-		if (grPropPrefab.GetComponent<LoadProp>() == null)
-		{
-			LoadProp lp = grPropPrefab.AddComponent<LoadProp>();
-			lp.GunPrefab = grGunPrefab;
-			lp.bkz = grBag;
-			lp.mg = grMG;
-		}
 	}
 
 	static GameObject[] Effects(string name)

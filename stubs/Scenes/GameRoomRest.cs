@@ -29,13 +29,5 @@ public static partial class Scenes
 
 		grUIRoot.AddComponent<UIRoot>().manualHeight = 768;
 		grUIRoot.AddComponent<UIzsyTest>();
-
-		if (grCamera.GetComponent<TwirlEffect>() == null)
-		{
-			TwirlEffect tw = grCamera.AddComponent<TwirlEffect>();
-			tw.shader = Shader.Find("Twirl");
-			tw.angle = 0;
-			tw.enabled = false;
-		}
 	}
 }

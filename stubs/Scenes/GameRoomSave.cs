@@ -42,18 +42,6 @@ public static partial class Scenes
 		tg.orScript = or;
 		tg.p1Scipt = grP1s;
 		tg.gunScript = grGun;
-		// The bag's item models, named by item (added by the developer panel's C+3/C+4), unless
-		// the items' part made them.
-		if (grBagUI.Prop3DWT.Length == 0)
-		{
-			string[] logs = { "Wire", "Metal", "Rare metal", "Wheel", "Cloth", "Rare wheel", "Screw", "Chip", "Salve", "Agentia", "Tablet", "Needle", "Rope", "Powder",
-				"Player", "Incrustation", "Second hand", "Minute hand", "Hour hand", "Damaged lshoes", "Shabby seeker", "Disturb machine", "Bomb", "Truesure seeker",
-				"Machine clay", "Fix", "Space control", "Face", "Time control", "Survey lies", "Lshoes", "Machine package", "Intercom", "Induction" };
-			List<string> items = new List<string>(logs);
-			items.AddRange(grCare);
-			GameObject models = grBagUI.transform.FindChild("Bag/BagLeft/Prop3DXS").gameObject;
-			grBagUI.Prop3DWT = items.ConvertAll(n => Obj(n, models, false)).ToArray();
-		}
 	}
 
 	static void RestPoint(GameObject g)

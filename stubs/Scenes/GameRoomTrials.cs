@@ -12,18 +12,11 @@ public static partial class Scenes
 		foreach (GameObject room in new[] { grFirstRoom, grRoomPrefab }) TrialRoomParts(room);
 		Host.Prefab(grRoomPrefab);
 
-		// The space room finds the main camera by tag and twirls it; the memory trial draws the
-		// panels' looks from the player's StaticDecorate.
-		if (grCamera.tag == "Untagged") grCamera.tag = "MainCamera";
-		if (grCamera.GetComponent<TwirlEffect>() == null)
-		{
-			TwirlEffect tw = grCamera.AddComponent<TwirlEffect>();
-			tw.shader = Shader.Find("Hidden/Twirl Effect");
-			tw.enabled = false;
-		}
-		StaticDecorate sd = grP1.GetComponent<StaticDecorate>();
-		if (sd == null) sd = grP1.AddComponent<StaticDecorate>();
-		for (int i = 0; i < sd.CubemR.Length; i++) if (sd.CubemR[i] == null) sd.CubemR[i] = Mat("cube" + i);
+		// The space room finds the main camera by tag and twirls it.
+		grCamera.tag = "MainCamera";
+		TwirlEffect tw = grCamera.AddComponent<TwirlEffect>();
+		tw.shader = Shader.Find("Hidden/Twirl Effect");
+		tw.enabled = false;
 
 		// NGUI's widgets sit on the UI layer, out of the Default-layer rays that aim the shots.
 		UILayer(grUIRoot.transform);
