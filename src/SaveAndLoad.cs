@@ -171,7 +171,7 @@ public class SaveAndLoad : MonoBehaviour {
 		}
 	}
 	public void LoadGame(string SaveName) {
-		p1.p1Speed=PlayerPrefs.GetFloat(SaveName+"速");
+		zjr.zjrp1Speed=PlayerPrefs.GetFloat(SaveName+"速");
 		p1.H=PlayerPrefs.GetFloat(SaveName+"时");
 		p1.M=PlayerPrefs.GetFloat(SaveName+"分");
 		p1.S=PlayerPrefs.GetFloat(SaveName+"秒");
@@ -295,6 +295,7 @@ public class SaveAndLoad : MonoBehaviour {
 		OrganR.cz=PlayerPrefs.GetInt(p1.p1Name+"出口坐标z");
 	
 		p1t.setP1Talent();
+		p1t.isSpeed=false;
 	}
 	/// <summary>
 	/// Keys not listed here, such as position, room, gun flag and tool flags, are left in storage

@@ -53,6 +53,9 @@ public class NewGame : MonoBehaviour {
 		}
 		else
 		{
+			OrganR.cx=PlayerPrefs.GetInt(SaveAndLoad.loadnameto+"出口坐标x");
+			OrganR.cy=PlayerPrefs.GetInt(SaveAndLoad.loadnameto+"出口坐标y");
+			OrganR.cz=PlayerPrefs.GetInt(SaveAndLoad.loadnameto+"出口坐标z");
 			isfjb.isF=false;
 			BeginBlack.GetComponent<UISprite>().color=Color.white;
 			p1wt.GetComponent<p1>().setP1NotGame();

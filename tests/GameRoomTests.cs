@@ -28,12 +28,14 @@ public class GameRoomTests
 		GameObject p = Game.Find("p1"), room = Game.Find("(0.0, 0.0, 0.0)");
 		room.transform.position = new Vector3(0, 0, 25);
 		p.transform.position = new Vector3(1, -3.5f, 22);
+		zjr.ChangeP1Speed(0.3f);
 		Host.Wait(3.5f);
-		p1.p1Health = 42; p1.p1Day = 3; p1.addX = -2; p1.nowE[1] = "Lshoes"; DProp.FixLieP = true;
+		p1.p1Health = 42; p1.p1Day = 3; p1.addX = -2; p1.nowE[1] = "Lshoes"; DProp.FixLieP = true; p1.p1Work = "学生";
 		Game.Find("UI Root").GetComponent<BagCubeKZ>().addIcon("Hemostasis", 2);
 		p.GetComponent<SaveAndLoad>().SaveGame();
 		Assert.Equal("ok", PlayerPrefs.GetString("Bob存"));
 		SaveAndLoad.isLoadto = true; SaveAndLoad.loadnameto = "Bob"; p1.p1Name = "x";
+		OrganR.cx = OrganR.cy = OrganR.cz = 0;
 		p1.RGame();
 		Host.Wait(0.1f);
 		Assert.Equal("已提取该角色存档数据", Tip());
@@ -60,6 +62,9 @@ public class GameRoomTests
 		Assert.Equal(new Vector3(0, 0, 25), NewRoom.HaveRoom[0]);
 		Host.Hold("W", true); Host.Wait(0.5f); Host.Hold("W", false);
 		Assert.True(p.transform.position.z > 24);
+		Assert.False(OrganR.ExitOver);
+		Host.Wait(1.1f);
+		Assert.InRange(p1.p1Speed, 6.29f, 6.31f);
 		Game.NoErrors();
 	}
 
