@@ -181,20 +181,22 @@ public class BagCubeKZ : MonoBehaviour {
 
 		string PropName = null;
 		int NotAddNewInt = 0;
+		GameObject nowIcon = null;
 
 		for(int i=0;i<nowHaveProp.Length;i++){//查找是哪个编号的物品
 
 			if(nowHaveProp[i] && nowHaveProp[i].GetComponent<BagCubeSX>().log==PropNumName){
 
 				PropName=""+i;
+				nowIcon=nowHaveProp[i];
 				break;
 			}
 		}
 
-		BagKJ.transform.FindChild(PropName).GetComponent<BagCubeSX>().addNum(-num);
+		nowIcon.GetComponent<BagCubeSX>().addNum(-num);
 
 		//看看是不是扔没了，如果扔没了就要删除
-		if(BagKJ.transform.FindChild(PropName).GetComponent<BagCubeSX>().num<=0){//如果为0，那么就删除
+		if(nowIcon.GetComponent<BagCubeSX>().num<=0){//如果为0，那么就删除
 
 			for(int i=0;i<nowHaveProp.Length;i++){
 
@@ -214,7 +216,7 @@ public class BagCubeKZ : MonoBehaviour {
 				}
 			}
 			
-			Destroy((BagKJ.transform.FindChild(PropName)).gameObject);
+			Destroy(nowIcon);
 
 			// Renames the icons after the shift so each name matches its index again.
 			for(int i=0;i<nowHaveProp.Length;i++){

@@ -230,6 +230,8 @@ public class FirstTX : MonoBehaviour {
 			AllProp.SetActive(false);
 			TweenPSynthesizer.ResetToBeginning();
 			TweenRSynthesizer.ResetToBeginning();
+			TweenPSynthesizer.enabled = true;
+			TweenRSynthesizer.enabled = true;
 			PlaneTweenP.enabled = false;
 			for( int i=0; i<FourFireProp.Length; i++)
 			{

@@ -167,7 +167,7 @@ public class SaveMenuTests
 		OrganR or = Game.Find("OrganR").GetComponent<OrganR>();
 		Game.Find("(0.0, 0.0, 0.0)").GetComponent<NewRoom>().setOR("IntermediateRoom", System.Array.Find(or.IntermediateRoom, o => o.name == "RestRoom"));
 		BagCubeKZ bag = Game.Find("UI Root").GetComponent<BagCubeKZ>();
-		bag.addIcon("Needle", 2); bag.addIcon("Agentia", 3);
+		bag.addIcon("Needle", 1); bag.addIcon("Agentia", 3);
 		Host.Frame();
 		Assert.Equal("附近有合成装置可用！", Tip());
 		GameObject bench = Game.Find("(0.0, 0.0, 0.0)/TheOrgan/IntermediateRoom/RestRoom/HC");
@@ -193,13 +193,13 @@ public class SaveMenuTests
 		Click(sy + "Suf");
 		Assert.Equal("获得 抗负剂", Tip());
 		Assert.Equal(crafted + 1, WorkUI.jsNum[4]);
-		Assert.Equal(new[] { "Needle:1", "Agentia:1", "Antibody:1" }, Bag());
+		Assert.Equal(new[] { "Agentia:1", "Antibody:1" }, Bag());
 		Host.Wait(0.5f);
 		Click(sy + "BlackUI/AllList/18");
 		Assert.Equal("分解", Text(sy + "DemandUI/FJ/Label"));
 		Click(sy + "DemandUI/FJ");
 		Host.Wait(1.5f);
-		bag.addIcon("Agentia", 2);
+		bag.addIcon("Agentia", 2); bag.addIcon("Needle", 1);
 		Click(sy + "Suf");
 		Assert.Equal("失去 抗负剂", Tip());
 		Assert.DoesNotContain("Antibody:1", Bag());
@@ -213,6 +213,10 @@ public class SaveMenuTests
 		Click(sy + "outSystem");
 		Assert.False(Game.Find("UI Root/SynthesizerUI").activeSelf);
 		Assert.False(zjr.P1MoveClose);
+		Host.Press("E");
+		Click("UI Root/MainGameTime/HCWindow/ok");
+		Host.Wait(0.5f);
+		Assert.True(Game.Find(sy + "DemandUI").activeSelf);
 		Game.NoErrors();
 	}
 
