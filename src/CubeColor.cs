@@ -278,7 +278,7 @@ public class CubeColor : MonoBehaviour {
 				// A colour whose tally reaches zero is removed from the pool, so it is never
 				// prompted again. Example: y 1 goes to 0, ALLColor[0] becomes null and
 				// HaveColorNum drops by one.
-				if(transform.parent.GetComponent<ColorToFortune>().y <= 0 ) {
+				if(transform.parent.GetComponent<ColorToFortune>().y <= 0 && transform.parent.GetComponent<ColorToFortune>().ALLColor[0] != null) {
 					
 					transform.parent.GetComponent<ColorToFortune>().y = 0;
 					transform.parent.GetComponent<ColorToFortune>().ALLColor[0] =null;
@@ -287,7 +287,7 @@ public class CubeColor : MonoBehaviour {
 					
 				}
 			
-				if(transform.parent.GetComponent<ColorToFortune>().r <= 0 ) { 
+				if(transform.parent.GetComponent<ColorToFortune>().r <= 0 && transform.parent.GetComponent<ColorToFortune>().ALLColor[1] != null) { 
 					
 					transform.parent.GetComponent<ColorToFortune>().r = 0;
 					transform.parent.GetComponent<ColorToFortune>().ALLColor[1] =null;
@@ -295,7 +295,7 @@ public class CubeColor : MonoBehaviour {
 					transform.parent.GetComponent<ColorToFortune>().HaveColorNum -= 1;
 				}	
 				
-				if(transform.parent.GetComponent<ColorToFortune>().b <= 0 ) {
+				if(transform.parent.GetComponent<ColorToFortune>().b <= 0 && transform.parent.GetComponent<ColorToFortune>().ALLColor[2] != null) {
 					
 					transform.parent.GetComponent<ColorToFortune>().b = 0;
 					transform.parent.GetComponent<ColorToFortune>().ALLColor[2] =null;
@@ -303,7 +303,7 @@ public class CubeColor : MonoBehaviour {
 					transform.parent.GetComponent<ColorToFortune>().HaveColorNum -= 1;
 				}
 				
-				if(transform.parent.GetComponent<ColorToFortune>().g <= 0 ) {
+				if(transform.parent.GetComponent<ColorToFortune>().g <= 0 && transform.parent.GetComponent<ColorToFortune>().ALLColor[3] != null) {
 					
 					transform.parent.GetComponent<ColorToFortune>().g = 0;
 					transform.parent.GetComponent<ColorToFortune>().ALLColor[3] =null;

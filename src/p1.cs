@@ -306,9 +306,6 @@ public class p1 : MonoBehaviour
 				RoomLight.SetActive(true);
 				AudioSource.PlayClipAtPoint(RoomMoveTXMC[2], transform.position);
 				AudioSource.PlayClipAtPoint(RoomMoveTXMC[0], transform.position);
-				// mcB is set back to true straight after being cleared. It stays true until the
-				// next cycle's warning check, so that warning cannot fire again.
-				mcB = true;
 				isMoveAuto = false;
 				mg.gameObject.transform.FindChild ("MoveRoomTS").gameObject.SetActive(false);
 			}

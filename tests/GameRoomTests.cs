@@ -213,6 +213,11 @@ public class GameRoomTests
 		Assert.Equal(-2, p1.addX);
 		Assert.Equal(1, p1.addY);
 		Assert.InRange(p1.addZ, -3, -1);
+		Host.Wait(3);
+		p1.MoveTXtime = 356.9f;
+		Host.Wait(0.2f);
+		Assert.Equal("各房间周期性移位开始", Tip());
+		Host.Wait(8.2f);
 		Random.seed = 7;
 		for (int i = 0; i < 40 && OrganR.cx == 25 && OrganR.cz == 22; i++)
 		{

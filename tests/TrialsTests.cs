@@ -157,6 +157,7 @@ public class TrialsTests
 			Step(c, true);
 			Assert.Equal(i + 1, c.p1go);
 			Assert.Equal("颜色正确！", Tip());
+			Assert.Equal(System.Array.FindAll(c.ALLColor, k => k != null).Length, c.HaveColorNum);
 			if (i < 24) Assert.Equal(i % 2 == 0 ? "颜色：" + c.right : "颜色: " + c.not, c.Prompt);
 		}
 		Host.Frame();
