@@ -213,11 +213,6 @@ public class GameRoomTests
 		Assert.Equal(-2, p1.addX);
 		Assert.Equal(1, p1.addY);
 		Assert.InRange(p1.addZ, -3, -1);
-		Host.Wait(3);
-		p1.MoveTXtime = 356.9f;
-		Host.Wait(0.2f);
-		Assert.Equal("各房间周期性移位开始", Tip());
-		Host.Wait(8.2f);
 		Random.seed = 7;
 		for (int i = 0; i < 40 && OrganR.cx == 25 && OrganR.cz == 22; i++)
 		{
@@ -228,6 +223,9 @@ public class GameRoomTests
 		Assert.Equal("出口位置被改变！请使用出口感应器", Tip());
 		Assert.Equal(Color.red, Game.Find("UI Root/MainGameTime/exit/num").GetComponent<UILabel>().color);
 		Assert.Equal("出口位置已变化,需出口感应器", Game.Find("UI Root/MainGameTime/exitts").GetComponent<UILabel>().text);
+		p1.MoveTXtime = 356.9f;
+		Host.Wait(0.2f);
+		Assert.Equal("各房间周期性移位开始", Tip());
 		Game.NoErrors();
 	}
 

@@ -366,6 +366,7 @@ public class ItemsTests
 			if (PropR.setProp3DM[0] != null) filled++;
 			PropR.setGL(false, false, false, true);
 			PropR.RaP("s");
+			Assert.Single(OrganR.oN[6].GetComponentsInChildren<BoxProp>());
 			if (PropR.cp.toPrecious(PropR.nowStaticSelectProp.name) == 1) common++;
 		}
 		Assert.InRange(filled, 36, 40);

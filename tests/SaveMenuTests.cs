@@ -64,6 +64,7 @@ public class SaveMenuTests
 		SaveAndLoad sl = p.GetComponent<SaveAndLoad>();
 		Host.Wait(3.1f);
 		p1.p1Day = 4; p1.CoordinateX = 2; p1.CoordinateY = -1; p1.CoordinateZ = 3;
+		p.transform.position = Game.Find("(0.0, 0.0, 0.0)/SaveWT").transform.position;
 		sl.SaveGame();
 		Host.Wait(3.1f);
 		p1.p1Name = "Ivy";
@@ -86,6 +87,9 @@ public class SaveMenuTests
 		Host.Wait(5);
 		Assert.Equal("按下任意键继续", Text("UI Root/Loading/Logo/Text"));
 		Host.Press("Return");
+		Host.Wait(0.1f);
+		Assert.False(Game.Find("UI Root/MainGameTime/HCWindow").activeSelf);
+		Assert.False(zjr.P1MoveClose);
 		Assert.Equal("Hal", p1.p1Name);
 		Assert.Equal(4, p1.p1Day);
 		Assert.Equal("Hal", Text("UI Root/Menu/LoadUI/Grid/1/SaveName"));

@@ -1,13 +1,13 @@
 // Scene stand-in for "GameRoom", the doors' part (J15–J17), written for this project: what the
 // rooms of the maze need besides the core's walls and doors (entry volume, robot spawn points,
-// colours, the locked-door sign and blast charge), the contents OrganR and PropR roll for a new room
-// (placeholder organs, props and a robot, which the other parts add to), the room colours, and the
+// colours, the locked-door sign and blast charge), the contents OrganR rolls for a new room
+// (placeholder organs and a robot, which the other parts add to), the room colours, and the
 // ending room (ExitRoom) with the HUD pieces it fills. Art is a blank placeholder.
 using UnityEngine;
 
 public static partial class Scenes
 {
-	static GameObject grRobotKit, grAITX, grShoesTX, grPropTX, grBlastTX, grBulletKit;
+	static GameObject grRobotKit, grAITX, grShoesTX, grBlastTX, grBulletKit;
 
 	// A placeholder prefab shared by the rooms of one build.
 	static GameObject Kit(ref GameObject kit, string name)
@@ -77,26 +77,10 @@ public static partial class Scenes
 		return a;
 	}
 
-	// Pickups named after items of ChangeProp (one of each rarity where the pool has it).
-	static GameObject[] Props(params string[] names)
-	{
-		GameObject[] a = new GameObject[names.Length];
-		for (int i = 0; i < names.Length; i++)
-		{
-			a[i] = Obj(names[i]);
-			Box(a[i], Vector3.one * 0.5f, true);
-			P1GetProp gp = a[i].AddComponent<P1GetProp>();
-			gp.tx = Kit(ref grPropTX, "propModel");
-			gp.PropMC = Clip("getProp");
-			Host.Prefab(a[i]);
-		}
-		return a;
-	}
-
 	static partial void GameRoomDoors()
 	{
 		// What a new room can hold: one placeholder organ a pool (the senior one seals itself once
-		// left), the drops, and the static storage room. The other parts add theirs after these.
+		// left). The other parts add theirs after these; the items' part gives the drops.
 		OrganR or = grOrganR.GetComponent<OrganR>();
 		or.SelectRoom = First(or.SelectRoom, Organ("SelectOrgan"));
 		or.LowerRoom = First(or.LowerRoom, Organ("LowerOrgan"));
@@ -105,14 +89,6 @@ public static partial class Scenes
 		oneWay.AddComponent<DelRoom>();
 		or.SeniorRoom = First(or.SeniorRoom, oneWay);
 		or.UltimateRoom = First(or.UltimateRoom, Organ("UltimateOrgan"));
-
-		PropR pr = grP1.GetComponent<PropR>();
-		pr.CareProp = First(pr.CareProp, Props("Antalgesic", "Hemostasis", "Analeptic", "Sober", "Medical package"));
-		pr.spProp = First(pr.spProp, Props("Wire", "Screw", "Chip", "Rare wheel"));
-		pr.FunctionProp = First(pr.FunctionProp, Props("Fix", "Bomb", "Survey lies", "Face", "Time control"));
-		pr.EProp = First(pr.EProp, Props("Lshoes", "Machine package"));
-		pr.StaticRoom = First(pr.StaticRoom, Organ("PropBox"));
-		if (pr.SeteGL + pr.SetfGL + pr.SetcGL + pr.SetsGL == 0) { pr.SeteGL = 10; pr.SetfGL = 30; pr.SetcGL = 50; pr.SetsGL = 40; }
 
 		// The cube materials a new room is coloured with (their specular colour lights it).
 		StaticDecorate sd = grP1.GetComponent<StaticDecorate>() ?? grP1.AddComponent<StaticDecorate>();

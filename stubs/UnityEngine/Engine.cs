@@ -93,6 +93,7 @@ namespace UnityEngine
 			if (b == null || b.awoken) return;
 			if (building) { if (!pendingAwake.Contains(c.go)) pendingAwake.Add(c.go); return; }
 			b.awoken = true;
+			b.wokenFrame = Time.frameCount;
 			if (b is MonoBehaviour) Call(b, "Awake");
 			if (b.enabled && !b.destroyed && b.go.activeInHierarchy) Call(b, "OnEnable");
 		}
@@ -382,7 +383,7 @@ namespace UnityEngine
 			// An object woken during this frame's updates joins the next physics step, after the
 			// Start of its scripts (the engine runs delayed Starts before physics).
 			foreach (GameObject go in Live())
-				if (go.activeInHierarchy && !go.components.Exists(c => c is MonoBehaviour && ((Behaviour)c).awoken && !((Behaviour)c).started && Runs((Behaviour)c)))
+				if (go.activeInHierarchy && !go.components.Exists(c => c is MonoBehaviour && ((Behaviour)c).wokenFrame == Time.frameCount && !((Behaviour)c).started && Runs((Behaviour)c)))
 					foreach (Component c in go.components)
 						if (c is Collider && ((Collider)c).enabled)
 						{

@@ -173,6 +173,7 @@ namespace UnityEngine
 		}
 		// Run state, not saved: a copy made by Instantiate gets its own Awake and Start.
 		[NonSerialized] internal bool awoken, started;
+		[NonSerialized] internal int wokenFrame;
 	}
 
 	public class MonoBehaviour : Behaviour
