@@ -33,15 +33,16 @@ public class KnifeHit : MonoBehaviour {
 			}
 			else
 			{
-				// Switching back re-equips the last gun only while gjb still reports a held gun;
-				// otherwise the knife is just removed.
-				if(gjb.nowP1TakeGun)
+				// Switching back re-equips the gun the knife replaced, if there was one.
+				if(lastGun)
 				{
 					gjb.loadGun(lastGun);
 					p1.isGun=true;
+					lastGun=null;
 				}
 				Destroy(k);
 				canUseK=false;
+				isK=false;
 			}
 		}
 		if(canUseK)

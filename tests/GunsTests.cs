@@ -93,7 +93,11 @@ public class GunsTests
 	public void J31_knife_replaces_the_gun_and_hits_the_aimed_object()
 	{
 		GunLoadToP1 g = Begin("Kai");
+		// The knife taken and put away with no gun held: a gun picked up then comes out.
+		Host.Press("Q");
+		Host.Press("Q");
 		PickUp(0);
+		Assert.True(p1.isGun);
 		GameObject t = Target(-2.6f);
 		Host.Press("Q");
 		Assert.False(p1.isGun);
@@ -108,6 +112,10 @@ public class GunsTests
 		Assert.Equal(9, GunLoadToP1.nowGunPower);
 		Host.Frame();
 		Assert.False(p1.NowisHittoOther);
+		// Put away, the knife gives back the pistol, which fires.
+		Host.Press("Q");
+		Host.Press("Fire1");
+		Assert.Equal(11, g.BulletHitNum[1]);
 		Game.NoErrors();
 	}
 
