@@ -34,6 +34,7 @@ public class GunsTests
 		GameObject t = Scenes.Obj("robot", null, new Vector3(0, -2.7f, z));
 		t.tag = "AIGunPZ";
 		t.AddComponent<BoxCollider>();
+		t.AddComponent<Rigidbody>().isKinematic = true;
 		return t;
 	}
 

@@ -88,6 +88,13 @@ public class RobotsTests
 		Assert.Equal(22222 - 1201f, g.health);
 		Shoot(3, g.head);
 		Assert.Equal(22222 - 1201 - 3301f, g.health);
+		// Three swings of the knife at the Body.
+		Host.Press("Q");
+		Near(r, 1.5f);
+		Host.Frame();
+		for (int i = 0; i < 3; i++) { Game.Find("p1").transform.LookAt(r.transform.FindChild("Body").position - new Vector3(0, 0.8f, 0)); Host.Frame(); Host.Press("Fire1"); }
+		Assert.Equal(22222 - 1201 - 3301 - 33f, g.health);
+		Host.Press("Q");
 		while (g.health > 0) Shoot(3, g.head);
 		Host.Frame();
 		Assert.Equal("Die", g.State);

@@ -95,5 +95,6 @@ public static partial class Scenes
 		GameObject target = Obj("Target", grFirstRoom, new Vector3(0, -2.5f, -8));
 		target.tag = "AIGunPZ";
 		Box(target, new Vector3(1, 2, 1));
+		target.AddComponent<Rigidbody>().isKinematic = true;	// the knife's edge touches only bodies
 	}
 }

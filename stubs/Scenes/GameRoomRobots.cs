@@ -11,7 +11,8 @@ public static partial class Scenes
 
 	static partial void GameRoomRobots()
 	{
-		// Waypoints: triggers round the player, on "Ignore Raycast" so the aim ray passes them.
+		// Waypoints: triggers round the player, on "Ignore Raycast" so the aim ray passes them, with
+		// kinematic rigidbodies so that they meet the walls (BR.not) and the robots.
 		float[] wx = { 2.5f, -2.5f, 2.5f, -2.5f }, wz = { 2.5f, 2.5f, -2.5f, -2.5f };
 		grP1s.BR = new GameObject[4];
 		for (int i = 0; i < 4; i++)
@@ -20,6 +21,7 @@ public static partial class Scenes
 			w.tag = "Dis";
 			w.layer = 2;
 			Box(w, Vector3.one, true);
+			w.AddComponent<Rigidbody>().isKinematic = true;
 			w.AddComponent<BR>();
 		}
 

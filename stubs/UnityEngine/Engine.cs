@@ -375,7 +375,7 @@ namespace UnityEngine
 		static long RuntimeHelpersId(object o) { return (uint)System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(o); }
 
 		// Trigger messages from overlaps of boxes: a pair counts when one side is a trigger and one side
-		// moves (a rigidbody or a character controller on it or above it).
+		// moves (a rigidbody on it or above it, or a character controller on it).
 		static void Triggers()
 		{
 			List<Collider> all = new List<Collider>(), movers = new List<Collider>();

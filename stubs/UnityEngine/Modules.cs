@@ -34,7 +34,7 @@ namespace UnityEngine
 			for (Transform t = transform; t != null; t = t.parentT)
 			{
 				Component c = t.go.GetComponent<Rigidbody>();
-				if (c == null) c = t.go.GetComponent<CharacterController>();
+				if (c == null && t == transform) c = t.go.GetComponent<CharacterController>();
 				if (c != null) return c;
 			}
 			return null;
