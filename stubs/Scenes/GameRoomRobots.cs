@@ -40,18 +40,23 @@ public static partial class Scenes
 		Host.Prefab(grRoomPrefab);
 	}
 
-	// The robot: its body box and "Head" (own rigidbody) take shots; the kinematic rigidbody on the
-	// root brings it the waypoints' trigger messages. The height is pinned at -1.26 in the room, so
-	// the boxes hang down to the floor (-4.5).
+	// The robot: "Body" and "Head" (each with its own kinematic rigidbody, so a shot names them) take
+	// shots and the knife; the kinematic rigidbody on the root, with the "Feet" box (off the aim ray's
+	// layer, below the knife), brings it the waypoints' trigger messages. The height is pinned at
+	// -1.26 in the room, so the boxes hang down to the floor (-4.5).
 	static GameObject GirlRobot()
 	{
 		GameObject r = Obj("GirlRobot");
 		r.AddComponent<Animator>();
 		r.AddComponent<AudioSource>();
 		r.AddComponent<Rigidbody>().isKinematic = true;
+		GameObject feet = Obj("Feet", r, new Vector3(0, -2.74f, 0));
+		feet.layer = 2;
+		Box(feet, Vector3.one);
 		GameObject body = Obj("Body", r, new Vector3(0, -2.14f, 0));
 		body.tag = "AIGunPZ";
 		Box(body, new Vector3(1, 2.2f, 1));
+		body.AddComponent<Rigidbody>().isKinematic = true;
 		GameObject spine = Obj("spine", r, new Vector3(0, -1.5f, 0));
 		spine.AddComponent<Rigidbody>().isKinematic = true;
 		GameObject head = Obj("Head", spine, new Vector3(0, 0.76f, 0));

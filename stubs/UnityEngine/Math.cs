@@ -232,7 +232,7 @@ namespace UnityEngine
 		public Vector3 point { get; set; }
 		public float distance { get; set; }
 		public Collider collider { get; set; }
-		public Transform transform { get { return collider != null ? collider.transform : null; } }
+		public Transform transform { get { return collider != null ? (collider.Body() ?? collider).transform : null; } }
 	}
 
 	public struct LayerMask
