@@ -55,6 +55,7 @@ public class GunsTests
 		Assert.Contains(g.nowAllBullet[1], new[] { 36, 48 });
 		Assert.Equal(g.nowAllBullet[1] / 12 + 1, g.BulletNum[1]);
 		Assert.True(p1.isGun);
+		Assert.Equal(Color.white, g.GunIcon.color);
 		GameObject t = Target(3);
 		Fire(1);
 		Assert.Equal("11", g.nowB.text);

@@ -191,7 +191,7 @@ public static partial class Scenes
 		g.BulletHitNum = new int[5];
 		g.BulletMax = new int[] { 30, 12, 25, 6, 8 };
 		g.GunTimeMax = new float[] { 0.1f, 0.3f, 0.12f, 0.8f, 0.9f };
-		GameObject gunUI = Sprite("Gun", grMainGameTime, "gunUI").gameObject;
+		GameObject gunUI = g.GunIcon.gameObject;
 		g.bulletUI = Tween<TweenRotation>(Obj("Bullets", gunUI));
 		g.buttleIcon = Obj("Icons", gunUI);
 		for (int i = 1; i <= 12; i++) Sprite("" + i, g.buttleIcon, "bullet");
