@@ -34,6 +34,7 @@ public class GunsTests
 		GameObject t = Scenes.Obj("robot", null, new Vector3(0, -2.7f, z));
 		t.tag = "AIGunPZ";
 		t.AddComponent<BoxCollider>();
+		t.AddComponent<Rigidbody>().isKinematic = true;
 		return t;
 	}
 
@@ -54,6 +55,7 @@ public class GunsTests
 		Assert.Contains(g.nowAllBullet[1], new[] { 36, 48 });
 		Assert.Equal(g.nowAllBullet[1] / 12 + 1, g.BulletNum[1]);
 		Assert.True(p1.isGun);
+		Assert.Equal(Color.white, g.GunIcon.color);
 		GameObject t = Target(3);
 		Fire(1);
 		Assert.Equal("11", g.nowB.text);
@@ -93,7 +95,11 @@ public class GunsTests
 	public void J31_knife_replaces_the_gun_and_hits_the_aimed_object()
 	{
 		GunLoadToP1 g = Begin("Kai");
+		// The knife taken and put away with no gun held: a gun picked up then comes out.
+		Host.Press("Q");
+		Host.Press("Q");
 		PickUp(0);
+		Assert.True(p1.isGun);
 		GameObject t = Target(-2.6f);
 		Host.Press("Q");
 		Assert.False(p1.isGun);
@@ -108,6 +114,10 @@ public class GunsTests
 		Assert.Equal(9, GunLoadToP1.nowGunPower);
 		Host.Frame();
 		Assert.False(p1.NowisHittoOther);
+		// Put away, the knife gives back the pistol, which fires.
+		Host.Press("Q");
+		Host.Press("Fire1");
+		Assert.Equal(11, g.BulletHitNum[1]);
 		Game.NoErrors();
 	}
 
