@@ -266,9 +266,9 @@ public class p1 : MonoBehaviour
 			int i;
 			// This flickers the room light on about one frame in ten while the room moves.
 			i = Random.Range(0,10);
-			if(i == 3)
+			if(i == 3 && RoomLight)
 				RoomLight.SetActive(true);
-			else
+			else if(RoomLight)
 				RoomLight.SetActive(false);
 			camaer.GetComponent<ShakeAnimation>().fPosRadius = 0.7f;
 			camaer.GetComponent<ShakeAnimation>().ResetToBeginning ();
@@ -303,7 +303,8 @@ public class p1 : MonoBehaviour
 					mg.setSimpleTips("你的房间位置已改变","Warm");
 				mcB = false;
 				isMoveRoomTX = false;
-				RoomLight.SetActive(true);
+				if(RoomLight)
+					RoomLight.SetActive(true);
 				AudioSource.PlayClipAtPoint(RoomMoveTXMC[2], transform.position);
 				AudioSource.PlayClipAtPoint(RoomMoveTXMC[0], transform.position);
 				// mcB is set back to true straight after being cleared. It stays true until the
