@@ -246,7 +246,7 @@ public class Memory:MonoBehaviour {
                 transform.root.GetComponent<NewRoom>().ALLdoornowNot = false;
                 mg.isChange = false;
               
-                  Instantiate(TX, nowC.transform.position, TX.transform.localRotation);
+                  if (nowC) Instantiate(TX, nowC.transform.position, TX.transform.localRotation);
                   Destroy(nowC);
                   PlayAudioClip(mc[1], transform.position, 1);
                   canOK = true;
@@ -364,7 +364,9 @@ public class Memory:MonoBehaviour {
 
 
 
-            if (Input.GetMouseButtonDown(0)) {
+            // A shot is judged against the cube, so only while the cube is there (after the
+            // time-out it is gone).
+            if (Input.GetMouseButtonDown(0) && nowC) {
                 for (int i = 0; i < w1.walls.Length; i++) {
                     if (p1.hit.transform == w1.walls[i].transform || p1.hit.transform == w2.walls[i].transform) {
                         if (p1.hit.transform == w1.walls[i].transform) {

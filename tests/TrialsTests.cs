@@ -188,10 +188,17 @@ public class TrialsTests
 	}
 
 	// After E the patterns of the right wall and the ceiling are remembered, covered in 6 s, then a
-	// cube rises; shoots a panel that had the cube's look (or one that did not).
+	// cube rises; shoots a panel that had the cube's look (or one that did not), with the room's
+	// pistol taken (F) and the hands idle.
 	static Memory Remember()
 	{
 		Memory m = Trial<Memory>("MemoryRoom");
+		GameObject gun = (GameObject)Object.Instantiate(Room().bulletGet[0], P().transform.position + new Vector3(0, 0.06f, 2), Quaternion.identity);
+		Scenes.Aim(gun);
+		Host.Frame();
+		Host.Press("F");
+		foreach (string a in new[] { "GunPrefab", "PropPrefab" }) Game.Find("p1/GunCamera/" + a).GetComponent<Animator>().Play("null", "");
+		KnifeHit.isK = false; // the knife not taken in this run (J31 leaves it set)
 		Assert.Equal("事物:记忆训练", Hud("SpecificTips/name"));
 		Host.Press("E");
 		Assert.Equal("注意！开始记忆墙皮！", Tip());
@@ -245,13 +252,18 @@ public class TrialsTests
 		Assert.Equal("考验失败！5扇门已关闭！", Tip());
 		Assert.Equal("wrong (Instance)", m.Mwall.GetComponent<WallTX>().wall1.renderer.material.name);
 		m = Remember();
+		Assert.True(p1.isGun && GunLoadToP1.p1HaveGun);
 		m.GameTime = 1;
 		Host.Wait(4.1f);
 		Assert.Equal(1, Locked());
+		GameObject panel = Room().walls[3].GetComponent<CubeWallNUM>().walls[0];
+		Assert.Equal(panel, Scenes.Shoot(panel)); // the cube is gone: the shot is not judged
 		Host.Wait(12.5f);
 		Assert.Equal(5, Locked());
 		Assert.Equal("考验失败！5扇门已关闭！", Tip());
 		Assert.True(m.Mwall.GetComponent<WallTX>().not);
+		Host.Wait(6);
+		Assert.False(m.Mwall); // the cover came down, then rose and went
 		Game.NoErrors();
 	}
 
