@@ -81,7 +81,7 @@ public static class Program
 			case "play": Get(w[1]).GetComponent<Animator>().Play(w[2], w.Length > 3 ? w[3] : ""); break;
 			case "shoot":
 				GameObject hit = Scenes.Shoot(Get(rest));
-				Console.WriteLine((object)hit == null ? "missed" : "hit " + hit.name);
+				Console.WriteLine(hit != null ? "hit " + hit.name : ReferenceEquals(p1.hit.collider, null) ? "missed" : "hit, and it is gone");
 				break;
 			case "goto":
 				GameObject me = GameObject.Find("p1"), at = Get(rest);

@@ -252,7 +252,8 @@ public static partial class Scenes
 
 	// Aims and clicks (Mouse0 is Fire1). With a gun in hand GunLoadToP1 fires; without one (no gun
 	// built on this branch, or none picked up) the frame gets what the gun's shot gives the targets:
-	// p1.isGun and p1.NowisHittoOther, the gun itself idle. Gives what the camera's ray met.
+	// p1.isGun and p1.NowisHittoOther, the gun itself idle. Gives what the camera's ray met, or null
+	// when the shot has destroyed it.
 	public static GameObject Shoot(GameObject target)
 	{
 		Aim(target);
@@ -270,7 +271,7 @@ public static partial class Scenes
 			p1.isGun = was;
 			if (gun != null) gun.enabled = true;
 		}
-		return ReferenceEquals(p1.hit.collider, null) ? null : p1.hit.collider.gameObject;
+		return p1.hit.collider ? p1.hit.collider.gameObject : null;
 	}
 
 	// Whether the camera's ray towards the object meets it first.

@@ -94,7 +94,7 @@ namespace UnityEngine
 			if (building) { if (!pendingAwake.Contains(c.go)) pendingAwake.Add(c.go); return; }
 			b.awoken = true;
 			if (b is MonoBehaviour) Call(b, "Awake");
-			if (b.enabled && !b.destroyed && b.go.activeInHierarchy) Call(b, "OnEnable");
+			if (!b.destroyed && b.enabled && b.go.activeInHierarchy) Call(b, "OnEnable");
 		}
 
 		internal static void Activated(GameObject go)
@@ -231,7 +231,7 @@ namespace UnityEngine
 					g.destroyed = true;
 					routines.RemoveAll(r => r.owner.go == g);
 				}
-				if (go.transform.parentT != null) go.transform.parentT.children.Remove(go.transform);
+				if (go.tr.parentT != null) go.tr.parentT.children.Remove(go.tr);
 				return;
 			}
 			Component comp = obj as Component;

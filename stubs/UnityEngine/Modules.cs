@@ -17,7 +17,7 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		[SerializeField] bool mEnabled = true;
-		public bool enabled { get { return mEnabled; } set { mEnabled = value; } }
+		public bool enabled { get { Alive(); return mEnabled; } set { Alive(); mEnabled = value; } }
 		public bool isTrigger;
 		public Vector3 center;
 		internal virtual Vector3 Size() { return Vector3.one; }
@@ -82,10 +82,11 @@ namespace UnityEngine
 		public bool detectCollisions { get; set; } = true;
 		[SerializeField] bool grounded = true;
 		[SerializeField] float groundY;
-		public bool isGrounded { get { return grounded; } set { grounded = value; if (value) groundY = transform.position.y; } }
+		public bool isGrounded { get { Alive(); return grounded; } set { Alive(); grounded = value; if (value) groundY = transform.position.y; } }
 		internal override Vector3 Size() { return new Vector3(radius * 2, height, radius * 2); }
 		public CollisionFlags Move(Vector3 motion)
 		{
+			Alive();
 			Vector3 p = transform.position;
 			if (grounded) groundY = p.y;
 			if (grounded && motion.y <= 0) motion.y = 0;
@@ -100,9 +101,11 @@ namespace UnityEngine
 
 	public class Rigidbody : Component
 	{
-		public bool isKinematic { get; set; }
-		public bool useGravity { get; set; } = true;
-		public Vector3 velocity { get; set; }
+		[SerializeField] bool mKinematic, mGravity = true;
+		[SerializeField] Vector3 mVelocity;
+		public bool isKinematic { get { Alive(); return mKinematic; } set { Alive(); mKinematic = value; } }
+		public bool useGravity { get { Alive(); return mGravity; } set { Alive(); mGravity = value; } }
+		public Vector3 velocity { get { Alive(); return mVelocity; } set { Alive(); mVelocity = value; } }
 		public float mass = 1;
 		public void AddForce(Vector3 force) { velocity += force / mass; }
 	}
@@ -180,19 +183,20 @@ namespace UnityEngine
 	// of the materials it did not copy itself, as the engine does: also of ones just assigned to it.
 	public class Renderer : Component
 	{
-		public bool enabled { get; set; } = true;
+		[SerializeField] bool mEnabled = true;
+		public bool enabled { get { Alive(); return mEnabled; } set { Alive(); mEnabled = value; } }
 		public Material sharedMaterial;
 		public Material[] sharedMaterials = new Material[0];
 		Material Own(Material m) { return m == null || ReferenceEquals(m.owner, this) ? m : new Material(m) { name = m.name + " (Instance)", owner = this }; }
 		public Material material
 		{
-			get { return sharedMaterial = Own(sharedMaterial); }
-			set { sharedMaterial = value; }
+			get { Alive(); return sharedMaterial = Own(sharedMaterial); }
+			set { Alive(); sharedMaterial = value; }
 		}
 		public Material[] materials
 		{
-			get { if (Array.Exists(sharedMaterials, m => m != null && !ReferenceEquals(m.owner, this))) sharedMaterials = Array.ConvertAll(sharedMaterials, Own); return sharedMaterials; }
-			set { sharedMaterials = value; }
+			get { Alive(); if (Array.Exists(sharedMaterials, m => m != null && !ReferenceEquals(m.owner, this))) sharedMaterials = Array.ConvertAll(sharedMaterials, Own); return sharedMaterials; }
+			set { Alive(); sharedMaterials = value; }
 		}
 	}
 	public class MeshRenderer : Renderer { }
@@ -200,8 +204,10 @@ namespace UnityEngine
 
 	public class Light : Behaviour
 	{
-		public Color color { get; set; } = Color.white;
-		public float intensity { get; set; } = 1;
+		[SerializeField] Color mColor = Color.white;
+		[SerializeField] float mIntensity = 1;
+		public Color color { get { Alive(); return mColor; } set { Alive(); mColor = value; } }
+		public float intensity { get { Alive(); return mIntensity; } set { Alive(); mIntensity = value; } }
 	}
 
 	public class Camera : Behaviour
@@ -211,12 +217,14 @@ namespace UnityEngine
 		float Scale() { return Screen.height * 0.5f / (float)Math.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad); }
 		public Vector3 WorldToScreenPoint(Vector3 position)
 		{
+			Alive();
 			Vector3 p = Quaternion.Inverse(transform.rotation) * (position - transform.position);
 			float k = Math.Abs(p.z) < 1e-6f ? 0 : Scale() / p.z;
 			return new Vector3(Screen.width * 0.5f + p.x * k, Screen.height * 0.5f + p.y * k, p.z);
 		}
 		public Ray ScreenPointToRay(Vector3 position)
 		{
+			Alive();
 			Vector3 d = new Vector3(position.x - Screen.width * 0.5f, position.y - Screen.height * 0.5f, Scale());
 			return new Ray(transform.position, transform.rotation * d);
 		}
@@ -225,9 +233,9 @@ namespace UnityEngine
 	public class Animation : Behaviour
 	{
 		public string playing = "";
-		public bool Play(string animation) { playing = animation; return true; }
-		public void CrossFade(string animation) { playing = animation; }
-		public bool IsPlaying(string animation) { return playing == animation; }
+		public bool Play(string animation) { Alive(); playing = animation; return true; }
+		public void CrossFade(string animation) { Alive(); playing = animation; }
+		public bool IsPlaying(string animation) { Alive(); return playing == animation; }
 	}
 
 	public struct AnimatorStateInfo
@@ -242,12 +250,12 @@ namespace UnityEngine
 	{
 		public Dictionary<string, object> parameters = new Dictionary<string, object>();
 		public string stateName = "", stateTag = "";
-		public void SetBool(string name, bool value) { parameters[name] = value; }
-		public bool GetBool(string name) { object v; return parameters.TryGetValue(name, out v) && (bool)v; }
-		public void SetFloat(string name, float value) { parameters[name] = value; }
-		public float GetFloat(string name) { object v; return parameters.TryGetValue(name, out v) ? (float)v : 0; }
-		public void Play(string state, string tag) { stateName = state; stateTag = tag; }
-		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo { name = stateName, tag = stateTag }; }
+		public void SetBool(string name, bool value) { Alive(); parameters[name] = value; }
+		public bool GetBool(string name) { Alive(); object v; return parameters.TryGetValue(name, out v) && (bool)v; }
+		public void SetFloat(string name, float value) { Alive(); parameters[name] = value; }
+		public float GetFloat(string name) { Alive(); object v; return parameters.TryGetValue(name, out v) ? (float)v : 0; }
+		public void Play(string state, string tag) { Alive(); stateName = state; stateTag = tag; }
+		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { Alive(); return new AnimatorStateInfo { name = stateName, tag = stateTag }; }
 	}
 
 	public class AudioClip : Object
@@ -262,18 +270,22 @@ namespace UnityEngine
 
 	public class AudioSource : Behaviour
 	{
-		public AudioClip clip { get; set; }
-		public bool loop { get; set; }
-		public float volume { get; set; } = 1;
-		public AudioRolloffMode rolloffMode { get; set; }
+		[SerializeField] AudioClip mClip;
+		[SerializeField] bool mLoop;
+		[SerializeField] float mVolume = 1;
+		[SerializeField] AudioRolloffMode mRolloff;
+		public AudioClip clip { get { Alive(); return mClip; } set { Alive(); mClip = value; } }
+		public bool loop { get { Alive(); return mLoop; } set { Alive(); mLoop = value; } }
+		public float volume { get { Alive(); return mVolume; } set { Alive(); mVolume = value; } }
+		public AudioRolloffMode rolloffMode { get { Alive(); return mRolloff; } set { Alive(); mRolloff = value; } }
 		public bool playOnAwake = true;
 		[SerializeField] float endTime = -1, oneShotEnd = -1;
 		// A one-shot sound also counts as playing, for its clip's length.
-		public bool isPlaying { get { return endTime >= 0 && (loop || Time.time < endTime) || Time.time < oneShotEnd; } }
-		public void Play() { endTime = Time.time + (clip == null ? 0 : clip.length); }
-		public void Stop() { endTime = -1; oneShotEnd = -1; }
-		public void Pause() { endTime = -1; oneShotEnd = -1; }
-		public void PlayOneShot(AudioClip clip) { if (clip != null) oneShotEnd = Math.Max(oneShotEnd, Time.time + clip.length); }
+		public bool isPlaying { get { Alive(); return endTime >= 0 && (loop || Time.time < endTime) || Time.time < oneShotEnd; } }
+		public void Play() { Alive(); endTime = Time.time + (clip == null ? 0 : clip.length); }
+		public void Stop() { Alive(); endTime = -1; oneShotEnd = -1; }
+		public void Pause() { Alive(); endTime = -1; oneShotEnd = -1; }
+		public void PlayOneShot(AudioClip clip) { Alive(); if (clip != null) oneShotEnd = Math.Max(oneShotEnd, Time.time + clip.length); }
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }
 	}
 
@@ -283,8 +295,8 @@ namespace UnityEngine
 		public static float volume { get; set; } = 1;
 	}
 
-	public class ParticleEmitter : Component { public bool emit { get; set; } = true; }
-	public class ParticleSystem : Component { public bool loop { get; set; } = true; }
+	public class ParticleEmitter : Component { [SerializeField] bool mEmit = true; public bool emit { get { Alive(); return mEmit; } set { Alive(); mEmit = value; } } }
+	public class ParticleSystem : Component { [SerializeField] bool mLoop = true; public bool loop { get { Alive(); return mLoop; } set { Alive(); mLoop = value; } } }
 
 	public static class PlayerPrefs
 	{

@@ -9,12 +9,13 @@ namespace UnityEngine
 {
 	public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSave = 4, NotEditable = 8, HideAndDontSave = 13 }
 	public enum Space { World, Self }
+	public class MissingReferenceException : SystemException { public MissingReferenceException(string message) : base(message) { } }
 
 	public class Object
 	{
 		internal bool destroyed;
 		string mName = "";
-		public string name { get { return mName; } set { mName = value; } }
+		public string name { get { Alive(); return mName; } set { Alive(); mName = value; } }
 		public HideFlags hideFlags { get; set; }
 		static bool Gone(Object o) { return ReferenceEquals(o, null) || o.destroyed; }
 		public static bool operator ==(Object x, Object y) { return Gone(x) && Gone(y) || ReferenceEquals(x, y); }
@@ -22,7 +23,9 @@ namespace UnityEngine
 		public static implicit operator bool(Object exists) { return !Gone(exists); }
 		public override bool Equals(object o) { return o is Object ? this == (Object)o : o == null && Gone(this); }
 		public override int GetHashCode() { return base.GetHashCode(); }
-		public override string ToString() { return name + " (" + GetType().Name + ")"; }
+		public override string ToString() { return mName + " (" + GetType().Name + ")"; }
+		// A member of an object that is really destroyed throws, as the engine's do ("== null" and "if (obj)" still tell).
+		internal void Alive() { if (destroyed) throw new MissingReferenceException("The object of type '" + GetType().Name + "' has been destroyed but you are still trying to access it."); }
 
 		public static void Destroy(Object obj) { Engine.Destroy(obj, 0); }
 		public static void Destroy(Object obj, float t) { Engine.Destroy(obj, t); }
@@ -43,8 +46,10 @@ namespace UnityEngine
 	{
 		internal List<Component> components = new List<Component>();
 		internal bool activeSelfFlag = true, isAsset;
-		public string tag = "Untagged";
-		public int layer;
+		internal string tagF = "Untagged";
+		internal int layerF;
+		public string tag { get { Alive(); return tagF; } set { Alive(); tagF = value; } }
+		public int layer { get { Alive(); return layerF; } set { Alive(); layerF = value; } }
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
 		{
@@ -54,21 +59,23 @@ namespace UnityEngine
 			components.Add(t);
 			Engine.Register(this);
 		}
-		public GameObject gameObject { get { return this; } }
-		public Transform transform { get { return (Transform)components[0]; } }
-		public bool activeSelf { get { return activeSelfFlag; } }
+		public GameObject gameObject { get { Alive(); return this; } }
+		public Transform transform { get { Alive(); return tr; } }
+		internal Transform tr { get { return (Transform)components[0]; } }
+		public bool activeSelf { get { Alive(); return activeSelfFlag; } }
 		public bool activeInHierarchy
 		{
 			get
 			{
-				if (destroyed) return false;
-				for (Transform t = transform; t != null; t = t.parentT)
+				Alive();
+				for (Transform t = tr; t != null; t = t.parentT)
 					if (!t.go.activeSelfFlag) return false;
 				return true;
 			}
 		}
 		public void SetActive(bool value)
 		{
+			Alive();
 			if (value == activeSelfFlag) return;
 			List<GameObject> before = new List<GameObject>();
 			foreach (GameObject g in transform.Subtree()) if (g.activeInHierarchy) before.Add(g);
@@ -83,16 +90,19 @@ namespace UnityEngine
 		public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
 		public Component GetComponent(Type type)
 		{
+			Alive();
 			foreach (Component c in components) if (type.IsInstanceOfType(c) && !c.destroyed) return c;
 			return null;
 		}
 		public Component GetComponent(string type)
 		{
+			Alive();
 			foreach (Component c in components) if (c.GetType().Name == type && !c.destroyed) return c;
 			return null;
 		}
 		public T[] GetComponents<T>() where T : Component
 		{
+			Alive();
 			List<T> l = new List<T>();
 			foreach (Component c in components) if (c is T && !c.destroyed) l.Add((T)c);
 			return l.ToArray();
@@ -105,7 +115,7 @@ namespace UnityEngine
 		}
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 		public Component AddComponent(string className) { return AddComponent(Engine.TypeByName(className)); }
-		public Component AddComponent(Type componentType) { return Engine.AddComponent(this, componentType); }
+		public Component AddComponent(Type componentType) { Alive(); return Engine.AddComponent(this, componentType); }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 		public Camera camera { get { return GetComponent<Camera>(); } }
 		public Collider collider { get { return GetComponent<Collider>(); } }
@@ -113,8 +123,8 @@ namespace UnityEngine
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Animation animation { get { return GetComponent<Animation>(); } }
-		public void SendMessage(string methodName) { Engine.Send(this, methodName); }
-		public void SendMessage(string methodName, object value) { Engine.Send(this, methodName, value); }
+		public void SendMessage(string methodName) { Alive(); Engine.Send(this, methodName); }
+		public void SendMessage(string methodName, object value) { Alive(); Engine.Send(this, methodName, value); }
 		public static GameObject Find(string name)
 		{
 			string first = name.Split('/')[0];
@@ -138,24 +148,25 @@ namespace UnityEngine
 	public class Component : Object
 	{
 		internal GameObject go;
-		public GameObject gameObject { get { return go; } }
-		public Transform transform { get { return go == null ? null : go.transform; } }
-		public string tag { get { return go.tag; } set { go.tag = value; } }
-		public new string name { get { return go.name; } set { go.name = value; } }
-		public T GetComponent<T>() where T : Component { return go.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return go.GetComponent(type); }
-		public Component GetComponent(string type) { return go.GetComponent(type); }
-		public T[] GetComponents<T>() where T : Component { return go.GetComponents<T>(); }
-		public T[] GetComponentsInChildren<T>() where T : Component { return go.GetComponentsInChildren<T>(); }
-		public AudioSource audio { get { return go.audio; } }
-		public Camera camera { get { return go.camera; } }
-		public Collider collider { get { return go.collider; } }
-		public Light light { get { return go.light; } }
-		public Rigidbody rigidbody { get { return go.rigidbody; } }
-		public Renderer renderer { get { return go.renderer; } }
-		public Animation animation { get { return go.animation; } }
-		public void SendMessage(string methodName) { Engine.Send(go, methodName); }
-		public void SendMessage(string methodName, object value) { Engine.Send(go, methodName, value); }
+		GameObject live { get { Alive(); return go; } }
+		public GameObject gameObject { get { return live; } }
+		public Transform transform { get { return live == null ? null : go.tr; } }
+		public string tag { get { return live.tag; } set { live.tag = value; } }
+		public new string name { get { return live.name; } set { live.name = value; } }
+		public T GetComponent<T>() where T : Component { return live.GetComponent<T>(); }
+		public Component GetComponent(Type type) { return live.GetComponent(type); }
+		public Component GetComponent(string type) { return live.GetComponent(type); }
+		public T[] GetComponents<T>() where T : Component { return live.GetComponents<T>(); }
+		public T[] GetComponentsInChildren<T>() where T : Component { return live.GetComponentsInChildren<T>(); }
+		public AudioSource audio { get { return live.audio; } }
+		public Camera camera { get { return live.camera; } }
+		public Collider collider { get { return live.collider; } }
+		public Light light { get { return live.light; } }
+		public Rigidbody rigidbody { get { return live.rigidbody; } }
+		public Renderer renderer { get { return live.renderer; } }
+		public Animation animation { get { return live.animation; } }
+		public void SendMessage(string methodName) { Engine.Send(live, methodName); }
+		public void SendMessage(string methodName, object value) { Engine.Send(live, methodName, value); }
 	}
 
 	public class Behaviour : Component
@@ -163,9 +174,10 @@ namespace UnityEngine
 		[SerializeField] bool mEnabled = true;
 		public bool enabled
 		{
-			get { return mEnabled; }
+			get { Alive(); return mEnabled; }
 			set
 			{
+				Alive();
 				if (mEnabled == value) return;
 				mEnabled = value;
 				if (go != null && go.activeInHierarchy && awoken) Engine.Call(this, value ? "OnEnable" : "OnDisable");
@@ -194,22 +206,22 @@ namespace UnityEngine
 		internal List<Transform> children = new List<Transform>();
 		Vector3 lp, ls = Vector3.one;
 		Quaternion lr = Quaternion.identity;
-		public Vector3 localPosition { get { return lp; } set { lp = value; } }
-		public Quaternion localRotation { get { return lr; } set { lr = value; } }
-		public Vector3 localScale { get { return ls; } set { ls = value; } }
-		public Vector3 localEulerAngles { get { return lr.eulerAngles; } set { lr = Quaternion.Euler(value); } }
+		public Vector3 localPosition { get { Alive(); return lp; } set { Alive(); lp = value; } }
+		public Quaternion localRotation { get { Alive(); return lr; } set { Alive(); lr = value; } }
+		public Vector3 localScale { get { Alive(); return ls; } set { Alive(); ls = value; } }
+		public Vector3 localEulerAngles { get { Alive(); return lr.eulerAngles; } set { Alive(); lr = Quaternion.Euler(value); } }
 		public Vector3 position
 		{
-			get { return parentT == null ? lp : parentT.TransformPoint(lp); }
-			set { lp = parentT == null ? value : parentT.InverseTransformPoint(value); }
+			get { Alive(); return parentT == null ? lp : parentT.TransformPoint(lp); }
+			set { Alive(); lp = parentT == null ? value : parentT.InverseTransformPoint(value); }
 		}
 		public Quaternion rotation
 		{
-			get { return parentT == null ? lr : parentT.rotation * lr; }
-			set { lr = parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value; }
+			get { Alive(); return parentT == null ? lr : parentT.rotation * lr; }
+			set { Alive(); lr = parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value; }
 		}
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-		public Vector3 lossyScale { get { return parentT == null ? ls : Vector3.Scale(parentT.lossyScale, ls); } }
+		public Vector3 lossyScale { get { Alive(); return parentT == null ? ls : Vector3.Scale(parentT.lossyScale, ls); } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } set { rotation = Quaternion.LookRotation(value); } }
 		public Vector3 right { get { return rotation * Vector3.right; } set { rotation = Quaternion.LookRotation(Vector3.Cross(value, Vector3.up)) ; } }
 		public Vector3 up { get { return rotation * Vector3.up; } set { rotation = Quaternion.LookRotation(Vector3.Cross(right, value), value); } }
@@ -222,7 +234,7 @@ namespace UnityEngine
 		}
 		public Transform parent
 		{
-			get { return parentT; }
+			get { Alive(); return parentT; }
 			set
 			{
 				Vector3 p = position, s = lossyScale;
@@ -235,31 +247,32 @@ namespace UnityEngine
 				ls = new Vector3(ps.x == 0 ? s.x : s.x / ps.x, ps.y == 0 ? s.y : s.y / ps.y, ps.z == 0 ? s.z : s.z / ps.z);
 			}
 		}
-		public Transform root { get { Transform t = this; while (t.parentT != null) t = t.parentT; return t; } }
-		public int childCount { get { return children.Count; } }
-		public int GetChildCount() { return children.Count; }
-		public Transform GetChild(int index) { return children[index]; }
-		public IEnumerator GetEnumerator() { return new List<Transform>(children).GetEnumerator(); }
+		public Transform root { get { Alive(); Transform t = this; while (t.parentT != null) t = t.parentT; return t; } }
+		public int childCount { get { Alive(); return children.Count; } }
+		public int GetChildCount() { Alive(); return children.Count; }
+		public Transform GetChild(int index) { Alive(); return children[index]; }
+		public IEnumerator GetEnumerator() { Alive(); return new List<Transform>(children).GetEnumerator(); }
 		// Finds a direct child by name, or a path of names "a/b", among active and inactive children.
 		public Transform FindChild(string name)
 		{
+			Alive();
 			Transform t = this;
 			foreach (string part in name.Split('/'))
 			{
 				Transform next = null;
-				foreach (Transform c in t.children) if (c.go.name == part && !c.go.destroyed) { next = c; break; }
+				foreach (Transform c in t.children) if (!c.go.destroyed && c.go.name == part) { next = c; break; }
 				if (next == null) return null;
 				t = next;
 			}
 			return t;
 		}
 		public Transform Find(string name) { return FindChild(name); }
-		public bool IsChildOf(Transform p) { for (Transform t = this; t != null; t = t.parentT) if (t == p) return true; return false; }
+		public bool IsChildOf(Transform p) { Alive(); for (Transform t = this; t != null; t = t.parentT) if (t == p) return true; return false; }
 		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
 		public void Translate(Vector3 v) { position += rotation * v; }
 		public void Translate(Vector3 v, Space relativeTo) { position += relativeTo == Space.Self ? rotation * v : v; }
 		public void Rotate(float xAngle, float yAngle, float zAngle) { Rotate(new Vector3(xAngle, yAngle, zAngle)); }
-		public void Rotate(Vector3 eulerAngles) { lr = lr * Quaternion.Euler(eulerAngles); }
+		public void Rotate(Vector3 eulerAngles) { Alive(); lr = lr * Quaternion.Euler(eulerAngles); }
 		public void LookAt(Vector3 worldPosition) { if ((worldPosition - position).sqrMagnitude > 0) rotation = Quaternion.LookRotation(worldPosition - position); }
 		public void LookAt(Transform target) { LookAt(target.position); }
 		internal IEnumerable<GameObject> Subtree()
