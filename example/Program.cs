@@ -56,9 +56,18 @@ public static class Program
 			case "hold": Host.Hold(w[1], true); Host.Wait(Num(w[2])); Host.Hold(w[1], false); Host.Frame(); break;
 			case "axis": Host.SetAxis(w[1] + " " + w[2], Num(w[3])); Host.Frame(); Host.SetAxis(w[1] + " " + w[2], 0); break;
 			case "click": Console.WriteLine(Host.Click(Get(rest)) ? "clicked" : "not clickable"); Host.Frame(); break;
-			case "hover": Host.Hover(Get(w[1]), w[2] == "on"); Host.Frame(); break;
-			case "type": Type(Get(w[1]), w.Length > 2 ? rest.Substring(w[1].Length + 1) : ""); break;
-			case "mouse": Host.SetMouse(new Vector3(Num(w[1]), Num(w[2]), 0)); Host.Frame(); break;
+			case "hover": Host.Hover(Get(string.Join(" ", w, 1, w.Length - 2)), w[w.Length - 1] == "on"); Host.Frame(); break;
+			case "type":
+				// The object is the longest run of words that names one (a path may hold spaces); the text follows.
+				int o = w.Length - 1;
+				while (o > 1 && GameObject.Find(string.Join(" ", w, 1, o)) == null && Host.Find(string.Join(" ", w, 1, o)) == null) o--;
+				Type(Get(string.Join(" ", w, 1, o)), string.Join(" ", w, o + 1, w.Length - o - 1));
+				Host.Frame();
+				break;
+			case "mouse":
+				if (w.Length > 2) { Host.SetMouse(new Vector3(Num(w[1]), Num(w[2]), 0)); Host.Frame(); }
+				Console.WriteLine("mouse at " + Input.mousePosition);
+				break;
 			case "gui":
 				if (rest == "") Console.WriteLine(string.Join(" | ", GUI.drawn));
 				else { Host.PressGUI(rest); Host.Frame(); }

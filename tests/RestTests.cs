@@ -10,19 +10,20 @@ public class RestTests
 	{
 		Game.Start("cursor");
 		MouseNotMoveToWin.POINTAPI p = new MouseNotMoveToWin.POINTAPI();
-		MouseNotMoveToWin.SetCursorPos(2, 700);
 		Host.SetMouse(new Vector3(2, 3, 0));
 		Host.Frame();
+		Host.Frame();
 		Assert.True(MouseNotMoveToWin.GetCursorPos(ref p));
-		Assert.Equal((82, 620), (p.x, p.y));
+		Assert.Equal((82, 768 - 3 - 80), (p.x, p.y));
+		Assert.Equal(new Vector3(82, 83, 0), Input.mousePosition);
 		Host.SetMouse(new Vector3(1022, 300, 0));
 		Host.Frame();
-		MouseNotMoveToWin.GetCursorPos(ref p);
-		Assert.Equal((2, 620), (p.x, p.y));
-		Game.Find("MouseNotMoveToWin").GetComponent<MouseNotMoveToWin>().ck = true;
 		Host.Frame();
-		MouseNotMoveToWin.GetCursorPos(ref p);
-		Assert.Equal(2, p.x);
+		Assert.Equal(new Vector3(942, 300, 0), Input.mousePosition);
+		Game.Find("MouseNotMoveToWin").GetComponent<MouseNotMoveToWin>().ck = true;
+		Host.SetMouse(new Vector3(1, 300, 0));
+		Host.Frame();
+		Assert.Equal(1f, Input.mousePosition.x);
 		Game.NoErrors();
 	}
 

@@ -17,24 +17,25 @@ public class RobotsTests
 		return r;
 	}
 
-	// A shot as GunLoadToP1 fires one: the gun number gives nowGunPower, p1's aim ray (0.8 above p1)
-	// finds the target, and p1.NowisHittoOther is up for the firing frame.
-	static void Shoot(int gun, GameObject at)
+	// A shot as a player fires one, once the gun in hand is ready again.
+	static void Shoot(GameObject at)
 	{
-		Game.Find("p1/GunCamera/GunPrefab").GetComponent<GunLoadToP1>().nowGunNum = gun;
-		Game.Find("p1").transform.LookAt(at.transform.position - new Vector3(0, 0.8f, 0));
-		Host.Frame();
-		p1.NowisHittoOther = true;
-		Host.Frame();
-		p1.NowisHittoOther = false;
+		Host.Wait(1);
+		Scenes.Shoot(at);
 	}
 
-	// A new game past the story; the starter items leave the line of fire.
-	static Transform Begin(string name)
+	// A new game without the story (as after a restart), a room's gun pickup taken with F (3 units
+	// ahead) and the hands idle; the starter items leave the line of fire.
+	static Transform Begin(string name, int pickup)
 	{
 		Game.NewGame(name);
-		Game.EndStory();
+		p1.isf = true;
+		Host.Frame();
 		p1.p1Hit = 1;
+		Object.Instantiate(Room().bulletGet[pickup], new Vector3(0, -3.44f, -1), Quaternion.identity);
+		Host.Frame();
+		Host.Press("F");
+		foreach (string a in new[] { "GunPrefab", "PropPrefab" }) Game.Find("p1/GunCamera/" + a).GetComponent<Animator>().Play("null", "");
 		Transform fly = Room().transform.FindChild("TheOrgan/PropFly");
 		foreach (Transform t in fly) Object.Destroy(t.gameObject);
 		return fly;
@@ -51,7 +52,7 @@ public class RobotsTests
 	[Fact]
 	public void J57_robot_appears_walks_strikes_is_shot_dies_drops_rewards()
 	{
-		Transform fly = Begin("Rob");
+		Transform fly = Begin("Rob", 1);
 		GameObject r = Spawn("GirlRobotAI");
 		GirlRobotAI g = r.GetComponent<GirlRobotAI>();
 		Host.Wait(1.9f);
@@ -84,18 +85,21 @@ public class RobotsTests
 
 		Host.Wait(1);
 		Near(r, 3);
-		Shoot(3, r.transform.FindChild("Body").gameObject);
+		Shoot(r.transform.FindChild("Body").gameObject);
 		Assert.Equal(22222 - 1201f, g.health);
-		Shoot(3, g.head);
+		Shoot(g.head);
 		Assert.Equal(22222 - 1201 - 3301f, g.health);
-		// Three swings of the knife at the Body.
+		// Three swings of the knife at the Body, once the camera has stopped shaking.
+		Host.Wait(1);
 		Host.Press("Q");
 		Near(r, 1.5f);
 		Host.Frame();
 		for (int i = 0; i < 3; i++) { Game.Find("p1").transform.LookAt(r.transform.FindChild("Body").position - new Vector3(0, 0.8f, 0)); Host.Frame(); Host.Press("Fire1"); }
 		Assert.Equal(22222 - 1201 - 3301 - 33f, g.health);
 		Host.Press("Q");
-		while (g.health > 0) Shoot(3, g.head);
+		g.health = 3000;
+		Near(r, 3);
+		Shoot(g.head);
 		Host.Frame();
 		Assert.Equal("Die", g.State);
 		Assert.Equal(0, Room().nowAINum);
@@ -128,7 +132,7 @@ public class RobotsTests
 	[Fact]
 	public void J58_flame_robot_runs_fires_is_shot_burns_dies()
 	{
-		Begin("Flo");
+		Begin("Flo", 0);
 		GameObject b = Spawn("robotAI");
 		robotAI ai = b.GetComponent<robotAI>();
 		Host.Frame();
@@ -164,15 +168,15 @@ public class RobotsTests
 		// Out of reach, once the camera has stopped shaking (it could rise above p1's own box).
 		Game.Find("p1").transform.position = b.transform.TransformPoint(new Vector3(0, 1, 8));
 		Host.Wait(1);
-		Shoot(1, ai.ChitBody);
+		Shoot(ai.ChitBody);
 		Assert.Equal(2000 - 51f, ai.nowBlood);
 		Assert.False(ai.f1.activeSelf);
 		ai.nowBlood = 1020;
-		Shoot(1, ai.ChitBody);
+		Shoot(ai.ChitBody);
 		Host.Frame();
 		Assert.True(ai.f1.activeSelf && ai.f2.activeSelf);
 		ai.nowBlood = 40;
-		Shoot(1, ai.ChitBody);
+		Shoot(ai.ChitBody);
 		Assert.Equal("die", ai.state);
 		Host.Frame();
 		Assert.True(ai.dieTX1.activeSelf);

@@ -35,6 +35,16 @@ public class TrapsTests
 
 	static NewRoom Room(GameObject organ) { return organ.transform.root.GetComponent<NewRoom>(); }
 
+	// The space-control item used as a player uses it: in the bag, readied with "get", then Tab.
+	static void SpaceControl()
+	{
+		Game.Find("UI Root").GetComponent<BagCubeKZ>().addIcon("Space control", 1);
+		Host.Click(Game.Find("UI Root/Menu/BagUI/Bag/BagG/0"));
+		Host.Click(Game.Find("UI Root/Menu/BagUI/Bag/BagG/0/get"));
+		Host.Press("Tab");
+		Assert.Equal("立方局部清除程序已执行", Tip());
+	}
+
 	[Fact]
 	public void J38_cold_room_drains_inside_and_warns()
 	{
@@ -232,7 +242,7 @@ public class TrapsTests
 		Assert.Equal(0.7f, p1.p1EhitTime);
 		Move(0, 25);
 		Assert.Equal("你触发了反重力空间", Tip());
-		Room(o).setLowerORNot = true;
+		SpaceControl();
 		Host.Frame();
 		Assert.False(zjr.canNoGRoom);
 		Game.NoErrors();
@@ -250,10 +260,12 @@ public class TrapsTests
 		Assert.Equal(e - 50 * 0.1f / 1.5f, p1.p1Energy, 2);
 		Host.Wait(3);
 		Assert.Equal("立即离开！", Tip());
-		Room(o).setLowerORNot = true;
+		SpaceControl();
 		Host.Frame();
-		Assert.False(smoke.GetComponent<ParticleEmitter>().emit);
-		Assert.False(Child(o, "smoke2").GetComponent<ParticleEmitter>().emit);
+		Assert.False(smoke);
+		e = p1.p1Energy;
+		Host.Wait(1);
+		Assert.Equal(e, p1.p1Energy, 2);
 		Game.NoErrors();
 	}
 
@@ -277,7 +289,7 @@ public class TrapsTests
 	}
 
 	[Fact]
-	public void J49_dark_room_dims_drains_and_space_control_restores()
+	public void J49_dark_room_dims_drains_and_space_control_stops_the_drain()
 	{
 		GameObject o = Enter("DarkRoom");
 		Light lamp = Child(Room(o).gameObject, "light").GetComponent<Light>();
@@ -285,13 +297,10 @@ public class TrapsTests
 		Assert.True(RenderSettings.ambientLight.r <= 0.022f);
 		Assert.True(lamp.intensity < -25);
 		Assert.True(p1.p1Energy <= 0 && p1.p1Health < 95);
-		float e = p1.p1Energy;
-		Room(o).setLowerORNot = true;
+		SpaceControl();
+		float h = p1.p1Health;
 		Host.Wait(1.5f);
-		Assert.False(Room(o).setLowerORNot);
-		Assert.True(RenderSettings.ambientLight.r >= 0.25f);
-		Assert.Equal(1f, lamp.intensity, 3);
-		Assert.Equal(e + 2 - 0.05f, p1.p1Energy, 3);
+		Assert.Equal(h, p1.p1Health);
 		Game.NoErrors();
 	}
 

@@ -21,8 +21,32 @@ public class TrialsTests
 		GameObject o = Scenes.PlaceOrgan(organ, Room().gameObject);
 		P().transform.position = new Vector3(0, -3.5f, -4);
 		Host.Wait(5);
+		TakeGun();
 		ClearPickups();
 		return o.GetComponentsInChildren<T>()[0];
+	}
+
+	// Takes the room's machine gun as a player does (looks at it within reach, F); the hands idle.
+	static void TakeGun()
+	{
+		GameObject g = Room().transform.FindChild("TheOrgan/PropFly/GetMachineGun(Clone)").gameObject;
+		P().transform.position = g.transform.position + new Vector3(0, -0.06f, -2);
+		Scenes.Aim(g);
+		Host.Press("F");
+		Game.Find("p1/GunCamera/GunPrefab").GetComponent<Animator>().Play("null", "");
+		Game.Find("p1/GunCamera/PropPrefab").GetComponent<Animator>().Play("null", "");
+		P().transform.position = new Vector3(0, -3.5f, -4);
+		Host.Frame();
+	}
+
+	// Aims and fires the gun in hand; an empty magazine is reloaded first (the gun's reload state
+	// played by hand, as no animator controller exists here).
+	static GameObject Shoot(GameObject target)
+	{
+		GunLoadToP1 g = Game.Find("p1/GunCamera/GunPrefab").GetComponent<GunLoadToP1>();
+		if (g.BulletHitNum[g.nowGunNum] == 0)
+			foreach (string s in new[] { "Reload", "Idle" }) { g.nowP1TakeGun.GetComponent<Animator>().Play(s, s == "Idle" ? "" : s); Host.Frame(); }
+		return Scenes.Shoot(target);
 	}
 
 	// The room's gun pickups (and those a trial drops on its start) are taken out of the line of fire.
@@ -39,7 +63,7 @@ public class TrialsTests
 			foreach (Transform t in ((Component)m).transform)
 			{
 				dynamic b = t.GetComponent("ball") ?? t.GetComponent("ballF");
-				if (b != null && (b.num == m.rightNUM + 1) == right && Scenes.Sees(t.gameObject)) { Scenes.Shoot(t.gameObject); return; }
+				if (b != null && (b.num == m.rightNUM + 1) == right && Scenes.Sees(t.gameObject)) { Shoot(t.gameObject); return; }
 			}
 		Assert.Fail("no ball");
 	}
@@ -104,7 +128,7 @@ public class TrialsTests
 			Host.Wait(0.1f);
 			float z = c.RWallC.transform.localPosition.z;
 			Assert.True(c.RC < 3 ? z <= -0.09f : z >= 0.34f);
-			GameObject w = c.RWallC, hit = Scenes.Shoot(w);
+			GameObject w = c.RWallC, hit = Shoot(w);
 			Assert.True(hit == w || c.nowYes == 0);// the last hit drops the reward in the line of fire
 		}
 		Host.Frame();
@@ -189,17 +213,10 @@ public class TrialsTests
 	}
 
 	// After E the patterns of the right wall and the ceiling are remembered, covered in 6 s, then a
-	// cube rises; shoots a panel that had the cube's look (or one that did not), with the room's
-	// pistol taken (F) and the hands idle.
+	// cube rises; shoots a panel that had the cube's look (or one that did not).
 	static Memory Remember()
 	{
 		Memory m = Trial<Memory>("MemoryRoom");
-		GameObject gun = (GameObject)Object.Instantiate(Room().bulletGet[0], P().transform.position + new Vector3(0, 0.06f, 2), Quaternion.identity);
-		Scenes.Aim(gun);
-		Host.Frame();
-		Host.Press("F");
-		foreach (string a in new[] { "GunPrefab", "PropPrefab" }) Game.Find("p1/GunCamera/" + a).GetComponent<Animator>().Play("null", "");
-		KnifeHit.isK = false; // the knife not taken in this run (J31 leaves it set)
 		Assert.Equal("事物:记忆训练", Hud("SpecificTips/name"));
 		Host.Press("E");
 		Assert.Equal("注意！开始记忆墙皮！", Tip());
@@ -219,7 +236,7 @@ public class TrialsTests
 			Material k = i < 8 ? m.MR1[i] : m.MR2[i - 8];
 			if (k != m.Tnull && (k.name + " (Instance)" == m.nowC.renderer.material.name) == right)
 			{
-				Scenes.Shoot(Room().walls[i < 8 ? 3 : 4].GetComponent<CubeWallNUM>().walls[i % 8]);
+				Shoot(Room().walls[i < 8 ? 3 : 4].GetComponent<CubeWallNUM>().walls[i % 8]);
 				return;
 			}
 		}
@@ -258,7 +275,7 @@ public class TrialsTests
 		Host.Wait(4.1f);
 		Assert.Equal(1, Locked());
 		GameObject panel = Room().walls[3].GetComponent<CubeWallNUM>().walls[0];
-		Assert.Equal(panel, Scenes.Shoot(panel)); // the cube is gone: the shot is not judged
+		Assert.Equal(panel, Shoot(panel)); // the cube is gone: the shot is not judged
 		Host.Wait(12.5f);
 		Assert.Equal(5, Locked());
 		Assert.Equal("考验失败！5扇门已关闭！", Tip());
@@ -286,7 +303,7 @@ public class TrialsTests
 		for (int i = 0; i < 6; i++) Assert.Equal(at[s.RWint[i]], s.DWall[i].transform.localPosition);
 		Assert.True(s.Dice.activeSelf);
 		Host.Wait(3);
-		Assert.NotNull(Scenes.Shoot(s.Dice));
+		Assert.NotNull(Shoot(s.Dice));
 		Assert.True(s.Dice.GetComponent<DiceProp>().Dspeed);
 		Host.Wait(12);
 		Assert.Equal("点数已获取，现在可以打开房门", Tip());

@@ -83,6 +83,7 @@ public static partial class Scenes
 		// The player: body turns with Mouse X, the camera tilts with Mouse Y.
 		grP1 = Obj("p1", null, new Vector3(0, -3.5f, -4));
 		grP1.tag = "Player";
+		grP1.layer = 2;	// off the aim ray, which a shaken camera casts from above the player's box
 		CharacterController cc = grP1.AddComponent<CharacterController>();
 		cc.radius = 0.5f; cc.height = 2;
 		grP1s = grP1.AddComponent<p1>();

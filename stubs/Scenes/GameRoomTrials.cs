@@ -250,27 +250,12 @@ public static partial class Scenes
 		cam.localRotation = Quaternion.Inverse(body.rotation) * Quaternion.LookRotation(d);
 	}
 
-	// Aims and clicks (Mouse0 is Fire1). With a gun in hand GunLoadToP1 fires; without one (no gun
-	// built on this branch, or none picked up) the frame gets what the gun's shot gives the targets:
-	// p1.isGun and p1.NowisHittoOther, the gun itself idle. Gives what the camera's ray met, or null
-	// when the shot has destroyed it.
+	// Aims and clicks (Mouse0 is Fire1): GunLoadToP1 fires, or not, as for a player. Gives what the
+	// camera's ray met, or null when the shot has destroyed it.
 	public static GameObject Shoot(GameObject target)
 	{
 		Aim(target);
-		GunLoadToP1 gun = Object.FindObjectOfType<GunLoadToP1>();
-		bool armed = p1.isGun && GunLoadToP1.p1HaveGun, was = p1.isGun;
-		if (!armed)
-		{
-			if (gun != null) gun.enabled = false;
-			p1.isGun = p1.NowisHittoOther = true;
-		}
 		Host.Press("Mouse0");
-		if (!armed)
-		{
-			p1.NowisHittoOther = false;
-			p1.isGun = was;
-			if (gun != null) gun.enabled = true;
-		}
 		return p1.hit.collider ? p1.hit.collider.gameObject : null;
 	}
 
@@ -295,9 +280,9 @@ public static partial class Scenes
 	}
 
 	// For the host and the tests: puts the organ of that name from OrganR's arrays into a room (by
-	// default the one the player is in), as NewRoom.setOR does with OrganR's pick. The trial starts
-	// when the player is found in the room; the first room is entered on the first frame, so the host
-	// gives this right after loading the scene.
+	// default the one the player is in), as NewRoom.Start does with OrganR's pick (isOR, thisRoomIsR,
+	// setOR). The trial starts when the player is found in the room; the first room is entered on the
+	// first frame, so the host gives this right after loading the scene.
 	public static GameObject PlaceOrgan(string name, GameObject room = null)
 	{
 		OrganR or = Object.FindObjectOfType<OrganR>();
@@ -309,6 +294,7 @@ public static partial class Scenes
 			foreach (GameObject g in (GameObject[])typeof(OrganR).GetField(a).GetValue(or))
 				if (g != null && g.name == name)
 				{
+					room.GetComponent<NewRoom>().isOR = room.GetComponent<NewRoom>().thisRoomIsR = true;
 					room.GetComponent<NewRoom>().setOR(a, g);
 					return room.transform.FindChild("TheOrgan/" + a + "/" + name).gameObject;
 				}

@@ -53,7 +53,7 @@ namespace UnityEngine
 			if (!on && Input.held.Remove(name)) Input.up.Add(name);
 		}
 		public static void SetAxis(string axis, float value) { if (value == 0) Input.axes.Remove(axis); else Input.axes[axis] = value; }
-		public static void SetMouse(Vector3 position) { Input.mouse = position; }
+		public static void SetMouse(Vector3 position) { Input.SetMouse(position); }
 		public static void PressGUI(string text) { GUI.pressed = text; }
 
 		// NGUI's click and hover: the messages reach an active object whose collider (if any) is on.

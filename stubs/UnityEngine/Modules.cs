@@ -326,7 +326,12 @@ namespace UnityEngine
 	{
 		internal static HashSet<string> held = new HashSet<string>(), down = new HashSet<string>(), up = new HashSet<string>();
 		internal static Dictionary<string, float> axes = new Dictionary<string, float>();
-		internal static Vector3 mouse;
+		// The mouse is the OS cursor that the user32 stand-in keeps (stubs/user32): y from the top there,
+		// from the bottom here, as in Unity.
+		struct CursorPoint { public int x, y; }
+		[System.Runtime.InteropServices.DllImport("user32.dll")] static extern int SetCursorPos(int x, int y);
+		[System.Runtime.InteropServices.DllImport("user32.dll")] static extern int GetCursorPos(ref CursorPoint p);
+		internal static void SetMouse(Vector3 p) { SetCursorPos((int)p.x, Screen.height - (int)p.y); }
 		// The engine's default buttons, besides a button pressed under its own name.
 		static readonly Dictionary<string, string[]> buttons = new Dictionary<string, string[]> {
 			{ "Fire1", new[] { "Mouse0", "LeftControl" } }, { "Jump", new[] { "Space" } }, { "GunReload", new[] { "R" } }, { "LoadKnife", new[] { "Q" } } };
@@ -350,7 +355,7 @@ namespace UnityEngine
 		public static bool GetMouseButton(int button) { return held.Contains("Mouse" + button); }
 		public static bool GetMouseButtonDown(int button) { return down.Contains("Mouse" + button); }
 		public static bool GetMouseButtonUp(int button) { return up.Contains("Mouse" + button); }
-		public static Vector3 mousePosition { get { return mouse; } }
+		public static Vector3 mousePosition { get { CursorPoint p = new CursorPoint(); GetCursorPos(ref p); return new Vector3(p.x, Screen.height - p.y, 0); } }
 		public static float GetAxisRaw(string axisName) { return GetAxis(axisName); }
 		public static float GetAxis(string axisName)
 		{

@@ -1,5 +1,6 @@
 /* Stand-in for Windows' user32.dll, written for this project: the two cursor calls that
    src/MouseNotMoveToWin.cs imports. The OS cursor is a position kept here; nothing moves on screen.
+   The engine stand-in's mouse (Input.mousePosition, the host's `mouse`) is this cursor.
    The build compiles it with the machine's cc as libuser32.dll.so, the name .NET probes on Linux
    for DllImport("user32.dll"). */
 
