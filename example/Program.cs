@@ -60,7 +60,7 @@ public static class Program
 			case "type":
 				// The object is the longest run of words that names one (a path may hold spaces); the text follows.
 				int o = w.Length - 1;
-				while (o > 1 && GameObject.Find(string.Join(" ", w, 1, o)) == null && Host.Find(string.Join(" ", w, 1, o)) == null) o--;
+				while (o > 1 && Host.Find(string.Join(" ", w, 1, o)) == null) o--;
 				Type(Get(string.Join(" ", w, 1, o)), string.Join(" ", w, o + 1, w.Length - o - 1));
 				Host.Frame();
 				break;

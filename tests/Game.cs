@@ -40,6 +40,23 @@ public static class Game
 		MainUI.LoadRoomName = "GameRoom";
 	}
 
+	// The hands idle: the states LoadProp waits for before it brings out what the player holds.
+	public static void HandsIdle() { foreach (string a in new[] { "GunPrefab", "PropPrefab" }) Find("p1/GunCamera/" + a).GetComponent<Animator>().Play("null", ""); }
+
+	// Drops a room's gun pickup 3 units ahead of the player's start, as NewRoom scatters them, and
+	// takes it with F.
+	public static void PickUp(int i, bool isGun = true)
+	{
+		GameObject d = (GameObject)Object.Instantiate(Room().bulletGet[i], new Vector3(0, -3.44f, -1), Quaternion.identity);
+		d.GetComponent<P1GetBullet>().isGun = isGun;
+		Host.Frame();
+		Host.Press("F");
+		Host.Frame();
+	}
+
+	// A gun's reload: its animator's states played by hand (no controller asset exists here).
+	public static void Reload(Animator gun) { gun.Play("Reload", "Reload"); Host.Frame(); gun.Play("Idle", ""); Host.Frame(); }
+
 	// The story ends when the camera's animator has played "FirstStory" and then a state tagged "null".
 	public static void EndStory()
 	{

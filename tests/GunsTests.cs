@@ -14,19 +14,8 @@ public class GunsTests
 		Game.NewGame(name);
 		p1.isf = true;
 		Host.Frame();
-		Anim("GunPrefab").Play("null", "");
-		Anim("PropPrefab").Play("null", "");
+		Game.HandsIdle();
 		return Gun();
-	}
-
-	// Drops a room's pickup 3 units ahead, as NewRoom scatters them, and takes it with F.
-	static void PickUp(int i, bool isGun = true)
-	{
-		GameObject d = (GameObject)Object.Instantiate(Game.Find("(0.0, 0.0, 0.0)").GetComponent<NewRoom>().bulletGet[i], new Vector3(0, -3.44f, -1), Quaternion.identity);
-		d.GetComponent<P1GetBullet>().isGun = isGun;
-		Host.Frame();
-		Host.Press("F");
-		Host.Frame();
 	}
 
 	static GameObject Target(float z)
@@ -40,18 +29,16 @@ public class GunsTests
 
 	static void Fire(float seconds) { Host.Hold("Fire1", true); Host.Wait(seconds); Host.Hold("Fire1", false); Host.Frame(); }
 
-	static void Reload(string gun) { Anim("GunPrefab/" + gun).Play("Reload", "Reload"); Host.Frame(); Anim("GunPrefab/" + gun).Play("Idle", ""); Host.Frame(); }
-
 	[Fact]
 	public void J30_pick_up_fire_reload_switch_guns()
 	{
 		GunLoadToP1 g = Begin("Gus");
 		int shots = WorkUI.jsNum[5];
-		PickUp(0);
+		Game.PickUp(0);
 		Assert.Equal("获得 手枪 ！", Game.Find("UI Root/MainGameTime/SimpleTips(Clone)/text").GetComponent<UILabel>().text);
 		Assert.Equal("Pistol", g.GunIcon.spriteName);
 		Assert.Equal(new[] { 12, 24, 3 }, new[] { g.BulletHitNum[1], g.nowAllBullet[1], g.BulletNum[1] });
-		PickUp(0, false);
+		Game.PickUp(0, false);
 		Assert.Contains(g.nowAllBullet[1], new[] { 36, 48 });
 		Assert.Equal(g.nowAllBullet[1] / 12 + 1, g.BulletNum[1]);
 		Assert.True(p1.isGun);
@@ -63,12 +50,12 @@ public class GunsTests
 		Host.Press("R");
 		Assert.True(Anim("GunPrefab/Pistol").GetBool("Reload"));
 		int reserve = g.nowAllBullet[1];
-		Reload("Pistol");
+		Game.Reload(Anim("GunPrefab/Pistol"));
 		Assert.Equal(12, g.BulletHitNum[1]);
 		Assert.Equal(reserve - 1, g.nowAllBullet[1]);
 
 		Object.Destroy(t);
-		PickUp(2);
+		Game.PickUp(2);
 		Assert.Equal("MachineGun", g.GunIcon.spriteName);
 		Fire(4);
 		Assert.Equal(0, g.BulletHitNum[0]);
@@ -77,7 +64,7 @@ public class GunsTests
 		Assert.Equal("door-forward", p1.HitWT.name);
 		Assert.True(Count("sparks1(Clone)") + Count("sparks2(Clone)") > 0);
 		Assert.True(Game.Find("p1/GunCamera").GetComponent<ShakeAnimation>().enabled);
-		Reload("MachineGun");
+		Game.Reload(Anim("GunPrefab/MachineGun"));
 		Assert.Equal(new[] { 30, 30 }, new[] { g.BulletHitNum[0], g.nowAllBullet[0] });
 
 		Host.SetAxis("Mouse ScrollWheel", 1); Host.Frame(); Host.SetAxis("Mouse ScrollWheel", 0);
@@ -98,7 +85,7 @@ public class GunsTests
 		// The knife taken and put away with no gun held: a gun picked up then comes out.
 		Host.Press("Q");
 		Host.Press("Q");
-		PickUp(0);
+		Game.PickUp(0);
 		Assert.True(p1.isGun);
 		GameObject t = Target(-2.6f);
 		Host.Press("Q");
@@ -125,7 +112,7 @@ public class GunsTests
 	public void J08_save_with_a_gun_loads_it_back()
 	{
 		Begin("Lee");
-		PickUp(0);
+		Game.PickUp(0);
 		Host.Wait(3);
 		Game.Find("p1").GetComponent<SaveAndLoad>().SaveGame();
 		SaveAndLoad.isLoadto = true; SaveAndLoad.loadnameto = "Lee";

@@ -32,10 +32,8 @@ public class RobotsTests
 		p1.isf = true;
 		Host.Frame();
 		p1.p1Hit = 1;
-		Object.Instantiate(Room().bulletGet[pickup], new Vector3(0, -3.44f, -1), Quaternion.identity);
-		Host.Frame();
-		Host.Press("F");
-		foreach (string a in new[] { "GunPrefab", "PropPrefab" }) Game.Find("p1/GunCamera/" + a).GetComponent<Animator>().Play("null", "");
+		Game.PickUp(pickup);
+		Game.HandsIdle();
 		Transform fly = Room().transform.FindChild("TheOrgan/PropFly");
 		foreach (Transform t in fly) Object.Destroy(t.gameObject);
 		return fly;

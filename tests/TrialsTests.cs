@@ -33,19 +33,16 @@ public class TrialsTests
 		P().transform.position = g.transform.position + new Vector3(0, -0.06f, -2);
 		Scenes.Aim(g);
 		Host.Press("F");
-		Game.Find("p1/GunCamera/GunPrefab").GetComponent<Animator>().Play("null", "");
-		Game.Find("p1/GunCamera/PropPrefab").GetComponent<Animator>().Play("null", "");
+		Game.HandsIdle();
 		P().transform.position = new Vector3(0, -3.5f, -4);
 		Host.Frame();
 	}
 
-	// Aims and fires the gun in hand; an empty magazine is reloaded first (the gun's reload state
-	// played by hand, as no animator controller exists here).
+	// Aims and fires the gun in hand; an empty magazine is reloaded first.
 	static GameObject Shoot(GameObject target)
 	{
 		GunLoadToP1 g = Game.Find("p1/GunCamera/GunPrefab").GetComponent<GunLoadToP1>();
-		if (g.BulletHitNum[g.nowGunNum] == 0)
-			foreach (string s in new[] { "Reload", "Idle" }) { g.nowP1TakeGun.GetComponent<Animator>().Play(s, s == "Idle" ? "" : s); Host.Frame(); }
+		if (g.BulletHitNum[g.nowGunNum] == 0) Game.Reload(g.nowP1TakeGun.GetComponent<Animator>());
 		return Scenes.Shoot(target);
 	}
 
