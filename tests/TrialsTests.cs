@@ -22,14 +22,17 @@ public class TrialsTests
 		P().transform.position = new Vector3(0, -3.5f, -4);
 		Host.Wait(5);
 		TakeGun();
-		ClearPickups();
 		return o.GetComponentsInChildren<T>()[0];
 	}
 
-	// Takes the room's machine gun as a player does (looks at it within reach, F); the hands idle.
+	// Takes the room's machine gun as a player does (looks at it within reach, F); the hands idle. It is
+	// first put where no wall stands in the way, and the other pickups are taken out of the line of fire.
 	static void TakeGun()
 	{
 		GameObject g = Room().transform.FindChild("TheOrgan/PropFly/GetMachineGun(Clone)").gameObject;
+		g.transform.parent = null;
+		ClearPickups();
+		g.transform.position = new Vector3(0, -3.44f, 0);
 		P().transform.position = g.transform.position + new Vector3(0, -0.06f, -2);
 		Scenes.Aim(g);
 		Host.Press("F");
