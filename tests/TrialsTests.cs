@@ -154,11 +154,12 @@ public class TrialsTests
 		Game.NoErrors();
 	}
 
-	// Steps on the next tile that shows the right colour (or not).
+	// Steps on the next tile that shows the right colour (or not), other than the one stood on.
 	static void Step(ColorToFortune c, bool right)
 	{
+		Vector3 p = P().transform.position;
 		foreach (Transform t in c.transform)
-			if (!t.GetComponent<CubeColor>().isp1 && (t.renderer.material.name == c.RightColor + " (Instance)") == right)
+			if (!t.GetComponent<CubeColor>().isp1 && (t.renderer.material.name == c.RightColor + " (Instance)") == right && Vector3.Distance(new Vector3(t.position.x, p.y, t.position.z), p) > 1.75f)
 			{
 				P().transform.position = new Vector3(t.position.x, -3.5f, t.position.z);
 				Host.Frame();
