@@ -18,6 +18,7 @@ public class TrialsTests
 		PropR.isE = PropR.isF = false;
 		P().transform.position = new Vector3(0, -3.5f, -40);
 		Host.Frame();
+		OrganR.isLow = false; // a roll of the rooms' that would skip the SpaceRoom
 		GameObject o = Scenes.PlaceOrgan(organ, Room().gameObject);
 		P().transform.position = new Vector3(0, -3.5f, -4);
 		Host.Wait(5);
