@@ -26,20 +26,13 @@ public class TrialsTests
 		return o.GetComponentsInChildren<T>()[0];
 	}
 
-	// Takes the room's machine gun as a player does (looks at it within reach, F); the hands idle. It is
-	// first put where no wall stands in the way, and the other pickups are taken out of the line of fire.
+	// The room's gun pickups out of the line of fire, then a machine gun taken as a player does
+	// (3 units ahead, F); the hands idle.
 	static void TakeGun()
 	{
-		GameObject g = Room().transform.FindChild("TheOrgan/PropFly/GetMachineGun(Clone)").gameObject;
-		g.transform.parent = null;
 		ClearPickups();
-		g.transform.position = new Vector3(0, -3.44f, 0);
-		P().transform.position = g.transform.position + new Vector3(0, -0.06f, -2);
-		Scenes.Aim(g);
-		Host.Press("F");
+		Game.PickUp(2);
 		Game.HandsIdle();
-		P().transform.position = new Vector3(0, -3.5f, -4);
-		Host.Frame();
 	}
 
 	// Aims and fires the gun in hand; an empty magazine is reloaded first.
