@@ -168,7 +168,7 @@ public class GunLoadToP1 : MonoBehaviour {
 			
 		}
 		//选中就不动
-		else if(p1HaveGun)
+		else if(p1HaveGun && nowGunAnimator)
 		{
 			nowGunAnimator.SetBool("Walk",false);
 		}

@@ -17,6 +17,7 @@ public class KnifeHit : MonoBehaviour {
 		nowAnimator=knifewt.GetComponent<Animator>();
 		haveK=true;
 		canUseK=false;
+		isK=false;
 		}
 		
 		// Update is called once per frame

@@ -171,6 +171,9 @@ public class SaveAndLoad : MonoBehaviour {
 		}
 	}
 	public void LoadGame(string SaveName) {
+		p1.p1Work=WWW.UnEscapeURL(PlayerPrefs.GetString(SaveName+"职"));
+		p1t.setP1Talent();
+		p1t.isSpeed=false;
 		zjr.zjrp1Speed=PlayerPrefs.GetFloat(SaveName+"速");
 		p1.H=PlayerPrefs.GetFloat(SaveName+"时");
 		p1.M=PlayerPrefs.GetFloat(SaveName+"分");
@@ -274,7 +277,6 @@ public class SaveAndLoad : MonoBehaviour {
 
 	}
 		p1.p1Name=WWW.UnEscapeURL(PlayerPrefs.GetString(SaveName+"名"));
-		p1.p1Work=WWW.UnEscapeURL(PlayerPrefs.GetString(SaveName+"职"));
 		p1.p1Talent=WWW.UnEscapeURL(PlayerPrefs.GetString(SaveName+"天赋名"));
 		p1.p1TalentText=WWW.UnEscapeURL(PlayerPrefs.GetString(SaveName+"天赋介绍"));
 		p1.p1HealthState=WWW.UnEscapeURL(PlayerPrefs.GetString(SaveName+"态"));
@@ -294,8 +296,6 @@ public class SaveAndLoad : MonoBehaviour {
 		OrganR.cy=PlayerPrefs.GetInt(p1.p1Name+"出口坐标y");
 		OrganR.cz=PlayerPrefs.GetInt(p1.p1Name+"出口坐标z");
 	
-		p1t.setP1Talent();
-		p1t.isSpeed=false;
 	}
 	/// <summary>
 	/// Keys not listed here, such as position, room, gun flag and tool flags, are left in storage

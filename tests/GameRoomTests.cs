@@ -32,6 +32,7 @@ public class GameRoomTests
 		Host.Wait(3.5f);
 		p1.p1Health = 42; p1.p1Day = 3; p1.addX = -2; p1.nowE[1] = "Lshoes"; DProp.FixLieP = true; p1.p1Work = "学生";
 		Game.Find("UI Root").GetComponent<BagCubeKZ>().addIcon("Hemostasis", 2);
+		float e = p1.p1EhitTime;
 		p.GetComponent<SaveAndLoad>().SaveGame();
 		Assert.Equal("ok", PlayerPrefs.GetString("Bob存"));
 		SaveAndLoad.isLoadto = true; SaveAndLoad.loadnameto = "Bob"; p1.p1Name = "x";
@@ -65,6 +66,7 @@ public class GameRoomTests
 		Assert.False(OrganR.ExitOver);
 		Host.Wait(1.1f);
 		Assert.InRange(p1.p1Speed, 6.29f, 6.31f);
+		Assert.Equal(e, p1.p1EhitTime);
 		Game.NoErrors();
 	}
 

@@ -9,9 +9,10 @@ public class GunsTests
 	static int Count(string name) { return Host.Objects().Count(g => g.name == name); }
 
 	// A new game without the opening story, the hands idle (the states LoadProp waits for).
-	static GunLoadToP1 Begin(string name)
+	static GunLoadToP1 Begin(string name, string work = "")
 	{
 		Game.NewGame(name);
+		p1.p1Work = work;
 		p1.isf = true;
 		Host.Frame();
 		Game.HandsIdle();
@@ -105,19 +106,45 @@ public class GunsTests
 		Host.Press("Q");
 		Host.Press("Fire1");
 		Assert.Equal(11, g.BulletHitNum[1]);
+		// The knife out while the Esc menu holds the player, then put away: the pistol fires.
+		Host.Press("Q");
+		Host.Press("Escape"); Host.Wait(0.5f);
+		Host.Press("Escape"); Host.Wait(0.5f);
+		Game.NoErrors();
+		Host.Press("Q");
+		Host.Press("Fire1");
+		Assert.Equal(10, g.BulletHitNum[1]);
+		// The knife in hand at death: in the next game a gun picked up comes out and fires.
+		Host.Press("Q");
+		p1.p1Health = 0; Host.Wait(2.7f);
+		Host.Press("K"); Host.Wait(1);
+		Game.HandsIdle();
+		Game.PickUp(0);
+		Host.Press("Fire1");
+		Assert.Equal(11, Gun().BulletHitNum[1]);
 		Game.NoErrors();
 	}
 
 	[Fact]
 	public void J08_save_with_a_gun_loads_it_back()
 	{
-		Begin("Lee");
+		Begin("Lee", "警察");
 		Game.PickUp(0);
-		Host.Wait(3);
-		Game.Find("p1").GetComponent<SaveAndLoad>().SaveGame();
-		SaveAndLoad.isLoadto = true; SaveAndLoad.loadnameto = "Lee";
-		p1.RGame();
-		Host.Wait(4);
+		Assert.Equal(2.8f, p1.p1Hit, 3);
+		// Saved and loaded from the main menu twice, the perk's bonuses count once.
+		for (int i = 0; i < 2; i++)
+		{
+			Host.Wait(3);
+			Game.Find("p1").GetComponent<SaveAndLoad>().SaveGame();
+			Application.LoadLevel("main"); Host.Frame();
+			p1.p1Work = ""; SaveAndLoad.isLoadto = true; SaveAndLoad.loadnameto = "Lee";
+			p1.RGame();
+			Host.Wait(5);
+			Host.Press("Return");
+		}
+		Assert.Equal(2.8f, p1.p1Hit, 3);
+		Assert.Equal(130f, p1.ZDp1Health);
+		Assert.Equal(17, Gun().BulletMax[1]);
 		Assert.True(GunLoadToP1.nowP1HaveGunNum[1]);
 		Assert.Equal("Pistol", Gun().GunIcon.spriteName);
 		Assert.NotNull(Game.Find("p1/GunCamera/GunPrefab/Pistol"));
