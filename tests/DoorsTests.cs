@@ -122,7 +122,7 @@ public class DoorsTests
 		foreach (GameObject door in c.GetComponent<NewRoom>().doors)
 			Assert.True(door.GetComponent<RoomAllNot>().can && door.transform.FindChild("NOT").gameObject.activeSelf);
 		Assert.Equal(0, p1.addX + p1.addY + p1.addZ);
-		foreach (Transform t in d.transform.FindChild("TheOrgan/PropFly")) Object.Destroy(t.gameObject); // out of the aim's way to the doors
+		Game.ClearPickups(d); // out of the aim's way to the doors
 
 		foreach (string door in new[] { "forward", "out", "right", "top", "down" }) Open(p, d.name + "/door-" + door);
 		Assert.Null(Game.Find("(0.0, 0.0, 0.0)"));

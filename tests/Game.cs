@@ -54,6 +54,13 @@ public static class Game
 		Host.Frame();
 	}
 
+	// A room's scattered pickups taken out of the line of fire.
+	public static void ClearPickups(GameObject room)
+	{
+		foreach (Transform t in room.transform.FindChild("TheOrgan/PropFly")) Object.Destroy(t.gameObject);
+		Host.Frame();
+	}
+
 	// A gun's reload: its animator's states played by hand (no controller asset exists here).
 	public static void Reload(Animator gun) { gun.Play("Reload", "Reload"); Host.Frame(); gun.Play("Idle", ""); Host.Frame(); }
 

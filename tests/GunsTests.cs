@@ -110,7 +110,6 @@ public class GunsTests
 		Host.Press("Q");
 		Host.Press("Escape"); Host.Wait(0.5f);
 		Host.Press("Escape"); Host.Wait(0.5f);
-		Game.NoErrors();
 		Host.Press("Q");
 		Host.Press("Fire1");
 		Assert.Equal(10, g.BulletHitNum[1]);

@@ -30,7 +30,7 @@ public class TrialsTests
 	// (3 units ahead, F); the hands idle.
 	static void TakeGun()
 	{
-		ClearPickups();
+		Game.ClearPickups(Room().gameObject);
 		Game.PickUp(2);
 		Game.HandsIdle();
 	}
@@ -41,13 +41,6 @@ public class TrialsTests
 		GunLoadToP1 g = Game.Find("p1/GunCamera/GunPrefab").GetComponent<GunLoadToP1>();
 		if (g.BulletHitNum[g.nowGunNum] == 0) Game.Reload(g.nowP1TakeGun.GetComponent<Animator>());
 		return Scenes.Shoot(target);
-	}
-
-	// The room's gun pickups (and those a trial drops on its start) are taken out of the line of fire.
-	static void ClearPickups()
-	{
-		foreach (Transform t in Room().transform.FindChild("TheOrgan/PropFly")) Object.Destroy(t.gameObject);
-		Host.Frame();
 	}
 
 	// Shoots a ball of the trial's colour (or not), waiting for one in sight.
@@ -114,7 +107,7 @@ public class TrialsTests
 		Assert.Equal("事物:空间感知考验", Hud("SpecificTips/name"));
 		Assert.True(c.light.activeSelf);
 		Host.Press("E");
-		ClearPickups();
+		Game.ClearPickups(Room().gameObject); // and those the trial drops on its start
 		Assert.InRange(c.GameCube, 10, 19);
 		Assert.Equal(1.5f * c.GameCube + 15, c.GameTime, 1);
 		while (c.nowYes > 0)
