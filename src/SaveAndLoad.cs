@@ -107,31 +107,51 @@ public class SaveAndLoad : MonoBehaviour {
 		PlayerPrefs.SetInt(SaveName+"aY",p1.addY);
 		PlayerPrefs.SetInt(SaveName+"aZ",p1.addZ);
 		PlayerPrefs.SetInt(SaveName+"大包格",BagCubeKZ.ZDNum);
-		// Tool flags are written only when set, so an earlier 1 is never cleared by a later save.
+		// Tool flags are written as 1 when set and 0 otherwise, so a later save clears an earlier 1.
 		if(DProp.FixLieP)
 		{
 			PlayerPrefs.SetInt(SaveName+"测谎仪",1);
+		}
+		else
+		{
+			PlayerPrefs.SetInt(SaveName+"测谎仪",0);
 		}
 		if(DProp.FixlowP)
 		{
 			PlayerPrefs.SetInt(SaveName+"机关干扰器",1);
 		}
+		else
+		{
+			PlayerPrefs.SetInt(SaveName+"机关干扰器",0);
+		}
 		if(DProp.FixTimeP)
 		{
 			PlayerPrefs.SetInt(SaveName+"时间操纵器",1);
+		}
+		else
+		{
+			PlayerPrefs.SetInt(SaveName+"时间操纵器",0);
 		}
 		if(DProp.FixOutP)
 		{
 			PlayerPrefs.SetInt(SaveName+"出口感应器",1);
 		}
+		else
+		{
+			PlayerPrefs.SetInt(SaveName+"出口感应器",0);
+		}
 		if(PlayerFunction.fix)
 		{
 			PlayerPrefs.SetInt(SaveName+"音乐播放器",1);
 		}
+		else
+		{
+			PlayerPrefs.SetInt(SaveName+"音乐播放器",0);
+		}
 		for(int i =0; i <BagCubeKZ.nowHaveProp.Length; i++)
 		{
-			// Empty bag slots write nothing, so older item keys for those indices remain and are
-			// read back on load.
+			// Empty bag slots delete their keys, so an item saved there before is not read back on
+			// load.
 			if(BagCubeKZ.nowHaveProp[i])
 			{
 		 		nowHavePropName[i]=BagCubeKZ.nowHaveProp[i].GetComponent<BagCubeSX>().log;
@@ -139,6 +159,11 @@ public class SaveAndLoad : MonoBehaviour {
 				nowHavePropNum[i]=BagCubeKZ.nowHaveProp[i].GetComponent<BagCubeSX>().num;
 				PlayerPrefs.SetString(SaveName+"道具"+i,nowHavePropName[i]);
 				PlayerPrefs.SetInt(SaveName+"道具数"+i,nowHavePropNum[i]);
+			}
+			else
+			{
+				PlayerPrefs.DeleteKey(SaveName+"道具"+i);
+				PlayerPrefs.DeleteKey(SaveName+"道具数"+i);
 			}
 
 	}
@@ -153,9 +178,17 @@ public class SaveAndLoad : MonoBehaviour {
 		{
 			PlayerPrefs.SetString(SaveName+"身",p1.nowE[0]);
 		}
+		else
+		{
+			PlayerPrefs.DeleteKey(SaveName+"身");
+		}
 		if(p1.nowE[1]!=null)
 		{
 			PlayerPrefs.SetString(SaveName+"鞋",p1.nowE[1]);
+		}
+		else
+		{
+			PlayerPrefs.DeleteKey(SaveName+"鞋");
 		}
 		// Exit coordinates are keyed by p1.p1Name, which is also the SaveName here.
 		PlayerPrefs.SetInt(p1.p1Name+"出口坐标x", OrganR.cx);

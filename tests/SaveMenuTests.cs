@@ -54,6 +54,17 @@ public class SaveMenuTests
 		p1.p1Health = 0;
 		sl.SaveGame();
 		Assert.Equal(60f, PlayerPrefs.GetFloat("Gus血"));
+		// A save under the same name after the repair and the last item are gone keeps neither.
+		BagCubeKZ bag = Game.Find("UI Root").GetComponent<BagCubeKZ>();
+		p1.p1Health = 60; DProp.FixLieP = true; bag.addIcon("Hemostasis", 1);
+		sl.SaveGame();
+		Assert.Equal(1, PlayerPrefs.GetInt("Gus测谎仪"));
+		Host.Wait(3.1f);
+		DProp.FixLieP = false; bag.DeleteIcon(1, "Hemostasis");
+		sl.SaveGame();
+		Assert.Equal("数据已保存！", Tip());
+		Assert.Equal(0, PlayerPrefs.GetInt("Gus测谎仪"));
+		for (int i = 0; i < BagCubeKZ.nowHaveProp.Length; i++) Assert.False(PlayerPrefs.HasKey("Gus道具" + i));
 		Game.NoErrors();
 	}
 
