@@ -12,9 +12,11 @@ public class ScoreUI : MonoBehaviour
     public static string pn;
 	// Use this for initialization
 	void Start () {
-        // A pending entry is saved before loading, so the slot scan below lists it too.
+        // A pending entry is saved before loading, so the slot scan below lists it too; it counts
+        // on from the stored player count.
         if (NULLcanSET)
         {
+            DateNum = PlayerPrefs.GetInt("玩家数量");
             addDate2(pn);
             NULLcanSET = false;
             pn = null;

@@ -124,6 +124,21 @@ public class MainMenuTests
 		Host.Wait(0.6f);
 		Assert.Equal(new Vector3(1200, 0, 0), F("ScoreUI").transform.localPosition);
 		Assert.Equal(Vector3.zero, F("left").transform.localPosition);
+		// Slot 1 is free now: the next run counts on from the stored count, and both rows go for good.
+		ScoreUI.NULLcanSET = true;
+		ScoreUI.pn = "Bea";
+		Host.Load("main");
+		Open("Score");
+		Transform grid = F("ScoreUI/Grid").transform;
+		Assert.Equal(2, grid.childCount);
+		foreach (Transform row in new[] { grid.GetChild(0), grid.GetChild(1) })
+		{
+			Host.Click(row.FindChild("Del").gameObject);
+			Host.Frame();
+		}
+		Host.Load("main");
+		Open("Score");
+		Assert.Equal(0, F("ScoreUI/Grid").transform.childCount);
 		Game.NoErrors();
 	}
 
