@@ -22,7 +22,7 @@ public class ChangeProp : MonoBehaviour {
 	private bool isCanTake;
 	private bool isEquipment;
 	/// <summary>
-	/// Set to false in Start and changed only by toAllOne for the keys that assign it.
+	/// Set to false in Start and by toAllOne before each lookup; the keys that assign it change it.
 	/// </summary>
 	private bool isAllOneNum;
 	
@@ -34,10 +34,8 @@ public class ChangeProp : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// Start runs once before the component's first frame. Because the spare parts, "Lshoes"
-		// and "Machine package" never write isAllOneNum, this reset decides what toAllOne returns
-		// for them until a key that does write it is looked up. A toAllOne call made before Start
-		// runs can have its carried-over value reset here.
+		// Start runs once before the component's first frame. toAllOne resets isAllOneNum itself
+		// before each lookup, so this only sets the field's first value.
 		isAllOneNum=false;
 	}
 	
@@ -1448,10 +1446,10 @@ public class ChangeProp : MonoBehaviour {
 	/// written nowhere else but here and in Start, so the other methods never change this answer.
 	/// </summary>
 	public bool toAllOne(string log){
+		// The spare-part cases never assign isAllOneNum, so it is reset first: for these keys the
+		// result is false, whatever the last toAllOne call left.
+		isAllOneNum=false;
 		switch (log) {
-		// The spare-part cases never assign isAllOneNum. For these keys the result is whatever the
-		// last toAllOne call or Start left. After toAllOne("Player"), a call to toAllOne("Wire")
-		// also returns true.
 		case "Wire":
 			Information="普通的电线。";
 			Precious=1;
@@ -1693,8 +1691,8 @@ public class ChangeProp : MonoBehaviour {
 			isCanTake=false;
 			isAllOneNum=true;
 			break;
-		// "Lshoes" and "Machine package" do not assign isAllOneNum either, so they carry over the
-		// previous value like the spare parts do.
+		// "Lshoes" and "Machine package" do not assign isAllOneNum either, so they return false
+		// like the spare parts do.
 		case "Lshoes":
 			Information="修复道具，可装备。移动速度永久+5%。";
 			Precious=7;
@@ -1824,7 +1822,7 @@ public class ChangeProp : MonoBehaviour {
 			break;
 		}
 		// For keys that write isAllOneNum, this is the value just set. For the rest it is the
-		// value carried over from before.
+		// false set before the switch.
 		return isAllOneNum;
 	}
 }

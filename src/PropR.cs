@@ -231,11 +231,11 @@ public class PropR : MonoBehaviour {
 						break;    
 				    }
 				}
-				for (int x = 0; x < sCareProp.Length; x++)    
+				for (int x = 0; x < sspProp.Length; x++)    
 				{    
-					if(cp.toPrecious(sCareProp[x].name) == pz)   
+					if(cp.toPrecious(sspProp[x].name) == pz)   
 					{   
-						nowPSlectProp.Add(sCareProp[x]);    
+						nowPSlectProp.Add(sspProp[x]);    
 				    }
 				}
 				int selectNum=Random.Range(0,nowPSlectProp.Count);
@@ -244,7 +244,7 @@ public class PropR : MonoBehaviour {
 				}catch(System.Exception e){
 					// Fallback when nothing matched: any item from the whole pool, whatever its
 					// rarity.
-					nowStaticSelectProp=sCareProp[Random.Range(0,sCareProp.Length)];
+					nowStaticSelectProp=sspProp[Random.Range(0,sspProp.Length)];
 				}
 		
 			}
@@ -268,18 +268,18 @@ public class PropR : MonoBehaviour {
 						break;    
 				    }
 				}
-				for (int x = 0; x < sspProp.Length; x++)    
+				for (int x = 0; x < sCareProp.Length; x++)    
 				{    
-					if(cp.toPrecious(sspProp[x].name) == pz)   
+					if(cp.toPrecious(sCareProp[x].name) == pz)   
 					{   
-						nowPSlectProp.Add(sspProp[x]);    
+						nowPSlectProp.Add(sCareProp[x]);    
 				    }
 				}
 				int selectNum=Random.Range(0,nowPSlectProp.Count);
 				try{
 					nowStaticSelectProp=(GameObject)nowPSlectProp[selectNum];
 				}catch(System.Exception e){
-					nowStaticSelectProp=sspProp[Random.Range(0,sspProp.Length)];
+					nowStaticSelectProp=sCareProp[Random.Range(0,sCareProp.Length)];
 				}
 			}
 			

@@ -274,6 +274,11 @@ public class ItemsTests
 		Stand(0, 12.5f);
 		Assert.Equal("形变： 清醒药 销毁", Tip());
 		Assert.Equal(1, Sx(0).num);
+		// A one-only item first does not keep the spare part or the shoes off the clay's list.
+		Bag().addIcon("Player", 1); Bag().addIcon("Wire", 1); Bag().addIcon("Lshoes", 1);
+		Assert.Null(clay.transform.FindChild("Panel/U/Player"));
+		Assert.NotNull(clay.transform.FindChild("Panel/U/Wire"));
+		Assert.NotNull(clay.transform.FindChild("Panel/U/Lshoes"));
 		Game.NoErrors();
 	}
 
@@ -357,6 +362,9 @@ public class ItemsTests
 	public void J28_drops_follow_rarity_chest_and_materials_room_spawn_them()
 	{
 		Begin("Tia");
+		PropR.setGL(false, false, false, true);
+		PropR.RaP("s");
+		Assert.Equal("Spare parts", PropR.cp.toClass(PropR.nowStaticSelectProp.name));
 		Random.seed = 5;
 		int filled = 0, common = 0;
 		for (int i = 0; i < 40; i++)
@@ -364,7 +372,7 @@ public class ItemsTests
 			PropR.setGL(false, false, true, false);
 			PropR.RaP("f");
 			if (PropR.setProp3DM[0] != null) filled++;
-			PropR.setGL(false, false, false, true);
+			PropR.setGL(false, false, true, false);
 			PropR.RaP("s");
 			Assert.Single(OrganR.oN[6].GetComponentsInChildren<BoxProp>());
 			if (PropR.cp.toPrecious(PropR.nowStaticSelectProp.name) == 1) common++;
