@@ -429,9 +429,9 @@ public class DProp : MonoBehaviour
                     else
                     {
                         mg.setSimpleTips("不符合使用环境！", "Warm");
+                        break;
                     }
-                    // Breaks after any use unless isXLZJ is set, even when the tip said the
-                    // setting did not fit.
+                    // Breaks after a use that showed the colour, unless isXLZJ is set.
                     if ((!isXLZJ))
                     {
                         FixLieP = true;
@@ -447,8 +447,7 @@ public class DProp : MonoBehaviour
                 break;
                 case "Lshoes":
                 // Equipment props run on both equip and unequip with isEquipment telling which.
-                // Both directions scale current speed, so +5% then -5% does not return to the
-                // start: 10 becomes 10.5, then 9.975.
+                // Unequip takes back 5% of the speed before the shoes, so 10 becomes 10.5, then 10.
                 if (isEquipment)
                 {
                     zjr.ChangeP1Speed((p1.p1Speed*0.05f));
@@ -456,7 +455,7 @@ public class DProp : MonoBehaviour
                 }
                 else
                 {
-                    zjr.ChangeP1Speed(-(p1.p1Speed*0.05f));
+                    zjr.ChangeP1Speed(-(p1.p1Speed*0.05f/1.05f));
                 }
                 break;
                 case "Machine package":
@@ -471,9 +470,10 @@ public class DProp : MonoBehaviour
                 }
                 break;
                 case "Intercom":
-                // L is 0 to 13, and 7 has no case, so about one use in 14 shows the tip but no
-                // hint.
-                int L = UnityEngine.Random.Range(0, 14);
+                // L is 0 to 12, moved past 7, which has no case, so each use shows one of the 13
+                // hints.
+                int L = UnityEngine.Random.Range(0, 13);
+                if (L >= 7) L++;
                 mg.setSimpleTips("屏幕下方随机给出了提示", "OK");
                 lastUseProp = PropName;
                 mg.setPropTX(PropName);
