@@ -33,11 +33,8 @@ public class BagCubeSX : MonoBehaviour
         }
         else
         {
-            // ChinaName is read here before the switch below assigns it. On a demand cell this
-            // label therefore shows whatever ChinaName held from the inspector, not the name
-            // looked up from log.
+            // The label is filled after the switch below, with the name looked up from log.
             isDemandName = transform.FindChild("Name").GetComponent<UILabel>();
-            isDemandName.text = ChinaName;           
         }
 
         // Log is the key that links the sprite name, this table and the recipes in setDemandProp.
@@ -447,6 +444,10 @@ public class BagCubeSX : MonoBehaviour
 
 
         }
+        if (isDemand == true)
+        {
+            isDemandName.text = ChinaName;
+        }
 
 
     }
@@ -616,9 +617,7 @@ public class BagCubeSX : MonoBehaviour
                 DemandClass[2] = "";
 
                 PropClass = "Function";
-                // This display name differs from the one Awake sets for the same log, so the two
-                // can show different text.
-                ChinaName = "简陋探测器";
+                ChinaName = "简陋的探测器";
                 break;
 
 
@@ -928,7 +927,7 @@ public class BagCubeSX : MonoBehaviour
                 DemandClass[2] = "Function";
 
                 PropClass = "Function";
-                ChinaName = "残破的时间操纵器";
+                ChinaName = "残缺的时间操纵器";
                 break;
 
 

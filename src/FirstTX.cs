@@ -164,7 +164,8 @@ public class FirstTX : MonoBehaviour {
 			DemandUI.GetComponent<TweenPosition>().to = FrightT;
 			
 			// The opening sound plays once per opening, while the bench tween is still running;
-			// SERMC keeps it from repeating every frame and is cleared once the bench has arrived.
+			// SERMC keeps it from repeating every frame and is cleared once the bench has arrived
+			// or the bench is closed.
 			if( TweenPSynthesizer.enabled )
 			{
 				light.SetActive(true);
@@ -217,11 +218,12 @@ public class FirstTX : MonoBehaviour {
 			DemandUI.GetComponent<TweenPosition>().ResetToBeginning();
 			DemandUI.GetComponent<TweenPosition>().enabled = true;
 			
-			// Closing also clears any pending step: the isOpen, OKHC and selection flags are reset
-			// so the next opening starts from the empty screen.
+			// Closing also clears any pending step: the isOpen, OKHC, opening-sound and selection
+			// flags are reset so the next opening starts from the empty screen.
 			zjr.canOutSynUI = true;
 			nowisOP = false;
 			isOpen = false;
+			SERMC = false;
 			// The bench effect made on opening is destroyed here, so each opening makes exactly
 			// one.
 			Destroy(nowTXg);

@@ -6,6 +6,7 @@ public class HCroom : MonoBehaviour {
 	private GameObject p1wt;
 	private MainGameTime mg;
 	private FirstTX ft;
+	private bool canAim;
 	
 	private void Start()
 	{
@@ -32,6 +33,7 @@ public class HCroom : MonoBehaviour {
 			if(dp1<=5)
 			{
 				p1.hcAim=true;
+				canAim=true;
 			}
 			else
 			{
@@ -48,9 +50,11 @@ public class HCroom : MonoBehaviour {
 				mg.HCWindow.SetActive(true);
 			}
 		}
-		else
+		else if(canAim)
 		{
+			// Only the station that set the aim flag clears it when the player looks away.
 			p1.hcAim=false;
+			canAim=false;
 		}
 	}
 	/// <summary>

@@ -11,6 +11,7 @@ public class getFH : MonoBehaviour {
 	GameObject p1wt;//获得P1位置
 	float dp1;
 	GameObject lp;
+	bool canAim;
 	// Use this for initialization
 	void Start () {
 		//找寻需要的物体
@@ -28,6 +29,7 @@ public class getFH : MonoBehaviour {
 			// The crosshair switches only within 4.5 units, the same range the F key needs.
 			if(dp1<=4.5f){
 				p1.getAim=true;//准心设置为使用准星
+				canAim=true;
 			}else{
 				p1.getAim=false;//准心设置为正常状态
 			}
@@ -66,10 +68,10 @@ public class getFH : MonoBehaviour {
 					}
 				}
 			}
-		}else{
-			// Clears the crosshair on any frame this object is not aimed at, even if another
-			// pickup set it.
+		}else if(canAim){
+			// Clears the crosshair once the player looks away, only if this pickup set it.
 			p1.getAim=false;
+			canAim=false;
 		}
 	}
 }
