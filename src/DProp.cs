@@ -447,7 +447,8 @@ public class DProp : MonoBehaviour
                 break;
                 case "Lshoes":
                 // Equipment props run on both equip and unequip with isEquipment telling which.
-                // Unequip takes back 5% of the speed before the shoes, so 10 becomes 10.5, then 10.
+                // Both directions scale current speed, so +5% then -5% does not return to the
+                // start: 10 becomes 10.5, then 9.975.
                 if (isEquipment)
                 {
                     zjr.ChangeP1Speed((p1.p1Speed*0.05f));
@@ -455,7 +456,7 @@ public class DProp : MonoBehaviour
                 }
                 else
                 {
-                    zjr.ChangeP1Speed(-(p1.p1Speed*0.05f/1.05f));
+                    zjr.ChangeP1Speed(-(p1.p1Speed*0.05f));
                 }
                 break;
                 case "Machine package":
