@@ -94,6 +94,7 @@ public class BallMoveF : MonoBehaviour {
 
 				transform.root.GetComponent<NewRoom>().ALLdoornowNot=false;
 				fryP.GetComponent<Delet>().canD=true;
+				DProp.canADDtime=false;
 				this.enabled=false;
 			}
 		}

@@ -82,6 +82,7 @@ public class CubeMove : MonoBehaviour {
 				}
 				p1.setMoveTX(356);
 				mg.isChange = false;
+				DProp.canADDtime = false;
 				transform.root.GetComponent<NewRoom> ().ALLdoornowNot = false;
 				gameISover= true;
 			}

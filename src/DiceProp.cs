@@ -118,8 +118,8 @@ public class DiceProp : MonoBehaviour
                         catch (Exception)
                         {
 							mg.setSimpleTips("点数受到空间裂缝干扰，请开门！", "Warm");
-                            // Integer Random.Range excludes the maximum, so this yields 1 to 5.
-                            int bbb = UnityEngine.Random.Range(1, 6);
+                            // Integer Random.Range excludes the maximum, so this yields 1 to 6.
+                            int bbb = UnityEngine.Random.Range(1, 7);
                             this.transform.parent.GetComponent<SpaceRoom>().LName = string.Empty + bbb;
                         }
 

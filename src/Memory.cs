@@ -245,6 +245,7 @@ public class Memory:MonoBehaviour {
                 p1.setMoveTX(356);
                 transform.root.GetComponent<NewRoom>().ALLdoornowNot = false;
                 mg.isChange = false;
+                DProp.canADDtime = false;
               
                   if (nowC) Instantiate(TX, nowC.transform.position, TX.transform.localRotation);
                   Destroy(nowC);
@@ -368,7 +369,7 @@ public class Memory:MonoBehaviour {
             // time-out it is gone).
             if (Input.GetMouseButtonDown(0) && nowC) {
                 for (int i = 0; i < w1.walls.Length; i++) {
-                    if (p1.hit.transform == w1.walls[i].transform || p1.hit.transform == w2.walls[i].transform) {
+                    if ((p1.hit.transform == w1.walls[i].transform && !b1[i]) || (p1.hit.transform == w2.walls[i].transform && !b2[i])) {
                         if (p1.hit.transform == w1.walls[i].transform) {
                             if (MR1[i] != Tnull) {
                                 // Matching is done by name, because the cube holds an instanced
@@ -384,9 +385,8 @@ public class Memory:MonoBehaviour {
                                     isD = true;
                                 }
                             }
-                            // The slot is consumed whether the hit was right or wrong. A second
-                            // shot at the same panel skips scoring, yet still counts toward nowYes
-                            // below.
+                            // The slot is consumed whether the hit was right or wrong; a shot at a
+                            // consumed panel is not judged at all.
                             MR1[i] = Tnull;
                             b1[i] = true;
                         }
@@ -406,7 +406,8 @@ public class Memory:MonoBehaviour {
                             b2[i] = true;
                         }
 
-                        // Every hit on any panel uses up one of the GameNum tries, hit or miss.
+                        // Every hit on a panel still in play uses up one of the GameNum tries, hit
+                        // or miss.
                         // After 16 shots nowYes reaches 0 and the next GameOK pass ends the round
                         // as a success.
                         nowYes--;

@@ -130,7 +130,8 @@ public class NewRoom : MonoBehaviour
 	void Start ()
 	{
 		LaseExitRoom = null;
-		inlastRoom = false;
+		// Cleared for a new maze only: the ending room, started after the exit, keeps it set.
+		if (!OrganR.ExitOver) inlastRoom = false;
 		// Rooms sleep until the player is inside; OnTriggerStay turns Update back on.
 		this.enabled = false;
 		if (!f) {
@@ -304,9 +305,8 @@ public class NewRoom : MonoBehaviour
 					first [5] = true;
 					cc.name = "" + cc.transform.position;
 					setHR (cc.transform.position);
-					// Unlike the other five directions, no "door-top" is marked as opened on the
-					// room below.
 					cc.GetComponent<NewRoom> ().first [4] = true;
+					cc.transform.FindChild ("door-top").GetComponent<topop> ().wp = true;
 				} else {
 					ReplacementOrNot ("" + (this.transform.position + new Vector3 (0, -25, 0)), "door-top", this.transform.position + new Vector3 (0, -25, 0));
 				}
@@ -481,7 +481,8 @@ public class NewRoom : MonoBehaviour
 		}
 		}catch(System.Exception){
 		}
-		if (canD) {
+		// A slot the exit wipe zeroed names no room any more.
+		if (canD && GameObject.Find ("" + HaveRoom [iv])) {
 			Destroy (GameObject.Find ("" + HaveRoom [iv]).gameObject);
 		}
 		HaveRoom [iv] = v;
@@ -545,7 +546,7 @@ public class NewRoom : MonoBehaviour
 			if (p == "SelectRoom" || oR.name == "SpaceRoom") {
 				isSelectRoom = true;
 			}
-			if (isSelectRoom && oR.name != string.Empty) {
+			if ((p == "SelectRoom" || oR.name == "SpaceRoom") && oR.name != string.Empty) {
 				int A = 5;
 				for (int i = 0; i < A; i++) {
 					GameObject ss = (GameObject)Instantiate (bulletGet [i], this.transform.position, bulletGet [i].transform.localRotation);

@@ -65,7 +65,7 @@ public class opend : MonoBehaviour {
 		// otherwise and later calls fail.
 		p1wt = GameObject.Find("fw");
 		// Adds the AudioSource that audio.PlayOneShot uses below.
-		transform.root.gameObject.AddComponent<AudioSource>();
+		gameObject.AddComponent<AudioSource>();
 		speed = 1.7f;
 		ZDTime = 10;
 		notWT = transform.FindChild("NOT").gameObject;
@@ -77,7 +77,7 @@ public class opend : MonoBehaviour {
 	}
 	// Update is called once per frame
 	void Update () {
-		if(transform.root.GetComponent<NewRoom>().closeALL &&  isclo){
+		if(transform.root.GetComponent<NewRoom>().closeALL &&  isclo && !isc){
 			makeCLO = true;
 		}
 		if(transform.root.GetComponent<NewRoom>().ALLdoornowNot){
@@ -211,8 +211,6 @@ public class opend : MonoBehaviour {
 				isc = true;
 				wp = true;
 				makeCLO = false;
-				// Clears the room request after one door consumes it.
-				transform.root.GetComponent<NewRoom>().closeALL = false;
 			}
 			
 			// isclo keeps the opening block off while closing runs.
@@ -235,6 +233,8 @@ public class opend : MonoBehaviour {
 				isclo = false;
 				isc = false;
 				cloTimeOK = false;
+				// Clears the room request once a door has closed, so every open door has seen it.
+				transform.root.GetComponent<NewRoom>().closeALL = false;
 				PlayAudioClip(doorMC[1],transform.position,1);
 				p1wt.audio.Stop();
 			}

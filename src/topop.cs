@@ -57,7 +57,7 @@ public class topop : MonoBehaviour
 			// honoured while the door is open.
 			if(transform.root.GetComponent<NewRoom>().closeALL)
 			{
-				if(isclo)
+				if(isclo && isc == false)
 				{
 					makeCLO = true;
 				}
@@ -175,7 +175,6 @@ public class topop : MonoBehaviour
 				isc = true;
 				wp = true;
 				makeCLO = false;
-				transform.root.GetComponent<NewRoom>().closeALL = false;
 			}
 			isclo = true;
 			op = false;
@@ -199,6 +198,8 @@ public class topop : MonoBehaviour
 				isclo = false;
 				isc = false;
 				cloTimeOK = false;
+				// The room's request is cleared once a door has closed, so every open door has seen it.
+				transform.root.GetComponent<NewRoom>().closeALL = false;
 				PlayAudioClip(doorMC[1], transform.position, 1);
 				p1wt.audio.Stop();
 			}

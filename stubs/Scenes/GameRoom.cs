@@ -530,7 +530,7 @@ public static partial class Scenes
 			GameObject door = nr.doors[i] = Obj("door-" + dirs[i], room, dp);
 			door.tag = "door";
 			Box(door, side ? (alongX ? new Vector3(2, 4, 4) : new Vector3(4, 4, 2)) : new Vector3(4, 2, 4), true);
-			door.AddComponent<AudioSource>();
+			if (i == 4) door.AddComponent<AudioSource>(); // opend adds its door's own in Start
 			RoomAllNot ra = door.AddComponent<RoomAllNot>();
 			Obj("NOT", door, false);
 			GameObject[] x = new GameObject[9];
