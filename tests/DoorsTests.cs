@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 using static Game;
@@ -73,6 +74,16 @@ public class DoorsTests
 		Assert.False(room.FindChild("door-left").GetComponent<opend>().isop);
 		Host.Wait(0.2f);
 		Assert.True(room.FindChild("door-left").GetComponent<opend>().isop);
+		// A trial's start asks every open door of its room to close (the top door updates between
+		// the side door and the floor door, which opens under the player too).
+		p.transform.position = new Vector3(0, -3.5f, 0);
+		Host.Wait(10.5f);
+		p.transform.position = new Vector3(4, -3.5f, 4);
+		System.Func<string> open = () => string.Join(" ", room.GetComponent<NewRoom>().doors.Where(d => d.GetComponent<RoomAllNot>().NowIsOp).Select(d => d.name));
+		Assert.Equal("door-left door-top door-down", open());
+		room.GetComponent<NewRoom>().closeALL = true;
+		Host.Wait(5);
+		Assert.Equal("", open());
 
 		p.transform.position = new Vector3(0, -3.5f, 0);
 		room.FindChild("door-right").GetComponent<RoomAllNot>().can = true;
@@ -124,14 +135,31 @@ public class DoorsTests
 		Assert.Equal(0, p1.addX + p1.addY + p1.addZ);
 		Game.ClearPickups(d); // out of the aim's way to the doors
 
-		foreach (string door in new[] { "forward", "out", "right", "top", "down" }) Open(p, d.name + "/door-" + door);
+		foreach (string door in new[] { "forward", "out", "right", "top" }) Open(p, d.name + "/door-" + door);
+		// The room below rolls the space room (a lower organ, which scatters pickups) and a storage room.
+		org.LowerRoom = new[] { org.LowerRoom.First(o => o.name == "SpaceRoom") };
+		OrganR.MIN = 50; OrganR.MAX = 51; OrganR.PropsGL = 100;
+		Open(p, d.name + "/door-down");
 		Assert.Null(Game.Find("(0.0, 0.0, 0.0)"));
 		Assert.Equal(new Vector3(25, -25, 50), NewRoom.HaveRoom[0]);
+		string[] drops = nb.bulletGet.Select(g => g.name + "(Clone)").ToArray();
+		Assert.Equal(5, Game.Find("(25.0, -25.0, 50.0)/TheOrgan/PropFly").transform.Cast<Transform>().Count(t => drops.Contains(t.name)));
 		Host.Frame();
 		Color spec = d.transform.FindChild("cw").GetComponent<MeshRenderer>().material.GetColor("_SpecColor");
 		Assert.Equal(spec, d.transform.FindChild("light").GetComponent<Light>().color);
 		Assert.Equal(spec, d.transform.FindChild("lamp").GetComponent<MeshRenderer>().materials[1].color);
 		Assert.NotEqual(Color.black, spec);
+
+		// With the ring wrapped, the room ahead of d is the exit: its wipe empties the ring, and
+		// its way back builds a room that the ring records.
+		OrganR.cx = 1 + p1.addX; OrganR.cy = p1.addY; OrganR.cz = 3 + p1.addZ;
+		p.transform.position = new Vector3(25, -3.5f, 75);
+		Host.Wait(0.1f);
+		Assert.Equal("注意！你到达出口前“桥”", Tip());
+		Open(p, "(25.0, 0.0, 75.0)/door-out");
+		Host.Frame();
+		Assert.Contains(new Vector3(25, 0, 50), NewRoom.HaveRoom);
+		Assert.NotNull(Game.Find("(25.0, 0.0, 50.0)/TheOrgan/UltimateRoom/ExitRoom"));
 		Game.NoErrors();
 	}
 
