@@ -56,14 +56,12 @@ public class SulfuricRoom: MonoBehaviour
                 for (int i = 0; i < TX.Length; i++)
                 {
                     TX[i].SetActive(true);
-                    TX[i].GetComponent<ParticleEmitter>().emit = true;
                 }
             }
 
             if (hitTime >= ZDhitTime)
             {
                 isHit = false;
-                hitTime = 0;
                 if (mckz)
                 {
 
