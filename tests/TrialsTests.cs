@@ -234,7 +234,12 @@ public class TrialsTests
 	public void J55_memory_16_matching_shots_pass()
 	{
 		Memory m = Remember();
-		for (int i = 0; i < 16; i++) ShootPanel(m, true);
+		ShootPanel(m, true);
+		int used = System.Array.IndexOf(m.MR1.Concat(m.MR2).ToArray(), m.Tnull);
+		while (!m.nowC) Host.Frame();
+		Shoot(Room().walls[used < 8 ? 3 : 4].GetComponent<CubeWallNUM>().walls[used % 8]); // a panel already shot is not judged
+		Assert.Equal(m.GameNum - 1, m.nowYes);
+		for (int i = 1; i < 16; i++) ShootPanel(m, true);
 		Host.Frame();
 		Assert.Equal("成功通过考验！", Tip());
 		Assert.True(PropR.isE && PropR.isF);
