@@ -99,23 +99,24 @@ public class Talk : MonoBehaviour
             }
         }
         // While a clip plays, PlayR and PlayS only record requests. Draining waits until isdoing
-        // is false. The first call in the loop starts playback, and every later call in the same
-        // pass finds isdoing true again and re-records its request.
+        // is false. Each slot is emptied as it is taken; the first call in the loop starts
+        // playback, and every later call in the same pass finds isdoing true again and re-records
+        // its request from the front of the queue.
         if (haveL&&!isdoing)
         {
+            nowLi = 0;
             for (int a = 0; a < 10;a++ )
             {
                 if (canHave[a])
                 {
+                    canHave[a] = false;
                     if (isR[a])
                     {
                         PlayR();
-                        nowLi -= 1;
                     }
                     else
                     {
                         PlayS(LplayI[a]);
-                        nowLi -= 1;
                     }
                 }
             }

@@ -34,6 +34,16 @@ public class RestRoomTests
 		Assert.True(a.isPlaying);
 		Host.Wait(0.5f);
 		Assert.False(a.isPlaying);
+		// A clip asked for while another plays comes after it, once, and the radio then stays off.
+		Talk radio = Game.Find("Talk").GetComponent<Talk>();
+		radio.PlayR();
+		radio.PlayR();
+		Host.Wait(5.2f);
+		Assert.True(talk.activeSelf);
+		Host.Wait(5.2f);
+		Assert.False(talk.activeSelf);
+		Host.Wait(1);
+		Assert.False(talk.activeSelf);
 		Game.NoErrors();
 	}
 
