@@ -199,6 +199,8 @@ public class robotAI : MonoBehaviour {
 
             batTXjs = 0;
             htiTXjs = 0;
+            fireTime = 8;
+            toFireMCKZ = true;
             StateSwitch = false;
             
         }

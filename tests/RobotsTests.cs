@@ -166,6 +166,17 @@ public class RobotsTests
 		// Out of reach, once the camera has stopped shaking (it could rise above p1's own box).
 		Game.Find("p1").transform.position = b.transform.TransformPoint(new Vector3(0, 1, 8));
 		Host.Wait(1);
+		// Unable to reach the player, each fire state ends after the same 4 s.
+		for (int n = 0; n < 2; n++)
+		{
+			Pick(ai, "fire");
+			float t = 0;
+			for (; t < 10 && !ai.isth; t += Time.deltaTime) Host.Frame();
+			Assert.InRange(t, 3.9f, 4.1f);
+		}
+		ai.am.Play("think", "");
+		Host.Frame();
+		Host.Wait(1);
 		Shoot(ai.ChitBody);
 		Assert.Equal(2000 - 51f, ai.nowBlood);
 		Assert.False(ai.f1.activeSelf);
