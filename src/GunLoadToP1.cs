@@ -180,10 +180,8 @@ public class GunLoadToP1 : MonoBehaviour {
 				//选枪
 				if(Input.GetAxis("Mouse ScrollWheel")!=0&&!nowIsReloadAn)
 				{
-					// The scroll axis is cast to int, so only wheel values of magnitude 1 or more
-					// change the selection; smaller deltas truncate to 0 but still run the search
-					// below.
-					nowSelectNum+=(int)Input.GetAxis("Mouse ScrollWheel");
+					// Any wheel movement steps the selection by one, down or up by its sign.
+					nowSelectNum+=Input.GetAxis("Mouse ScrollWheel")<0?-1:1;
 					if(nowSelectNum<0)
 					{
 						nowSelectNum =GunAll.Length-1;
@@ -1007,6 +1005,7 @@ public class GunLoadToP1 : MonoBehaviour {
 			if(GunAll[i].name ==gunPrefab.name)
 			{
 				nowGunNum = i;
+				nowSelectNum = i;
 				break;
 			}
 		}

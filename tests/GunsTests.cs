@@ -72,6 +72,17 @@ public class GunsTests
 		Host.Frame();
 		Assert.Equal(1, g.nowGunNum);
 		Assert.Equal("12", g.nowB.text);
+		// After a pickup the wheel goes on from the gun taken (rifle, then the machine gun), and a
+		// wheel notch as the engine gives it (0.1) switches too (back to the pistol). The pickup is
+		// taken once the camera has stopped shaking (it could rise above the pickup's box).
+		Host.Wait(1);
+		Game.PickUp(3);
+		Assert.Equal(2, g.nowGunNum);
+		Host.SetAxis("Mouse ScrollWheel", 1); Host.Frame(); Host.SetAxis("Mouse ScrollWheel", 0);
+		Assert.Equal(0, g.nowGunNum);
+		Host.SetAxis("Mouse ScrollWheel", 0.1f); Host.Frame(); Host.SetAxis("Mouse ScrollWheel", 0);
+		Host.Frame();
+		Assert.Equal(1, g.nowGunNum);
 		Host.SetAxis("Mouse X", 6); Host.Frame(); Host.SetAxis("Mouse X", 0);
 		Host.Press("Fire1");
 		Assert.Equal("wallpz", p1.HitWT.tag);
