@@ -33,7 +33,7 @@ public class AM : MonoBehaviour {
 		if (timer > 5) {
 			animation.Play ("run");
 			animation.CrossFade ("run");
-			transform.Translate (transform.forward * 3 * Time.deltaTime);
+			transform.Translate (transform.forward * 3 * Time.deltaTime, Space.World);
 				}
 	}
 	void  OnTriggerEnter ( Collider other  ){

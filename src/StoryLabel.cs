@@ -11,9 +11,8 @@ public class StoryLabel : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// This test is true for every string, so the timer runs even with no caption and clears
-		// the text after each interval.
-		if(t.text != string.Empty || t.text != null){
+		// The timer runs only while a caption is shown, and clears it after the full time.
+		if(t.text != string.Empty && t.text != null){
 			if(nowt < time){
 				nowt += Time.deltaTime;
 			}else{

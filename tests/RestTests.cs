@@ -117,6 +117,11 @@ public class RestTests
 		Assert.False(am);
 		Assert.NotNull(Game.Find("TX(Clone)"));
 		Assert.False(prop.GetComponent<PropHit>().j.activeSelf);
+		// A creature turned a quarter right walks its own way (+x).
+		GameObject c = (GameObject)Object.Instantiate(Game.Find("HitEF").GetComponent<HitEF>().rb, Vector3.zero, Quaternion.Euler(0, 90, 0));
+		Host.Wait(6);
+		Assert.True(c.transform.position.x > 2);
+		Assert.Equal(0f, c.transform.position.z, 3);
 		Game.NoErrors();
 	}
 
@@ -179,6 +184,8 @@ public class RestTests
 		GameObject copy = MadTransform.CreateChild(l.transform, "copy", a.gameObject);
 		Assert.Same(l.transform, copy.transform.parent);
 		Assert.Equal("b", copy.transform.GetChild(0).name);
+		AudioSource c = MadTransform.CreateChild(root, "c", a);
+		Assert.Equal(new[] { c }, c.GetComponents<AudioSource>());
 		Matrix4x4 m = Matrix4x4.identity;
 		MadMatrix.Translate(ref m, 1, 0, 0);
 		MadMatrix.Rotate(ref m, 0, 0, 90);

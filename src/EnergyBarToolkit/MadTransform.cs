@@ -24,10 +24,9 @@ namespace EnergyBarToolkit
 
 		public static T CreateChild<T>(Transform parent, string name, T template) where T : Component
 		{
-			// Clones the template's whole GameObject, then adds a new T. The returned T is that
-			// new one, not the copy of the template's own.
+			// Clones the template's whole GameObject and returns the copy of the template's own T.
 			GameObject newGameObject = CreateChild(parent, name, template.gameObject);
-			return newGameObject.AddComponent<T>();
+			return newGameObject.GetComponent<T>();
 		}
 
 		public static GameObject CreateChild(Transform parent, string name, GameObject template)
