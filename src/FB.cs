@@ -83,7 +83,7 @@ public class FB : MonoBehaviour {
 			}
 
 			GUI.Label(new Rect(xx, yy + (btnSize/2) + 5, btnSize, btnSize/2), "score:" + score);
-			GUI.Label(new Rect(xx, yy + ((btnSize/3) + 5)*2, btnSize, btnSize/2), "high score:" + hightScore);
+			GUI.Label(new Rect(xx, yy + ((btnSize/2) + 5)*2, btnSize, btnSize/2), "high score:" + hightScore);
 
 			if(bHighScore) {
 				GUI.Box(new Rect(xx, yy + ((btnSize/2) + 10)*2, btnSize*2, btnSize/3), "new high score!");
@@ -133,7 +133,7 @@ public class FB : MonoBehaviour {
 					v.x -= Time.deltaTime*100;
 					if(x + size > v.x)
 						if(y < v.upy || y + size > v.downy)
-							if(x < v.x + size)
+							if(x < v.x + v.size)
 								if(y < v.upy || y + size > v.downy) {
 									OnGameOver();
 									continue;

@@ -416,13 +416,13 @@ public class GirlRobotAI : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Retries only when the pick equals now and is flagged not; any other pick is taken, including
-	/// the same free waypoint.
+	/// Retries when the pick equals now and is flagged not or held by an enemy; any other pick is
+	/// taken, including the same free waypoint.
 	/// </summary>
 	public void setMoveT (GameObject now)
 	{
 		do {
 			this.MoveT = this.p1WT.GetComponent<p1> ().BR [Random.Range (0, this.p1WT.GetComponent<p1> ().BR.Length)];
-		} while (this.MoveT == now && this.MoveT.GetComponent<BR> ().not);
+		} while (this.MoveT == now && (this.MoveT.GetComponent<BR> ().not || this.MoveT.GetComponent<BR> ().isHaveAI));
 	}
 }

@@ -468,8 +468,7 @@ public class MainGameTime : MonoBehaviour {
 		tWT.transform.FindChild("text").GetComponent<UILabel>().text = text;
 		tWT.transform.parent = this.transform;
 		tWT.transform.localScale = new Vector3(1,1,1);
-		// The world position of the template is used as the local position of the clone.
-		tWT.transform.localPosition = QBlackWt.transform.position;
+		tWT.transform.localPosition = QBlackWt.transform.localPosition;
 		tWT.GetComponent<TweenAlpha>().enabled = true;
 	}
 	

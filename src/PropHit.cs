@@ -24,7 +24,6 @@ public class PropHit : MonoBehaviour {
 		}
 		else
 		{ isHit=false;
-			time+=Time.deltaTime;
 			if(time>0.5f)
 			{
 				j.SetActive(false);}

@@ -14,9 +14,9 @@ public class ShakeAnimation : UITweener {
 	protected override void OnUpdate (float factor, bool isFinished)
 	{
 		if (!isFinished) {
-			// v3Pos starts equal to v3PosOld each call, so the else branches always run and the
-			// offset is in [0, fPosRadius] on x and y.
-			Vector3 v3Pos = v3PosOld;
+			// Each step moves back across v3PosOld, so the offset stays in [-fPosRadius, fPosRadius]
+			// on x and y.
+			Vector3 v3Pos = transform.localPosition;
 			if (v3Pos.x > v3PosOld.x)
 				v3Pos.x += Random.Range(-fPosRadius, 0);
 			else
