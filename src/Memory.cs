@@ -195,7 +195,7 @@ public class Memory:MonoBehaviour {
             }
         }
 
-        // Handles one pending lock per frame. nowDnum counts the locks still owed, and line 198
+        // Handles one pending lock per frame. nowDnum counts the locks still owed, and the check below
         // re-arms isD until it hits zero.
         if (isD) {
             // Rerolls until it lands on a door whose can flag is false. If all six doors already

@@ -1,4 +1,4 @@
-// Trap rooms (J38–J50): each organ is placed as the game places it and started by the player
+// Trap rooms: each organ is placed as the game places it and started by the player
 // walking into its room.
 using UnityEngine;
 using Xunit;

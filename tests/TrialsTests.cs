@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static Game;
 
-// The trial rooms (J51–J56): the organ goes into the first room as NewRoom.setOR puts OrganR's pick,
+// The trial rooms: the organ goes into the first room as NewRoom.setOR puts OrganR's pick,
 // then the player walks in (no opening story: p1.isf as after a restart).
 public class TrialsTests
 {

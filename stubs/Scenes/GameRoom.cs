@@ -1,8 +1,8 @@
-// Scene stand-in for "GameRoom", written for this project: the core that every job of the game room
+// Scene stand-in for "GameRoom", written for this project: the core that every part of the game room
 // builds on. BuildGameRoom makes the player "p1" (with its camera "GunCamera"), the HUD
 // "MainGameTime" under "UI Root" (bag, menu, crafting scripts), "NewGame", "FirsfStory", "OrganR",
 // "GunPrefab", "PropPrefab", "PropCSFunction" and the first room, then calls the hooks below, which
-// the other jobs implement in their own files (partial class Scenes). Each hook finds the objects it
+// the other parts implement in their own files (partial class Scenes). Each hook finds the objects it
 // needs in the gr* fields. Art is a blank placeholder; numbers an inspector would hold are plain.
 using UnityEngine;
 
@@ -25,7 +25,7 @@ public static partial class Scenes
 
 	static void RegisterGameRoom() { Host.Register("GameRoom", BuildGameRoom); }
 
-	// The other jobs' parts of the scene, called at the end of the build (before Awake).
+	// The other parts of the scene, called at the end of the build (before Awake).
 	static partial void GameRoomItems();
 	static partial void GameRoomGuns();
 	static partial void GameRoomDoors();

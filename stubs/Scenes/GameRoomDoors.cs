@@ -1,4 +1,4 @@
-// Scene stand-in for "GameRoom", the doors' part (J15–J17), written for this project: what the
+// Scene stand-in for "GameRoom", the doors' part, written for this project: what the
 // rooms of the maze need besides the core's walls and doors (entry volume, robot spawn points,
 // colours, the locked-door sign and blast charge), the contents OrganR rolls for a new room
 // (placeholder organs and a robot, which the other parts add to), the room colours, and the

@@ -1,4 +1,4 @@
-// Scene stand-in, the guns' part of "GameRoom" (J30, J31): the five gun prefabs of "GunPrefab"
+// Scene stand-in, the guns' part of "GameRoom": the five gun prefabs of "GunPrefab"
 // (GunLoadToP1.GunAll, each with an Animator and its muzzle flash "ef"), the hit effects and sounds,
 // the knife (KnifeHit on "GunPrefab", its prefab with the HITWT edge), the gun pickups (P1GetBullet)
 // that rooms scatter (NewRoom.bulletGet), and LoadProp, which brings the gun out once owned.

@@ -1,4 +1,4 @@
-// Scene stand-in for "GameRoom", the items' part (J18–J29), written for this project: a pickup prefab
+// Scene stand-in for "GameRoom", the items' part, written for this project: a pickup prefab
 // for each item key of ChangeProp (P1GetProp) in PropR's drop pools, the chest room (BoxProp) and the
 // materials room (LowPropRoom), the hand-held detector and bomb under "PropPrefab" (LoadProp,
 // ShabbySeekerFunction, BombFunction), the bag's previews and empty equipment slots, and what the

@@ -1,4 +1,4 @@
-// Scene stand-in for "GameRoom", written for this project: the rest of the room's parts (issue 12).
+// Scene stand-in for "GameRoom", written for this project: the rest of the room's parts.
 // The radio (Talk) with its HUD panel "TALK", the drawn cursor (MouseTexture), the UI scaling
 // (UIzsyTest with the UIRoot on "UI Root") and the camera's twirl that SpaceRoom turns. The tips and
 // the story caption (MainGameTime, SimpleTip, StoryLabel) are in the core.

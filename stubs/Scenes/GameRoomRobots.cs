@@ -1,4 +1,4 @@
-// Scene stand-in for "GameRoom", written for this project: the robots' part (J57, J58). The robot
+// Scene stand-in for "GameRoom", written for this project: the robots' part. The robot
 // "GirlRobot" (GirlRobotAI) and the flame robot boss "FlameRobot" (robotAI) are prefabs in the
 // rooms' LowerAI, which NewRoom.setAI copies onto the room's FourTr points; p1.BR are the waypoints
 // round the player ("Dis" triggers with BR) that GirlRobotAI walks to. Art is a blank placeholder.

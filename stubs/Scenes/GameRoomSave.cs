@@ -1,5 +1,5 @@
 // Scene stand-in for "GameRoom", written for this project: saving, the Esc menu, the crafting bench
-// and the developer panel (J32–J37). The rest point (SaveTigger) is "SaveWT" in the first room, shown
+// and the developer panel. The rest point (SaveTigger) is "SaveWT" in the first room, shown
 // when a save is loaded, and it stands in the rest room, the intermediate tier's last organ that
 // OrganR rolls every eighth room, beside the crafting bench (HCroom). The menu (MenuTX, LoadUI,
 // PalayerUI, SetUI) is in the core. The crafting screen (FirstTX) gets the parts its Update and

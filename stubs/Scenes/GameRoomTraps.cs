@@ -1,4 +1,4 @@
-// Scene stand-in for the trap rooms of "GameRoom" (J38–J50), written for this project. Each trap is
+// Scene stand-in for the trap rooms of "GameRoom", written for this project. Each trap is
 // an organ prefab that OrganR rolls from a tier array and NewRoom.setOR places under the room's
 // "TheOrgan/<tier>"; it holds what its scripts look up. A trap starts when the player enters its
 // room: P1comeThisRoomTrigger raises NewRoom.P1Trigger/P1Trigger2, NewRoom's own trigger HaveP1.
@@ -55,7 +55,7 @@ public static partial class Scenes
 		return g;
 	}
 
-	// J38: ice, a chill sound, health and energy drain while inside.
+	// Ice, a chill sound, health and energy drain while inside.
 	static GameObject ColdOrgan()
 	{
 		GameObject o = Organ("ColdRoom", Clip("wind", 10));
@@ -65,7 +65,7 @@ public static partial class Scenes
 		return Host.Prefab(o);
 	}
 
-	// J39: gears (GearProp) that push their "Vent1" piston to and fro every zdjs seconds.
+	// Gears (GearProp) that push their "Vent1" piston to and fro every zdjs seconds.
 	static GameObject GearOrgan(bool die)
 	{
 		GameObject o = Organ(die ? "DieGearRoom" : "GearRoom", die ? null : Clip("gears"));
@@ -96,7 +96,7 @@ public static partial class Scenes
 		return Host.Prefab(o);
 	}
 
-	// J40: a needle plate under the ceiling that drops onto the floor and rises again.
+	// A needle plate under the ceiling that drops onto the floor and rises again.
 	static GameObject NeedleOrgan()
 	{
 		GameObject o = Organ("NeedlePlateRoom");
@@ -121,7 +121,7 @@ public static partial class Scenes
 		return b;
 	}
 
-	// J41: one fireball (FireBallKZ/FireBallRoom).
+	// One fireball (FireBallKZ/FireBallRoom).
 	static GameObject FireBallOrgan()
 	{
 		GameObject o = Organ("FireBallRoom");
@@ -132,7 +132,7 @@ public static partial class Scenes
 		return Host.Prefab(o);
 	}
 
-	// J41: two (TwoFireBallKZ) or four (DieFireBallKZ1) fireballs of TwoFireBallRoom.
+	// Two (TwoFireBallKZ) or four (DieFireBallKZ1) fireballs of TwoFireBallRoom.
 	static GameObject TwoFireBallOrgan(int n, string name)
 	{
 		GameObject o = Organ(name);
@@ -155,7 +155,7 @@ public static partial class Scenes
 		return Host.Prefab(o);
 	}
 
-	// J42: a paralysis laser high on the front wall (VertigoRoom, or LoogVertigo). Its beam
+	// A paralysis laser high on the front wall (VertigoRoom, or LoogVertigo). Its beam
 	// "Fireball" (HitTX, with Hit) reaches 8 units along the laser's aim.
 	static GameObject VertigoOrgan(bool loog)
 	{
@@ -200,7 +200,7 @@ public static partial class Scenes
 		return g;
 	}
 
-	// J43: two lasers sweeping the room (one burns and slows, one drains and dazes), a swinging
+	// Two lasers sweeping the room (one burns and slows, one drains and dazes), a swinging
 	// hammer (HITprop) and a push zone by the back door (P1co).
 	static GameObject LasserOrgan()
 	{
@@ -227,7 +227,7 @@ public static partial class Scenes
 		return Host.Prefab(o);
 	}
 
-	// J44: acid sprays (SulfuricRoom).
+	// Acid sprays (SulfuricRoom).
 	static GameObject SulfuricOrgan()
 	{
 		GameObject o = Organ("SulfuricRoom", Clip("acid", 10));
@@ -238,7 +238,7 @@ public static partial class Scenes
 		return Host.Prefab(o);
 	}
 
-	// J44: four acid sprays in turn (DieSulfuricRoomKZ, DieSulfuricRoom1), the acid rising.
+	// Four acid sprays in turn (DieSulfuricRoomKZ, DieSulfuricRoom1), the acid rising.
 	static GameObject DieSulfuricOrgan()
 	{
 		GameObject o = Organ("DieSulfuricRoom");
@@ -258,7 +258,7 @@ public static partial class Scenes
 		return Host.Prefab(o);
 	}
 
-	// J45: writhing walls (PeristalsisRoom, on the room's wall panels).
+	// Writhing walls (PeristalsisRoom, on the room's wall panels).
 	static GameObject PeristalsisOrgan()
 	{
 		GameObject o = Organ("PeristalsisRoom", Clip("writhe", 10));
@@ -266,7 +266,7 @@ public static partial class Scenes
 		return Host.Prefab(o);
 	}
 
-	// J46: anti-gravity (KZ).
+	// Anti-gravity (KZ).
 	static GameObject KZOrgan()
 	{
 		GameObject o = Organ("KZRoom");
@@ -274,7 +274,7 @@ public static partial class Scenes
 		return Host.Prefab(o);
 	}
 
-	// J47: smoke (SmokeTigger).
+	// Smoke (SmokeTigger).
 	static GameObject SmokeOrgan()
 	{
 		GameObject o = Organ("SmokeRoom", Clip("hiss", 10));
@@ -285,7 +285,7 @@ public static partial class Scenes
 		return Host.Prefab(o);
 	}
 
-	// J48: poison gas (GasRoom).
+	// Poison gas (GasRoom).
 	static GameObject GasOrgan()
 	{
 		GameObject o = Organ("GasRoom", Clip("gas", 10));
@@ -293,7 +293,7 @@ public static partial class Scenes
 		return Host.Prefab(o);
 	}
 
-	// J49: darkness (SetLight dims the ambient light and the room's "light").
+	// Darkness (SetLight dims the ambient light and the room's "light").
 	static GameObject DarkOrgan()
 	{
 		GameObject o = Organ("DarkRoom", Clip("dark"));
@@ -301,7 +301,7 @@ public static partial class Scenes
 		return Host.Prefab(o);
 	}
 
-	// J50: steel wires across the room (SteelWireRoom).
+	// Steel wires across the room (SteelWireRoom).
 	static GameObject SteelWireOrgan()
 	{
 		GameObject o = Organ("SteelWireRoom");

@@ -1,4 +1,4 @@
-// Scene stand-in for "GameRoom", written for this project: the trial rooms (J51–J56). Each trial is an
+// Scene stand-in for "GameRoom", written for this project: the trial rooms. Each trial is an
 // organ prefab that OrganR rolls (the five trials among SelectRoom, the space room among LowerRoom) and
 // NewRoom.setOR puts under the room's "TheOrgan". The rooms get what the trials look up: the walls'
 // and doors' CubeWallNUM panels (the entry trigger and the pickups a select room scatters come with
@@ -99,7 +99,7 @@ public static partial class Scenes
 		}
 	}
 
-	// J51/J52: balls of six colours fly in from four points; BallMove names the colour, BallMoveF not.
+	// Balls of six colours fly in from four points; BallMove names the colour, BallMoveF not.
 	static GameObject ShootRoom(bool blind)
 	{
 		GameObject o = Obj(blind ? "BlindShootRoom" : "ShootRoom");
@@ -124,7 +124,7 @@ public static partial class Scenes
 		return Host.Prefab(o);
 	}
 
-	// J53: a spotlight (true or false) points at the raised wall panel to shoot.
+	// A spotlight (true or false) points at the raised wall panel to shoot.
 	static GameObject SpotlightRoom()
 	{
 		GameObject o = Obj("SpotlightRoom");
@@ -140,7 +140,7 @@ public static partial class Scenes
 		return Host.Prefab(o);
 	}
 
-	// J54: 25 floor tiles (CubeColor) under ColorToFortune; "Point light" beside it follows a tile.
+	// 25 floor tiles (CubeColor) under ColorToFortune; "Point light" beside it follows a tile.
 	static GameObject ColorRoom()
 	{
 		GameObject o = Obj("ColorRoom");
@@ -170,7 +170,7 @@ public static partial class Scenes
 		return Host.Prefab(o);
 	}
 
-	// J55: the patterns of the right wall and the ceiling (walls 3 and 4) are covered by Mwall, then
+	// The patterns of the right wall and the ceiling (walls 3 and 4) are covered by Mwall, then
 	// cubes rise from the floor; Memory's y values are local to "Memory", 20 below the room's centre.
 	static GameObject MemoryRoom()
 	{
@@ -194,7 +194,7 @@ public static partial class Scenes
 		return Host.Prefab(o);
 	}
 
-	// J56: six inner walls "1".."6" (DelWall) on six slots, one before each door; slots 0/5 lie on
+	// Six inner walls "1".."6" (DelWall) on six slots, one before each door; slots 0/5 lie on
 	// the x axis, 1/3 on z, 2/4 on y, as SpaceRoom reads them. The die's faces are unit boxes, so the
 	// ray from above meets the face on top.
 	static GameObject SpaceRoomOrgan()
