@@ -3,13 +3,13 @@ using Xunit;
 
 public class MainMenuTests
 {
-	static GameObject F(string path) { return Game.Find("UI Root/" + path); }
-	static string Text(string path) { return F(path).GetComponent<UILabel>().text; }
+	static GameObject UIObject(string path) { return Game.Find("UI Root/" + path); }
+	static string Text(string path) { return UIObject(path).GetComponent<UILabel>().text; }
 
 	static void Open(string button)
 	{
 		Host.Frame();
-		Host.Click(F("left/" + button));
+		Host.Click(UIObject("left/" + button));
 		Host.Wait(0.6f);
 	}
 
@@ -21,29 +21,29 @@ public class MainMenuTests
 		PlayerPrefs.SetString("Bobp1n", "x");
 		Host.Load("main");
 		Open("NewGame");
-		WorkUI w = F("WorkUI").GetComponent<WorkUI>();
+		WorkUI w = UIObject("WorkUI").GetComponent<WorkUI>();
 		Assert.Equal("恭喜！解锁了新职业！", w.nowSimple.transform.FindChild("text").GetComponent<UILabel>().text);
 		Assert.Equal(4, PlayerPrefs.GetInt("解锁数"));
-		Host.Click(F("WorkUI/OPView/5"));
+		Host.Click(UIObject("WorkUI/OPView/5"));
 		Host.Frame();
 		Assert.EndsWith("1/1500", Text("WorkUI/jsView/JStext"));
 		Assert.Equal("未解锁", Text("WorkUI/jsView/OK/Label"));
-		Assert.False(Host.Click(F("WorkUI/jsView/OK")));
-		Host.Click(F("WorkUI/jsView/jsout"));
-		Host.Click(F("WorkUI/OPView/3"));
+		Assert.False(Host.Click(UIObject("WorkUI/jsView/OK")));
+		Host.Click(UIObject("WorkUI/jsView/jsout"));
+		Host.Click(UIObject("WorkUI/OPView/3"));
 		Host.Frame();
 		Assert.Equal("已解锁", Text("WorkUI/jsView/JStext"));
-		Assert.True(Host.Click(F("WorkUI/jsView/OK")));
+		Assert.True(Host.Click(UIObject("WorkUI/jsView/OK")));
 		Assert.Equal("算命先生", p1.p1Work);
 		p1.p1Name = null;
-		UIInput name = F("NameSetWin/nameinput").GetComponent<UIInput>();
-		Host.Click(F("NameSetWin/OKNAME"));
+		UIInput name = UIObject("NameSetWin/nameinput").GetComponent<UIInput>();
+		Host.Click(UIObject("NameSetWin/OKNAME"));
 		name.value = "Bob";
-		Host.Click(F("NameSetWin/OKNAME"));
+		Host.Click(UIObject("NameSetWin/OKNAME"));
 		Assert.Null(p1.p1Name);
 		Assert.NotNull(w.nownotname);
 		name.value = "Ann";
-		Host.Click(F("NameSetWin/OKNAME"));
+		Host.Click(UIObject("NameSetWin/OKNAME"));
 		Assert.Equal("Ann", p1.p1Name);
 		Assert.InRange(PlayerPrefs.GetInt("Ann出口坐标x"), 20, 29);
 		Assert.InRange(PlayerPrefs.GetInt("Ann出口坐标y"), 10, 14);
@@ -81,19 +81,19 @@ public class MainMenuTests
 		Open("LoadGame");
 		Assert.Equal("Ann", Text("LoadUI/Grid/1/Name"));
 		Assert.Equal("2015年1月2日 10:00:00:警察", Text("LoadUI/Grid/1/Sname"));
-		Host.Click(F("LoadUI/Grid/1"));
+		Host.Click(UIObject("LoadUI/Grid/1"));
 		Assert.Equal("X:1 Y:2 Z:3", Text("LoadUI/xyz"));
-		Host.Click(F("LoadUI/OUT"));
+		Host.Click(UIObject("LoadUI/OUT"));
 		Host.Frame();
-		Assert.Null(F("LoadUI/Grid/1"));
+		Assert.Null(UIObject("LoadUI/Grid/1"));
 		Assert.False(PlayerPrefs.HasKey("1") || PlayerPrefs.HasKey("Ann名") || PlayerPrefs.HasKey("Ann存"));
 		Assert.Equal(1, PlayerPrefs.GetInt("存档数"));
-		Host.Click(F("LoadUI/jsout"));
+		Host.Click(UIObject("LoadUI/jsout"));
 		Host.Wait(0.6f);
-		Assert.Equal(new Vector3(1200, 0, 0), F("LoadUI").transform.localPosition);
-		Host.Click(F("LoadUI/Grid/2"));
+		Assert.Equal(new Vector3(1200, 0, 0), UIObject("LoadUI").transform.localPosition);
+		Host.Click(UIObject("LoadUI/Grid/2"));
 		Assert.Equal("X:7 Y:2 Z:3", Text("LoadUI/xyz"));
-		Host.Click(F("LoadUI/OK"));
+		Host.Click(UIObject("LoadUI/OK"));
 		Assert.True(SaveAndLoad.isLoadto);
 		Assert.Equal("Bob", SaveAndLoad.loadnameto);
 		Assert.Equal("GameRoom", Host.PendingLevel);
@@ -115,21 +115,21 @@ public class MainMenuTests
 		Assert.False(ScoreUI.NULLcanSET);
 		Assert.Equal("Ann", WWW.UnEscapeURL(PlayerPrefs.GetString("2玩家")));
 		Assert.Equal("玩家名称：  Ann    成绩：3天 1小时2分3秒", Text("ScoreUI/Grid/2/text"));
-		Host.Click(F("ScoreUI/Grid/1/Del"));
+		Host.Click(UIObject("ScoreUI/Grid/1/Del"));
 		Host.Frame();
-		Assert.Null(F("ScoreUI/Grid/1"));
+		Assert.Null(UIObject("ScoreUI/Grid/1"));
 		Assert.False(PlayerPrefs.HasKey("1玩家") || PlayerPrefs.HasKey("Oldp1n"));
 		Assert.Equal(1, PlayerPrefs.GetInt("玩家数量"));
-		Host.Click(F("ScoreUI/outto"));
+		Host.Click(UIObject("ScoreUI/outto"));
 		Host.Wait(0.6f);
-		Assert.Equal(new Vector3(1200, 0, 0), F("ScoreUI").transform.localPosition);
-		Assert.Equal(Vector3.zero, F("left").transform.localPosition);
+		Assert.Equal(new Vector3(1200, 0, 0), UIObject("ScoreUI").transform.localPosition);
+		Assert.Equal(Vector3.zero, UIObject("left").transform.localPosition);
 		// Slot 1 is free now: the next run counts on from the stored count, and both rows go for good.
 		ScoreUI.NULLcanSET = true;
 		ScoreUI.pn = "Bea";
 		Host.Load("main");
 		Open("Score");
-		Transform grid = F("ScoreUI/Grid").transform;
+		Transform grid = UIObject("ScoreUI/Grid").transform;
 		Assert.Equal(2, grid.childCount);
 		foreach (Transform row in new[] { grid.GetChild(0), grid.GetChild(1) })
 		{
@@ -138,7 +138,7 @@ public class MainMenuTests
 		}
 		Host.Load("main");
 		Open("Score");
-		Assert.Equal(0, F("ScoreUI/Grid").transform.childCount);
+		Assert.Equal(0, UIObject("ScoreUI/Grid").transform.childCount);
 		Game.NoErrors();
 	}
 
@@ -149,19 +149,19 @@ public class MainMenuTests
 		MainSetUI.isf = false;
 		MainSetUI.isset = false;
 		Open("Set");
-		F("SetUI/MCV").GetComponent<UISlider>().value = 0.4f;
+		UIObject("SetUI/MCV").GetComponent<UISlider>().value = 0.4f;
 		Host.Frame();
 		Assert.Equal(0.4f, AudioListener.volume);
-		Host.Click(F("SetUI/opMC"));
+		Host.Click(UIObject("SetUI/opMC"));
 		Host.Frame();
 		Assert.Equal(0f, AudioListener.volume);
-		Host.Click(F("SetUI/opMC"));
-		F("SetUI/MouseSpeed").GetComponent<UISlider>().value = 0.5f;
-		F("SetUI/ViewQ").GetComponent<UILabel>().text = "极好";
-		F("SetUI/ViewW").GetComponent<UILabel>().text = "1280*720";
-		Host.Click(F("SetUI/FullS"));
+		Host.Click(UIObject("SetUI/opMC"));
+		UIObject("SetUI/MouseSpeed").GetComponent<UISlider>().value = 0.5f;
+		UIObject("SetUI/ViewQ").GetComponent<UILabel>().text = "极好";
+		UIObject("SetUI/ViewW").GetComponent<UILabel>().text = "1280*720";
+		Host.Click(UIObject("SetUI/FullS"));
 		Host.Frame();
-		Host.Click(F("SetUI/OK"));
+		Host.Click(UIObject("SetUI/OK"));
 		Assert.True(MainSetUI.isset);
 		Assert.Equal(10f, MainSetUI.xm);
 		Assert.Equal(10f, MainSetUI.ym);
@@ -171,7 +171,7 @@ public class MainMenuTests
 		Host.Load("main");
 		Host.Frame();
 		Assert.Equal("极好", Text("SetUI/ViewQ"));
-		Assert.True(F("SetUI/FullS").GetComponent<UIToggle>().value);
+		Assert.True(UIObject("SetUI/FullS").GetComponent<UIToggle>().value);
 		Game.NoErrors();
 	}
 }

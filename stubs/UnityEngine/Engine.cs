@@ -145,7 +145,7 @@ namespace UnityEngine
 		{
 			GameObject src = original is GameObject ? (GameObject)original : ((Component)original).go;
 			Dictionary<Object, Object> map = new Dictionary<Object, Object>();
-			bool b = building;
+			bool wasBuilding = building;
 			building = true;
 			GameObject copy = CopyTree(src, null, map);
 			copy.name = src.name + "(Clone)";
@@ -155,12 +155,12 @@ namespace UnityEngine
 						f.SetValue(kv.Value, CopyValue(f.GetValue(kv.Key), map));
 			copy.transform.position = pos ?? src.transform.position;
 			copy.transform.rotation = rot ?? src.transform.rotation;
-			building = b;
+			building = wasBuilding;
 			foreach (GameObject g in copy.transform.Subtree())
 			{
 				pendingAwake.Remove(g);
-				if (!b && g.activeInHierarchy) foreach (Component c in g.components.ToArray()) Wake(c);
-				else if (b) pendingAwake.Add(g);
+				if (!wasBuilding && g.activeInHierarchy) foreach (Component c in g.components.ToArray()) Wake(c);
+				else if (wasBuilding) pendingAwake.Add(g);
 			}
 			return original is GameObject ? copy : map[original];
 		}
@@ -370,10 +370,10 @@ namespace UnityEngine
 
 		internal static long PairKey(Collider a, Collider b)
 		{
-			long x = RuntimeHelpersId(a), y = RuntimeHelpersId(b);
+			long x = Id(a), y = Id(b);
 			return x < y ? x << 32 | y : y << 32 | x;
 		}
-		static long RuntimeHelpersId(object o) { return (uint)System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(o); }
+		static long Id(object o) { return (uint)System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(o); }
 
 		// Trigger messages from overlaps of boxes: a pair counts when one side is a trigger and one side
 		// moves (a rigidbody on it or above it, or a character controller on it).
@@ -397,8 +397,8 @@ namespace UnityEngine
 					if (o == m || !(o.isTrigger || m.isTrigger) || o.Body() == m.Body()) continue;
 					if (ignored.Contains(PairKey(m, o)) || !m.Bounds().Intersects(o.Bounds())) continue;
 					Collider a = m, b = o;
-					if (RuntimeHelpersId(a) > RuntimeHelpersId(b)) { a = o; b = m; }
-					string key = RuntimeHelpersId(a) + ":" + RuntimeHelpersId(b);
+					if (Id(a) > Id(b)) { a = o; b = m; }
+					string key = Id(a) + ":" + Id(b);
 					if (!now.Add(key)) continue;
 					touchPairs[key] = new KeyValuePair<Collider, Collider>(a, b);
 					bool enter = !touching.Contains(key);
