@@ -31,11 +31,11 @@ public class BoxProp : MonoBehaviour {
 				print(PropR.nowStaticSelectProp+"aa");
 				if(PropR.nowStaticSelectProp)
 				{
-					GameObject i= (GameObject)Instantiate(PropR.nowStaticSelectProp, base.transform.position, PropR.nowStaticSelectProp.transform.localRotation);
-					i.name=PropR.nowStaticSelectProp.name;
+					GameObject prop= (GameObject)Instantiate(PropR.nowStaticSelectProp, base.transform.position, PropR.nowStaticSelectProp.transform.localRotation);
+					prop.name=PropR.nowStaticSelectProp.name;
 			
-					i.transform.parent=this.transform.root.GetComponent<NewRoom>().transform.FindChild("TheOrgan").transform.FindChild("PropFly");
-					i.transform.localPosition=new Vector3(this.transform.localPosition.x,-3.44f,this.transform.localPosition.z);
+					prop.transform.parent=this.transform.root.GetComponent<NewRoom>().transform.FindChild("TheOrgan").transform.FindChild("PropFly");
+					prop.transform.localPosition=new Vector3(this.transform.localPosition.x,-3.44f,this.transform.localPosition.z);
 									
 				}
 				// Cleared so another box does not spawn the same pick.

@@ -17,7 +17,7 @@ public class CubeTX : MonoBehaviour {
 	
 	private GameObject lightr;
 	
-	private int i ;
+	private int direction ;
 	
 	// Use this for initialization
 	void Start () {
@@ -28,7 +28,7 @@ public class CubeTX : MonoBehaviour {
 		
 		// Random.Range with ints leaves out the top value, giving 1 to 4: one of four diagonal
 		// drift directions.
-		i = Random.Range(1,5);
+		direction = Random.Range(1,5);
 	}	
 	
 	// Update is called once per frame
@@ -91,21 +91,21 @@ public class CubeTX : MonoBehaviour {
 	
 	public void  DE() {
 		
-		if(i == 1) {
+		if(direction == 1) {
 			
 				// Random.Range(-20,-30) returns values between -29 and -20, because the larger
 				// number is left out.
 				transform.Translate(Time.deltaTime * Random.Range(-20,-30),0,Time.deltaTime * Random.Range(20,30));	
 		}
-		if(i == 2) {
+		if(direction == 2) {
 			
 				transform.Translate(Time.deltaTime * Random.Range(20,30),0,Time.deltaTime * Random.Range(-20,-30));	
 		}
-		if(i == 3) {
+		if(direction == 3) {
 			
 				transform.Translate(Time.deltaTime * Random.Range(-20,-30),0,Time.deltaTime * Random.Range(-20,-30));	
 		}
-		if(i == 4) {
+		if(direction == 4) {
 			
 				transform.Translate(Time.deltaTime * Random.Range(20,30),0,Time.deltaTime * Random.Range(20,30));	
 		}

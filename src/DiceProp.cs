@@ -99,8 +99,8 @@ public class DiceProp : MonoBehaviour
                     audio.PlayOneShot(mc[4]);
                     // The ray starts at world height 5 straight above the die and points down at
                     // its centre, so it hits whichever face currently lies on top.
-                    Ray ay = new Ray(new Vector3(this.transform.position.x, 5, this.transform.position.z), this.transform.position - new Vector3(this.transform.position.x, 5, this.transform.position.z));
-                    if (Physics.Raycast(ay, out hit, 300, mask))
+                    Ray ray = new Ray(new Vector3(this.transform.position.x, 5, this.transform.position.z), this.transform.position - new Vector3(this.transform.position.x, 5, this.transform.position.z));
+                    if (Physics.Raycast(ray, out hit, 300, mask))
                     {
                         try
                         {
@@ -111,7 +111,7 @@ public class DiceProp : MonoBehaviour
                             print("oo" + this.transform.parent.GetComponent<SpaceRoom>().LName);
                             // The value is parsed only so that a non-numeric name throws here. The
                             // parsed number itself is never used.
-                            int aaa = int.Parse(this.transform.parent.GetComponent<SpaceRoom>().LName);
+                            int point = int.Parse(this.transform.parent.GetComponent<SpaceRoom>().LName);
 							mg.setSimpleTips("点数已获取，现在可以打开房门", "Warm");
                             
                         }
@@ -119,12 +119,12 @@ public class DiceProp : MonoBehaviour
                         {
 							mg.setSimpleTips("点数受到空间裂缝干扰，请开门！", "Warm");
                             // Integer Random.Range excludes the maximum, so this yields 1 to 6.
-                            int bbb = UnityEngine.Random.Range(1, 7);
-                            this.transform.parent.GetComponent<SpaceRoom>().LName = string.Empty + bbb;
+                            int point = UnityEngine.Random.Range(1, 7);
+                            this.transform.parent.GetComponent<SpaceRoom>().LName = string.Empty + point;
                         }
 
                         this.transform.parent.GetComponent<SpaceRoom>().canL = true;
-                        Debug.DrawRay(ay.origin, this.transform.position - new Vector3(this.transform.position.x, 5, this.transform.position.z), Color.green); 
+                        Debug.DrawRay(ray.origin, this.transform.position - new Vector3(this.transform.position.x, 5, this.transform.position.z), Color.green); 
                     }
                 }
                 else

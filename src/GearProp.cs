@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class GearProp : MonoBehaviour {
 	private Rigidbody thisR;
-	private GameObject V;
+	private GameObject vent;
 	public float js;
 	public float zdjs;
 	public bool isForce;
@@ -12,8 +12,8 @@ public class GearProp : MonoBehaviour {
 	public bool MOVE;
 	// Use this for initialization
 	private void Start () {
-		V=gameObject.transform.FindChild("Vent1").gameObject;
-		thisR = V.gameObject.GetComponent<Rigidbody>();
+		vent=gameObject.transform.FindChild("Vent1").gameObject;
+		thisR = vent.gameObject.GetComponent<Rigidbody>();
 	}
 	
 	// Update is called once per frame
@@ -34,12 +34,12 @@ public class GearProp : MonoBehaviour {
 			{
 				if(isForce)
 				{
-					V.gameObject.rigidbody.AddForce(transform.right*300);
+					vent.gameObject.rigidbody.AddForce(transform.right*300);
 
 				}
 				else
 				{
-					V.gameObject.rigidbody.AddForce(-transform.right*300);
+					vent.gameObject.rigidbody.AddForce(-transform.right*300);
 				}
 				// canF stays true, so force is added every frame after the first flip.
 				canF=true;

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class HitEF : MonoBehaviour {
 	public GameObject[] Prop;
-	private int r;
+	private int propIndex;
 	public GameObject rb;
 	float timerb;
 	void Start () {
@@ -21,8 +21,8 @@ public class HitEF : MonoBehaviour {
 	{
 		if(other.gameObject!=null && other.tag=="amD")
 		{
-			Prop[r].GetComponent<PropHit>().setWT(other.gameObject);
-			Prop[r].GetComponent<PropHit>().isHit=true;
+			Prop[propIndex].GetComponent<PropHit>().setWT(other.gameObject);
+			Prop[propIndex].GetComponent<PropHit>().isHit=true;
 		}
 	}
 	void OnTriggerEnter(Collider other) 
@@ -30,7 +30,7 @@ public class HitEF : MonoBehaviour {
 		if(other.gameObject!=null && other.tag=="amD")
 		{
 			// Picks which Prop aims at this target, kept for the whole stay.
-			r=Random.Range(0,Prop.Length);
+			propIndex=Random.Range(0,Prop.Length);
 
 		
 		}

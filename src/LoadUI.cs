@@ -60,7 +60,7 @@ public class LoadUI : MonoBehaviour
     {
         if (!PlayerPrefs.HasKey(name + "存"))
         {
-            int lll = 0;
+            int savedDateNum = 0;
             GameObject QBT = (GameObject)Instantiate(LoadCubeIn, transform.position, LoadCubeIn.transform.localRotation);
             QBT.transform.parent = Gr.transform;
             QBT.transform.localPosition = LoadCubeIn.transform.localPosition;
@@ -75,7 +75,7 @@ public class LoadUI : MonoBehaviour
             // Takes the first free index above the current count for the new key. DateNum is then
             // restored, so it moves up by exactly one even when indexes were skipped.
             DateNum++;
-            lll = DateNum;
+            savedDateNum = DateNum;
             while (PlayerPrefs.HasKey(DateString  + DateNum))
             {
                 DateNum++;
@@ -85,7 +85,7 @@ public class LoadUI : MonoBehaviour
             // The stored count "存档数" receives the skipped-to index, not the restored DateNum.
             PlayerPrefs.SetInt("存档数", DateNum);
             PlayerPrefs.SetString(DateString + DateNum, WWW.EscapeURL(name));
-            DateNum = lll;
+            DateNum = savedDateNum;
 
             PlayerPrefs.SetString(name + "存", "ok");
             if (!PlayerPrefs.HasKey("存数"))

@@ -89,14 +89,14 @@ public class P1GetBullet : MonoBehaviour {
 				mg.setSimpleTips("获得 "+cp.toChinaneseName(gameObject.name),"OK");
 				Destroy(gameObject);
 			}else{//背包位置没有如果空格了
-				bool a=false;//感应属性为假
+				bool haveSame=false;//感应属性为假
 				for(int i=0;i<BagCubeKZ.nowHaveProp.Length;i++){
 					if(BagCubeKZ.nowHaveProp[i] && BagCubeKZ.nowHaveProp[i].GetComponent<BagCubeSX>().log==gameObject.name){//如果找到背包中的第i个不为空且名字和当前物体名字一样
-						a=true;//感应属性为真
+						haveSame=true;//感应属性为真
 						break;
 					}
 				}
-				if(a){//如果感应属性为真
+				if(haveSame){//如果感应属性为真
 					bkz.addIcon(gameObject.name,1);
 					mg.setSimpleTips("获得 "+cp.toChinaneseName(gameObject.name),"OK");
 					Destroy(gameObject);

@@ -15,9 +15,9 @@ public class PlayerFunction : MonoBehaviour {
 	public float nowTime;
 	public float AddP1ETime;
 	public MainGameTime mg;
-	p1 p1wt;
+	p1 p1jb;
 	void Start () {
-		p1wt=GameObject.Find("p1").gameObject.GetComponent<p1>();
+		p1jb=GameObject.Find("p1").gameObject.GetComponent<p1>();
 	}
 	
 	void Update () {
@@ -43,7 +43,7 @@ public class PlayerFunction : MonoBehaviour {
 					// With a 30 second play this fires 10 times, restoring 20 points in all.
 					if(AddP1ETime>=3){//当过了3秒
 						AddP1ETime=0;//重新计算时间
-						p1wt.P1EnergyHit(-2);//增加2点
+						p1jb.P1EnergyHit(-2);//增加2点
 						mg.setSimpleTips("精神值增加2.0%！","Add");//提示增加精神值
 					}
 				}else{

@@ -50,37 +50,37 @@ public class ScoreUI : MonoBehaviour
     public void FaddDate(string name)
     {
         string s1n = string.Empty;
-        GameObject obj = (GameObject)Instantiate(ScoreIN,transform.position,ScoreIN.transform.localRotation);
-        obj.transform.parent = Gr.transform;
-        obj.transform.localPosition = ScoreIN.transform.localPosition;
-        obj.transform.localScale = ScoreIN.transform.localScale;
-        obj.transform.FindChild("name").GetComponent<UILabel>().text = name;
+        GameObject row = (GameObject)Instantiate(ScoreIN,transform.position,ScoreIN.transform.localRotation);
+        row.transform.parent = Gr.transform;
+        row.transform.localPosition = ScoreIN.transform.localPosition;
+        row.transform.localScale = ScoreIN.transform.localScale;
+        row.transform.FindChild("name").GetComponent<UILabel>().text = name;
         s1n = WWW.UnEscapeURL(PlayerPrefs.GetString(name + "p1n"));
-        obj.transform.FindChild("text").GetComponent<UILabel>().text = "玩家名称：  "+ s1n;
-        UIEventListener.Get(obj.transform.FindChild("Del").gameObject).onClick = DelDate;
+        row.transform.FindChild("text").GetComponent<UILabel>().text = "玩家名称：  "+ s1n;
+        UIEventListener.Get(row.transform.FindChild("Del").gameObject).onClick = DelDate;
         Gr.gameObject.GetComponent<UIGrid>().repositionNow = true;
         Gr.gameObject.GetComponent<UIGrid>().enabled = true;
         // DelDate uses this row name as the slot key to delete.
-        obj.name = string.Empty+nowI; 
+        row.name = string.Empty+nowI; 
     }
     public void addDate(string name)
     {
         
-        int Ints;
+        int firstSlot;
        
         string s1n = string.Empty;
-        GameObject obj = (GameObject)Instantiate(ScoreIN, transform.position, ScoreIN.transform.localRotation);
-        obj.transform.parent = Gr.transform;
-        obj.transform.localPosition = ScoreIN.transform.localPosition;
-        obj.transform.localScale = ScoreIN.transform.localScale;
-        obj.transform.FindChild("name").GetComponent<UILabel>().text = name;
+        GameObject row = (GameObject)Instantiate(ScoreIN, transform.position, ScoreIN.transform.localRotation);
+        row.transform.parent = Gr.transform;
+        row.transform.localPosition = ScoreIN.transform.localPosition;
+        row.transform.localScale = ScoreIN.transform.localScale;
+        row.transform.FindChild("name").GetComponent<UILabel>().text = name;
         s1n = WWW.UnEscapeURL(PlayerPrefs.GetString(name + "p1n"));
-        obj.transform.FindChild("text").GetComponent<UILabel>().text = "玩家名称：  " + s1n;
-        UIEventListener.Get(obj.transform.FindChild("Del").gameObject).onClick = DelDate;
+        row.transform.FindChild("text").GetComponent<UILabel>().text = "玩家名称：  " + s1n;
+        UIEventListener.Get(row.transform.FindChild("Del").gameObject).onClick = DelDate;
         Gr.gameObject.GetComponent<UIGrid>().repositionNow = true;
         Gr.gameObject.GetComponent<UIGrid>().enabled = true;
         DateNum++;
-        Ints = DateNum;
+        firstSlot = DateNum;
         // Skip slots that are already taken: with a count of 2 and slot 3 in use, DateNum goes 3 →
         // 4, so the entry is written to slot 4 and the count is saved as 4.
         while (PlayerPrefs.HasKey(DateNum+"玩家"))
@@ -88,26 +88,26 @@ public class ScoreUI : MonoBehaviour
             DateNum++;
         }
          
-        obj.name = DateNum+string.Empty; 
+        row.name = DateNum+string.Empty; 
         PlayerPrefs.SetInt("玩家数量", DateNum);
         PlayerPrefs.SetString(DateNum + "玩家", WWW.EscapeURL(name));
         // The saved count is the slot just written, but DateNum returns to the first candidate (3
         // in the example).
-        DateNum = Ints;
+        DateNum = firstSlot;
     }
 
     public void addDate2( string name )
     {
-        int Ints;
+        int firstSlot;
         DateNum++;
-        Ints = DateNum;
+        firstSlot = DateNum;
         while (PlayerPrefs.HasKey(DateNum + "玩家"))
         {
             DateNum++;
         }
         PlayerPrefs.SetInt("玩家数量", DateNum);
         PlayerPrefs.SetString(DateNum + "玩家", WWW.EscapeURL(name));
-        DateNum = Ints;
+        DateNum = firstSlot;
     }
 
     public void DelDate(GameObject button)

@@ -15,21 +15,21 @@ public class UIzsyTest : MonoBehaviour {
 
 	static void AdaptiveUI()
 	{
-		int num1=1366;
-		int num2=768;
+		int designWidth=1366;
+		int designHeight=768;
 		UIRoot root = GameObject.FindObjectOfType<UIRoot>();
 
 		if (root != null)
 		{
 			// On screens taller than 1366x768, the height is raised so that 1366 units still fit
 			// the width. A 1000x1000 screen gives 1366.
-			if (Convert.ToSingle(Screen.height) / Screen.width > Convert.ToSingle(num2) / num1)
+			if (Convert.ToSingle(Screen.height) / Screen.width > Convert.ToSingle(designHeight) / designWidth)
 			{
-				root.manualHeight = Mathf.RoundToInt(Convert.ToSingle(num1) / Screen.width * Screen.height);
+				root.manualHeight = Mathf.RoundToInt(Convert.ToSingle(designWidth) / Screen.width * Screen.height);
 			}
 			else
 			{
-				root.manualHeight = num2;
+				root.manualHeight = designHeight;
 			}
 		}
 	}

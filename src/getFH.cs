@@ -43,7 +43,7 @@ public class getFH : MonoBehaviour {
 					p1.getAim=false;//准心设置为正常状态
 					Destroy(gameObject);
 				}else{//背包位置没有如果空格了
-					bool a=false;//感应属性为假
+					bool haveSame=false;//感应属性为假
 					// With the bag full the item is still taken if a slot already holds one of the
 					// same name, letting it stack.
 					for(int i=0;i<BagCubeKZ.nowHaveProp.Length;i++){
@@ -51,12 +51,12 @@ public class getFH : MonoBehaviour {
 						{
 							if(BagCubeKZ.nowHaveProp[i].GetComponent<BagCubeSX>().log=="Shabby seeker")
 							{
-								a=true;//感应属性为真
+								haveSame=true;//感应属性为真
 								break;
 							}
 						}
 					}
-					if(a){//如果感应属性为真
+					if(haveSame){//如果感应属性为真
 						bkz.addIcon("Shabby seeker",1);
 						mg.setSimpleTips("获得 "+     " 简陋探测器","Warm");
 						LoadProp.Prop=lp.transform.FindChild("Shabby seeker").gameObject;

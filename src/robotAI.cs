@@ -463,7 +463,7 @@ public class robotAI : MonoBehaviour {
     {
 
         nowIsFire = false;
-        float aa = 3.5f;//巡逻需要结束的时间值
+        float runEndTime = 3.5f;//巡逻需要结束的时间值
         
         am.SetBool("bigfire", false);
         fireTX1.SetActive(false);
@@ -488,7 +488,7 @@ public class robotAI : MonoBehaviour {
 
 
         //巡逻结束开启考虑标志位，继续考虑下一个状态
-        if (js >= aa)
+        if (js >= runEndTime)
         {
             am.SetBool("run", false);
             isth = true;
