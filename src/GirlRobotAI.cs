@@ -56,7 +56,7 @@ public class GirlRobotAI : MonoBehaviour
 		this.p1WT = GameObject.Find ("p1").gameObject;
 		this.p1jb = this.p1WT.GetComponent<p1> ();
 		this.mainC = GameObject.Find ("GunCamera").gameObject.GetComponent<ShakeAnimation> ();
-		this.HitNotTime = (float)Random.Range (2, 5);
+		this.HitNotTime = Random.Range (2, 5);
 		this.thisAm = base.GetComponent<Animator> ();
 		this.setMoveT (base.gameObject);
 		UnityEngine.Object.Instantiate (this.InTX, base.transform.position, this.InTX.transform.localRotation);
@@ -73,26 +73,26 @@ public class GirlRobotAI : MonoBehaviour
 				this.LookTime += Time.deltaTime;
 			} else {
 				this.Skin.SetActive (true);
-				int num = Random.Range (0, 15);
-				if (num == 1) {
+				int variantRoll = Random.Range (0, 15);
+				if (variantRoll == 1) {
 					this.Skin.GetComponent<SkinnedMeshRenderer> ().material.color = Color.blue;
 					this.health = 42000f;
 					this.classR = "肉盾女机械";
 				}
-				if (num == 2) {
+				if (variantRoll == 2) {
 					this.Skin.GetComponent<SkinnedMeshRenderer> ().material.color = Color.black;
 					this.hitNum = 45f;
 					this.health = 22222f;
 					this.classR = "战力女机械";
 				}
-				if (num == 3) {
+				if (variantRoll == 3) {
 					this.Skin.GetComponent<SkinnedMeshRenderer> ().material.color = Color.red;
 					this.hitNum = 45f;
 					this.health = 55000f;
 					this.BOSSTX.SetActive (true);
 					this.classR = "狂暴女机械";
 				}
-				if (num == 1 || num == 2 || num == 3) {
+				if (variantRoll == 1 || variantRoll == 2 || variantRoll == 3) {
 					this.mg.setSimpleTips ("杀死变异体将会有属性奖励！", "Warm");
 				}
 				this.PlayAudioClip (this.inMC, base.transform.position, 1f);
@@ -100,7 +100,7 @@ public class GirlRobotAI : MonoBehaviour
 				this.canLook = true;
 			}
 		}
-		if ((double)this.HitNotTime > 0.0) {
+		if (this.HitNotTime > 0f) {
 			this.HitNotTime -= Time.deltaTime;
 		}
 		// Height is pinned every frame so that Translate and the knockback never lift or sink the
@@ -130,20 +130,20 @@ public class GirlRobotAI : MonoBehaviour
 		}
 		// Evaluation order decides the state: Idle overrides Hit and GoToP1 while HitNotTime is
 		// running, and Die overrides everything once health is zero or below.
-		if (this.mdx <= 1.5f && this.mdz <= 1.5f && (double)this.HitNotTime <= 0.0 && (double)this.health > 0.0) {
+		if (this.mdx <= 1.5f && this.mdz <= 1.5f && this.HitNotTime <= 0f && this.health > 0f) {
 			this.State = "Hit";
 		}
 		// hitNullMCKZ holds the enemy in Hit until its swing resolves, so leaving melee range
 		// mid-swing does not switch it to walking.
 		if (this.mdx > 1.5f || this.mdz > 1.5f) {
-			if ((double)this.HitNotTime <= 0.0 && (double)this.health > 0.0 && !this.hitNullMCKZ) {
+			if (this.HitNotTime <= 0f && this.health > 0f && !this.hitNullMCKZ) {
 				this.State = "GoToP1";
 			}
 		}
-		if ((double)this.HitNotTime > 0.0 && (double)this.health > 0.0) {
+		if (this.HitNotTime > 0f && this.health > 0f) {
 			this.State = "Idle";
 		}
-		if ((double)this.health <= 0.0) {
+		if (this.health <= 0f) {
 			this.State = "Die";
 		}
 		// Leaving Hit mid-swing still forces a 2 second cooldown when a swing was under way, so an
@@ -158,26 +158,26 @@ public class GirlRobotAI : MonoBehaviour
 		}
 		if (p1.NowisHittoOther) {
 			if (p1.HitWT.transform.parent.gameObject == base.gameObject || p1.HitWT.gameObject == this.head) {
-				int num2 = Random.Range (0, 2);
-				int num3 = Random.Range (0, 4);
+				int voiceRoll = Random.Range (0, 2);
+				int knockbackRoll = Random.Range (0, 4);
 				this.health -= p1.p1Hit;
 				if (GunLoadToP1.nowGunPower != 9) {
 					// Non-heavy weapons play one of the first three hit sounds, so beHitMC needs
 					// at least three clips; the extra voice line draws from index 3 upward and
 					// needs a fourth.
 					this.PlayAudioClip (this.beHitMC [Random.Range (0, 3)], p1.HitWT.transform.position, 1f);
-					if (num2 == 1 && (double)this.health > 0.0 && this.State != "Die") {
+					if (voiceRoll == 1 && this.health > 0f && this.State != "Die") {
 						this.PlayAudioClip (this.beHitMC [Random.Range (3, this.beHitMC.Length)], p1.HitWT.transform.position, 1f);
 					}
 					UnityEngine.Object.Instantiate (this.BeHitTX, p1.hit.point, this.BeHitTX.transform.localRotation);
-					if (num3 == 1) {
+					if (knockbackRoll == 1) {
 						base.transform.localPosition -= base.transform.forward * 0.12f;
 					}
 				}
 				// Weapon bonus damage applies only while health is still positive after the base
 				// p1Hit, so a shot that already kills adds no more. Power 1 body shot: p1Hit 1
 				// removes 1 + 200 = 201; a headshot removes 951.
-				if ((double)this.health > 0.0) {
+				if (this.health > 0f) {
 					if (GunLoadToP1.nowGunPower == 1) {
 						if (p1.HitWT.name == "Head") {
 							this.health -= p1.p1Hit * 750f;
@@ -223,7 +223,7 @@ public class GirlRobotAI : MonoBehaviour
 				if (GunLoadToP1.nowGunPower == 9) {
 					this.health -= p1.p1Hit * 10f;
 					this.PlayAudioClip (this.beHitMC [0], p1.HitWT.transform.position, 1f);
-					if (num2 == 1 && (double)this.health > 0.0 && this.State != "Die") {
+					if (voiceRoll == 1 && this.health > 0f && this.State != "Die") {
 						this.PlayAudioClip (this.beHitMC [Random.Range (3, this.beHitMC.Length)], p1.HitWT.transform.position, 1f);
 					}
 				}
@@ -234,14 +234,13 @@ public class GirlRobotAI : MonoBehaviour
 		if (this.MoveT && this.MoveT.GetComponent<BR> ().not) {
 			this.setMoveT (this.MoveT);
 		}
-		string state = this.State;
-		switch (state) {
+		switch (this.State) {
 		case "Hit":
 			{
 				this.hitNullMCKZ = true;
-				int num4 = Random.Range (0, 2);
+				int swingRoll = Random.Range (0, 2);
 				if (!this.isHit) {
-					if (num4 == 0) {
+					if (swingRoll == 0) {
 						this.thisAm.SetFloat ("HitNum", -1f);
 					} else {
 						this.thisAm.SetFloat ("HitNum", 1f);
@@ -256,8 +255,8 @@ public class GirlRobotAI : MonoBehaviour
 				// The swing lands once the attack animation has run 0.4 s. Damage only reaches the
 				// player within 4 units on both x and z; the miss sound and the reset to a 2 s
 				// cooldown happen either way.
-				if ((double)this.HitTime > 0.4) {
-					if ((double)this.p1dx <= 4.0 && (double)this.p1dz <= 4.0) {
+				if (this.HitTime > 0.4) {
+					if (this.p1dx <= 4f && this.p1dz <= 4f) {
 						this.p1jb.isOneHitMC = true;
 						this.p1jb.P1HealthHit (this.hitNum);
 						WorkUI.jsNum [7]++;
@@ -327,14 +326,14 @@ public class GirlRobotAI : MonoBehaviour
 			} else {
 				UnityEngine.Object.Instantiate (this.DieTX2, this.spine.transform.position, this.DieTX2.transform.localRotation);
 				this.PlayAudioClip (this.dieMC, base.transform.position, 1f);
-				int num5 = Random.Range (0, 10);
-				if (num5 == 0) {
+				int lootRoll = Random.Range (0, 10);
+				if (lootRoll == 0) {
 					p1.nowRoomWT.GetComponent<NewRoom> ().setfProp (this.prjb.FunctionProp [Random.Range (0, this.prjb.FunctionProp.Length)]);
 				}
-				if (num5 == 1) {
+				if (lootRoll == 1) {
 					p1.nowRoomWT.GetComponent<NewRoom> ().setfProp (this.prjb.spProp [Random.Range (0, this.prjb.spProp.Length)]);
 				}
-				if (num5 == 2) {
+				if (lootRoll == 2) {
 					p1.nowRoomWT.GetComponent<NewRoom> ().setfProp (this.prjb.CareProp [Random.Range (0, this.prjb.CareProp.Length)]);
 				}
 				// A negative amount passed to the energy and health hit methods restores instead
@@ -387,13 +386,13 @@ public class GirlRobotAI : MonoBehaviour
 	/// </summary>
 	public void LongAudioMCPlay (float IntervalTime, AudioClip[] mc)
 	{
-		if ((double)this.MCFtime > 0.0) {
+		if (this.MCFtime > 0f) {
 			this.MCFtime -= Time.deltaTime;
 		} else {
 			this.MCFtime = IntervalTime;
-			int num = Random.Range (0, mc.Length);
-			if (mc [num]) {
-				base.audio.PlayOneShot (mc [num]);
+			int clipIndex = Random.Range (0, mc.Length);
+			if (mc [clipIndex]) {
+				base.audio.PlayOneShot (mc [clipIndex]);
 			}
 		}
 	}
@@ -404,14 +403,14 @@ public class GirlRobotAI : MonoBehaviour
 	/// </summary>
 	private AudioSource PlayAudioClip (AudioClip clip, Vector3 position, float volume)
 	{
-		GameObject gameObject = new GameObject ("One shot audio");
-		gameObject.transform.position = position;
-		AudioSource audioSource = gameObject.AddComponent<AudioSource> ();
+		GameObject audioObject = new GameObject ("One shot audio");
+		audioObject.transform.position = position;
+		AudioSource audioSource = audioObject.AddComponent<AudioSource> ();
 		audioSource.audio.rolloffMode = AudioRolloffMode.Linear;
 		audioSource.clip = clip;
 		audioSource.volume = volume;
 		audioSource.Play ();
-		UnityEngine.Object.Destroy (gameObject, clip.length);
+		UnityEngine.Object.Destroy (audioObject, clip.length);
 		return audioSource;
 	}
 

@@ -398,7 +398,7 @@ public class NewRoom : MonoBehaviour
 				}
 				if (nowAINum > 0) {
 					for (int i = 0; i < nowAI.Length; i++) {
-						if ((bool)nowAI [i]) {
+						if (nowAI [i]) {
 							Destroy (nowAI [i]);
 						}
 					}
@@ -411,7 +411,7 @@ public class NewRoom : MonoBehaviour
 				print ("ddd22");
 				AudioSource.PlayClipAtPoint (AIINMC, this.transform.position);
 				for (int i = 0; i < nowAI.Length; i++) {
-					if ((bool)nowAI [i]) {
+					if (nowAI [i]) {
 						Instantiate (AITX, nowAI [i].transform.position, AITX.transform.localRotation);
 						nowAI [i].SetActive (true);
 					}
@@ -439,7 +439,7 @@ public class NewRoom : MonoBehaviour
 			if (nowAINum > 0 && p1.p1NotINRoomBut) {
 				AudioSource.PlayClipAtPoint (AIINMC, this.transform.position);
 				for (int i = 0; i < nowAI.Length; i++) {
-					if ((bool)nowAI [i]) {
+					if (nowAI [i]) {
 						Instantiate (AITX, nowAI [i].transform.position, AITX.transform.localRotation);
 						nowAI [i].SetActive (false);
 					}
@@ -514,7 +514,7 @@ public class NewRoom : MonoBehaviour
 			// Inside a space room, neighbours are looked up in NowAllRoomToSpaceRoom instead of by
 			// scene name.
 			for(int i = 0;i<NowAllRoomToSpaceRoom.Length;i++){
-				if((bool)NowAllRoomToSpaceRoom[i]){
+				if(NowAllRoomToSpaceRoom[i]){
 					if(NowAllRoomToSpaceRoom[i].name == nameR){
 						roomATR = NowAllRoomToSpaceRoom[i];
 						break;
@@ -547,8 +547,8 @@ public class NewRoom : MonoBehaviour
 				isSelectRoom = true;
 			}
 			if ((p == "SelectRoom" || oR.name == "SpaceRoom") && oR.name != string.Empty) {
-				int A = 5;
-				for (int i = 0; i < A; i++) {
+				int pickupNum = 5;
+				for (int i = 0; i < pickupNum; i++) {
 					GameObject ss = (GameObject)Instantiate (bulletGet [i], this.transform.position, bulletGet [i].transform.localRotation);
 					ss.transform.parent = this.transform.FindChild ("TheOrgan").transform.FindChild ("PropFly");
 					ss.transform.localPosition = new Vector3 (Random.Range (-6.88F, 6.38F), -3.44F, Random.Range (-2.53F, 10.76F));
@@ -588,8 +588,8 @@ public class NewRoom : MonoBehaviour
 		AudioSource.PlayClipAtPoint (AIINMC, this.transform.position);
 		// One to four enemies, each on its own FourTr point. The rotation comes from a separately
 		// picked prefab, so it may not belong to the one that is spawned.
-		int T = Random.Range (1, 5);
-		for (int i = 0; i < T; i++) {
+		int AINum = Random.Range (1, 5);
+		for (int i = 0; i < AINum; i++) {
 			GameObject cc = (GameObject)Instantiate (LowerAI [Random.Range (0, LowerAI.Length)], FourTr [i].transform.position, LowerAI [Random.Range (0, LowerAI.Length)].transform.localRotation);
 			cc.transform.parent = this.transform;
 			nowAI [i] = cc;

@@ -33,9 +33,8 @@ public class WallTX:MonoBehaviour {
                 MeshRenderer w1 = wall1.GetComponent<MeshRenderer>();
                 MeshRenderer w2 = wall2.GetComponent<MeshRenderer>();
 
-                Material ym = y;
-                w2.material = ym;
-                w1.material = ym;
+                w2.material = y;
+                w1.material = y;
 
 
                 first = true;
@@ -70,9 +69,8 @@ public class WallTX:MonoBehaviour {
                 MeshRenderer w1 = wall1.GetComponent<MeshRenderer>();
                 MeshRenderer w2 = wall2.GetComponent<MeshRenderer>();
 
-                Material ym = e;
-                w2.material = ym;
-                w1.material = ym;
+                w2.material = e;
+                w1.material = e;
 
 
                 first = true;

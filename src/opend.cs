@@ -371,7 +371,7 @@ public class opend : MonoBehaviour {
 	{
 		var go = new GameObject("One shot audio");
 		go.transform.position = position;
-		AudioSource source = go.AddComponent<AudioSource>() as AudioSource;
+		AudioSource source = go.AddComponent<AudioSource>();
 		source.rolloffMode = AudioRolloffMode.Linear;
 		source.clip = clip;
 		source.volume = volume;

@@ -18,8 +18,7 @@ namespace EnergyBarToolkit
 		public static T CreateChild<T>(Transform parent, string name) where T : Component
 		{
 			// The object starts at the world origin and is parented before T is added.
-			T newComponent = new GameObject(name) { transform = { parent = parent } }.AddComponent<T>();
-			return newComponent;
+			return new GameObject(name) { transform = { parent = parent } }.AddComponent<T>();
 		}
 
 		public static T CreateChild<T>(Transform parent, string name, T template) where T : Component
