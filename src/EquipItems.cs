@@ -24,7 +24,7 @@ public class EquipItems : MonoBehaviour
 			if (equipment == null) equipment = gameObject.AddComponent<InvEquipment>();
 
 			// The integer Random.Range excludes its maximum, so quality is 0 to 11.
-			int qualityLevels = 12;
+			int qualityLevels = (int)InvGameItem.Quality._LastDoNotUse;
 
 			for (int i = 0, imax = itemIDs.Length; i < imax; ++i)
 			{

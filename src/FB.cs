@@ -19,7 +19,7 @@ public class FB : MonoBehaviour {
 
 	public List<BrockCell> lCells = new List<BrockCell>();
 
-	public float fsep = 3;
+	public float fsep = csep;
 	public const float csep = 3;
 
 	public bool bGameOver;
@@ -38,7 +38,7 @@ public class FB : MonoBehaviour {
 		y = cStartY;
 		acc = 0;
 		lCells.Clear();
-		fsep = 3;
+		fsep = csep;
 		bStart = true;
 		bGameOver = false;
 		bHighScore = false;

@@ -56,7 +56,7 @@ public class OrganR : MonoBehaviour
         // From the eighth roll onward the range narrows to 30–49, which guarantees an intermediate
         // room; picking one resets the count to 0.
         isSaveRoom = isSaveRoom + 1; if(isSaveRoom>=8){MIN = 30;MAX=50;}
-		for(int i = 0;i<7;i++){
+		for(int i = 0;i<pN.Length;i++){
 			pN[i] = null; 
 			oN[i] = null;
 		}

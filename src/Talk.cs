@@ -105,7 +105,7 @@ public class Talk : MonoBehaviour
         if (haveL&&!isdoing)
         {
             nowLi = 0;
-            for (int a = 0; a < 10;a++ )
+            for (int a = 0; a < canHave.Length;a++ )
             {
                 if (canHave[a])
                 {
@@ -149,7 +149,7 @@ public class Talk : MonoBehaviour
         }
         else
         {
-            if (nowLi < 10)
+            if (nowLi < canHave.Length)
             {
                 canHave[nowLi] = true;
                 isR[nowLi] = true;
@@ -184,7 +184,7 @@ public class Talk : MonoBehaviour
         {
             // When a queued chosen request is replayed, the stored index goes back through this
             // method.
-            if (nowLi < 10)
+            if (nowLi < canHave.Length)
             {
                 canHave[nowLi] = true;
                 isR[nowLi] = false;
