@@ -25,12 +25,6 @@ public class ChangeProp : MonoBehaviour {
 	/// Set to false in Start and by toAllOne before each lookup; the keys that assign it change it.
 	/// </summary>
 	private bool isAllOneNum;
-	
-	private static Dictionary<string, int> ee;
-    private static Dictionary<string, int> ef;
-    private static Dictionary<string, int> eg;
-    private static Dictionary<string, int> eh;
-    private static Dictionary<string, int> ei;
 
 	// Use this for initialization
 	void Start () {

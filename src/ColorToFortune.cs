@@ -27,7 +27,6 @@ public class ColorToFortune : MonoBehaviour {
 	public bool P1ERRnow;
 	public string[] ALLColor = new string [4]{"yellow","red","bule","green"};
 	public int HaveColorNum = 0;
-	static Dictionary<string,int> eq;
 	public string RightColor = "yellow";
 	public int notD;
 	public MainGameTime mg;

@@ -719,5 +719,4 @@ public class DProp : MonoBehaviour
 
         }
     }
-    private static Dictionary<string, int> ep;
 }

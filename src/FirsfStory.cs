@@ -80,7 +80,6 @@ public class FirsfStory : MonoBehaviour
 			if (blur.blurSize > 0) {
 				blur.blurSize -= 0.005f;
 			} else {
-				blur.blurSize = blur.blurSize;
 				blur.enabled = false;
 			}
 			if (nowisF && info.IsTag ("null")) {
@@ -187,14 +186,14 @@ public class FirsfStory : MonoBehaviour
 
 	AudioSource PlayAudioClip (AudioClip clip, Vector3 position, float volume)
 	{
-		GameObject gameObject = new GameObject ("One shot audio");
-		gameObject.transform.position = position;
-		AudioSource audioSource = (AudioSource)gameObject.AddComponent (typeof(AudioSource));
+		GameObject go = new GameObject ("One shot audio");
+		go.transform.position = position;
+		AudioSource audioSource = (AudioSource)go.AddComponent (typeof(AudioSource));
 		audioSource.audio.rolloffMode = AudioRolloffMode.Linear;
 		audioSource.clip = clip;
 		audioSource.volume = volume;
 		audioSource.Play ();
-		Destroy (gameObject, clip.length);
+		Destroy (go, clip.length);
 		return audioSource;
 	}
 

@@ -26,8 +26,6 @@ public static string ViewQS;
 public static string winS;
 public static bool fullS;
 public static bool isf;
-private static Dictionary<string,int> el;
-private static Dictionary<string,int> em;
 void Start () {
 UIEventListener.Get(OK).onClick=OKonC;
 UIEventListener.Get(OUT).onClick=outto;

@@ -223,13 +223,9 @@ public class SpaceRoom : MonoBehaviour {
 
 					Material Mg =RM;
 					w6o.GetComponent<MeshRenderer>().material = Mg;
-					Mg=Mg;
 					w5o.GetComponent<MeshRenderer>().material = Mg; 
-					Mg=Mg;   
 					w4o.GetComponent<MeshRenderer>().material = Mg;
-					Mg=Mg;   
 					w3o.GetComponent<MeshRenderer>().material = Mg;
-					Mg=Mg;   
 					w2o.GetComponent<MeshRenderer>().material = Mg;     
 					w1o.material = Mg;
 			}
@@ -243,13 +239,9 @@ public class SpaceRoom : MonoBehaviour {
 					MeshRenderer w2o =wr2.walls[i].GetComponent<MeshRenderer>();
 					Material Mg =RM;
 					w6o.GetComponent<MeshRenderer>().material = Mg;
-					Mg=Mg;
 					w5o.GetComponent<MeshRenderer>().material = Mg; 
-					Mg=Mg;   
 					w4o.GetComponent<MeshRenderer>().material = Mg;
-					Mg=Mg;   
 					w3o.GetComponent<MeshRenderer>().material = Mg;
-					Mg=Mg;   
 					w2o.GetComponent<MeshRenderer>().material = Mg;     
 					w1o.material = Mg;
 
@@ -275,13 +267,9 @@ public class SpaceRoom : MonoBehaviour {
 					MeshRenderer w2o =w2.walls[i].GetComponent<MeshRenderer>();
 					Material Mg =FM;
 					w6o.GetComponent<MeshRenderer>().material = Mg;
-					Mg=Mg;
 					w5o.GetComponent<MeshRenderer>().material = Mg; 
-					Mg=Mg;   
 					w4o.GetComponent<MeshRenderer>().material = Mg;
-					Mg=Mg;   
 					w3o.GetComponent<MeshRenderer>().material = Mg;
-					Mg=Mg;   
 					w2o.GetComponent<MeshRenderer>().material = Mg;     
 					w1o.material = Mg;
 				}
@@ -295,13 +283,9 @@ public class SpaceRoom : MonoBehaviour {
 					MeshRenderer w2o =wr2.walls[i].GetComponent<MeshRenderer>();
 					Material Mg =FM;
 					w6o.GetComponent<MeshRenderer>().material = Mg;
-					Mg=Mg;
 					w5o.GetComponent<MeshRenderer>().material = Mg; 
-					Mg=Mg;   
 					w4o.GetComponent<MeshRenderer>().material = Mg;
-					Mg=Mg;   
 					w3o.GetComponent<MeshRenderer>().material = Mg;
-					Mg=Mg;   
 					w2o.GetComponent<MeshRenderer>().material = Mg;     
 					w1o.material = Mg;
 

@@ -22,7 +22,6 @@ public class TestGame : MonoBehaviour {
 	private GameObject winip2;
 	
 	public static GameObject NowRoom;
-	private static Dictionary<string, int> es;
 	
 	private void Start()
 	{

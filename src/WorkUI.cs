@@ -79,8 +79,6 @@ public class WorkUI
     
     private int lastJS;
     
-    private static Dictionary<string, int> ed;
-    
     private void Start()
     {
         for (int i = 0; (i < ButtonWork.Length); i = (i + 1)) {

@@ -21,7 +21,7 @@ public class ballF : MonoBehaviour {
 		// The horizontal speed is redrawn every 0.3 s from -5 to 4, because int ranges exclude the
 		// maximum.
 		if(js>=0.3f){
-			speed=Random.Range(-5,5);;
+			speed=Random.Range(-5,5);
 			js=0;
 		}
 		transform.Translate(speed*Time.deltaTime,Random.Range(-1,-3)*Time.deltaTime,speed*Time.deltaTime);
@@ -45,8 +45,8 @@ public class ballF : MonoBehaviour {
 				}
 
 			}
-			GameObject t=(GameObject)Instantiate(dieTX2,transform.position,dieTX1.transform.rotation);
-			Destroy(t,1f);
+			GameObject tx=(GameObject)Instantiate(dieTX2,transform.position,dieTX1.transform.rotation);
+			Destroy(tx,1f);
 			Destroy(gameObject);
 		}
 	}
@@ -55,8 +55,8 @@ public class ballF : MonoBehaviour {
 		// A ball that reaches a "wallpz" surface is removed without affecting the score.
 		if(collision.gameObject.tag=="wallpz"){
             PlayAudioClip(mc[0], transform.position, 1f);
-			GameObject t=(GameObject)Instantiate(dieTX1,transform.position,dieTX1.transform.rotation);
-			Destroy(t,1f);
+			GameObject tx=(GameObject)Instantiate(dieTX1,transform.position,dieTX1.transform.rotation);
+			Destroy(tx,1f);
 			Destroy(gameObject);
 		}
 	}
