@@ -403,14 +403,14 @@ public class GirlRobotAI : MonoBehaviour
 	/// </summary>
 	private AudioSource PlayAudioClip (AudioClip clip, Vector3 position, float volume)
 	{
-		GameObject audioObject = new GameObject ("One shot audio");
-		audioObject.transform.position = position;
-		AudioSource audioSource = audioObject.AddComponent<AudioSource> ();
+		GameObject go = new GameObject ("One shot audio");
+		go.transform.position = position;
+		AudioSource audioSource = go.AddComponent<AudioSource> ();
 		audioSource.audio.rolloffMode = AudioRolloffMode.Linear;
 		audioSource.clip = clip;
 		audioSource.volume = volume;
 		audioSource.Play ();
-		UnityEngine.Object.Destroy (audioObject, clip.length);
+		UnityEngine.Object.Destroy (go, clip.length);
 		return audioSource;
 	}
 

@@ -45,8 +45,8 @@ public class ballF : MonoBehaviour {
 				}
 
 			}
-			GameObject tx=(GameObject)Instantiate(dieTX2,transform.position,dieTX1.transform.rotation);
-			Destroy(tx,1f);
+			GameObject t=(GameObject)Instantiate(dieTX2,transform.position,dieTX1.transform.rotation);
+			Destroy(t,1f);
 			Destroy(gameObject);
 		}
 	}
@@ -55,8 +55,8 @@ public class ballF : MonoBehaviour {
 		// A ball that reaches a "wallpz" surface is removed without affecting the score.
 		if(collision.gameObject.tag=="wallpz"){
             PlayAudioClip(mc[0], transform.position, 1f);
-			GameObject tx=(GameObject)Instantiate(dieTX1,transform.position,dieTX1.transform.rotation);
-			Destroy(tx,1f);
+			GameObject t=(GameObject)Instantiate(dieTX1,transform.position,dieTX1.transform.rotation);
+			Destroy(t,1f);
 			Destroy(gameObject);
 		}
 	}
